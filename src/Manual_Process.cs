@@ -859,6 +859,7 @@ namespace MsSqlToMySql
                                             }
 
                                         }
+                                        tempor.Clear();
                                     }
                                 }
                                 catch
@@ -1055,7 +1056,7 @@ namespace MsSqlToMySql
 
                                             else
                                             {
-                                                if (dc.DataType.Name == "DateTime" && g.Contains("12:00:00"))
+                                                if (dc.DataType.Name == "DateTime" && drdp[dc] is DateTime && ((DateTime)drdp[dc]).TimeOfDay == TimeSpan.Zero)
                                                 {
                                                     if (g == "")
                                                     {
@@ -1064,7 +1065,7 @@ namespace MsSqlToMySql
                                                         fin = fin + " " + g + " ,";
                                                         g = "";
                                                     }
-                                                    else if (g.Contains("12:00:00"))
+                                                    else if (drdp[dc] is DateTime && ((DateTime)drdp[dc]).TimeOfDay == TimeSpan.Zero)
                                                     {
 
 
@@ -1740,7 +1741,7 @@ namespace MsSqlToMySql
 
 
 
-                                querycons = "Alter table `" + temporaryf[1].ToString().Replace("[", "").Replace("]", "").Replace("dbo.","")+ "` ADD FOREIGN KEY " + temporaryf[0] + "(`" + temporaryf[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + temporaryf[3].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "`(`" + temporaryf[4].ToString().Replace("[", "").Replace("]", "") + "`) ON DELETE CASCADE ON UPDATE CASCADE;";
+                                querycons = "Alter table `" + temporaryf[1].ToString().Replace("[", "").Replace("]", "")+ "` ADD FOREIGN KEY " + temporaryf[0] + "(`" + temporaryf[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + temporaryf[3].ToString().Replace("[", "").Replace("]", "") + "`(`" + temporaryf[4].ToString().Replace("[", "").Replace("]", "") + "`) ON DELETE CASCADE ON UPDATE CASCADE;";
 
                                 MySqlCommand cmdscd = new MySqlCommand(querycons, my);
                             try
@@ -2128,6 +2129,7 @@ namespace MsSqlToMySql
                                 if (myString919.Contains("execute") == true)
                                 {
                                     string sline = "";
+                                    string calls = "";
                                     System.IO.StringReader reader1 = new System.IO.StringReader(myString919);
                                     while ((sline = reader1.ReadLine()) != null)
                                     {
@@ -2148,9 +2150,10 @@ namespace MsSqlToMySql
 
 
 
+                                        calls = calls + sline + Environment.NewLine;
                                     }
 
-                                    myString919 = sline;
+                                    myString919 = calls;
 
 
 
@@ -2158,6 +2161,7 @@ namespace MsSqlToMySql
                                 if (myString919.Contains("exec") == true)
                                 {
                                     string sline = "";
+                                    string calls = "";
                                     System.IO.StringReader reader1 = new System.IO.StringReader(myString919);
                                     while ((sline = reader1.ReadLine()) != null)
                                     {
@@ -2178,9 +2182,10 @@ namespace MsSqlToMySql
 
 
 
+                                        calls = calls + sline + Environment.NewLine;
                                     }
 
-                                    myString919 = sline;
+                                    myString919 = calls;
 
 
 
@@ -2223,7 +2228,6 @@ namespace MsSqlToMySql
                                 myString919 = myString919.Replace("len", "length");
                                 myString919 = myString919.Replace("stuff", "insert");
 
-                                myString919 = myString919.Replace("len", "length");
                                 myString919 = myString919.Replace("indentity", "auto_increment");
 
                                 myString919 = myString919.Replace("primary key clustered", "primary key");
@@ -3536,6 +3540,7 @@ namespace MsSqlToMySql
                                         }
                                       
                                     }
+                                    tempor.Clear();
                                 }
                             }
                             catch
@@ -3730,7 +3735,7 @@ namespace MsSqlToMySql
 
                                         else
                                         {
-                                            if (dc.DataType.Name == "DateTime" && g.Contains("12:00:00"))
+                                            if (dc.DataType.Name == "DateTime" && drdp[dc] is DateTime && ((DateTime)drdp[dc]).TimeOfDay == TimeSpan.Zero)
                                             {
                                                 if (g == "")
                                                 {
@@ -3739,7 +3744,7 @@ namespace MsSqlToMySql
                                                     fin = fin + " " + g + " ,";
                                                     g = "";
                                                 }
-                                                else if (g.Contains("12:00:00"))
+                                                else if (drdp[dc] is DateTime && ((DateTime)drdp[dc]).TimeOfDay == TimeSpan.Zero)
                                                 {
 
 
@@ -4403,7 +4408,7 @@ namespace MsSqlToMySql
                                     }
                                 }
 
-                            querycons = "Alter table `" + temporaryf[1].ToString().Replace("[", "").Replace("]", "").Replace("dbo.","")+ "` ADD FOREIGN KEY " + temporaryf[0] + "(`" + temporaryf[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + temporaryf[3].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "`(`" + temporaryf[4].ToString().Replace("[", "").Replace("]", "") + "`) ";
+                            querycons = "Alter table `" + temporaryf[1].ToString().Replace("[", "").Replace("]", "")+ "` ADD FOREIGN KEY " + temporaryf[0] + "(`" + temporaryf[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + temporaryf[3].ToString().Replace("[", "").Replace("]", "") + "`(`" + temporaryf[4].ToString().Replace("[", "").Replace("]", "") + "`) ";
                             MySqlCommand cmdscd = new MySqlCommand(querycons, my1);
                         try
                         {
@@ -4703,6 +4708,7 @@ namespace MsSqlToMySql
                             if (myString919.Contains("execute") == true)
                             {
                                 string sline = "";
+                                string calls = "";
                                 System.IO.StringReader reader1 = new System.IO.StringReader(myString919);
                                 while ((sline = reader1.ReadLine()) != null)
                                 {
@@ -4722,15 +4728,17 @@ namespace MsSqlToMySql
                                     }
 
 
+                                    calls = calls + sline + Environment.NewLine;
                                 }
 
-                                myString919 = sline;
+                                myString919 = calls;
 
 
                             }
                             if (myString919.Contains("exec") == true)
                             {
                                 string sline = "";
+                                string calls = "";
                                 System.IO.StringReader reader1 = new System.IO.StringReader(myString919);
                                 while ((sline = reader1.ReadLine()) != null)
                                 {
@@ -4750,9 +4758,10 @@ namespace MsSqlToMySql
                                     }
 
 
+                                    calls = calls + sline + Environment.NewLine;
                                 }
 
-                                myString919 = sline;
+                                myString919 = calls;
 
 
                             }
@@ -4794,7 +4803,6 @@ namespace MsSqlToMySql
                             myString919 = myString919.Replace("len", "length");
                             myString919 = myString919.Replace("stuff", "insert");
 
-                            myString919 = myString919.Replace("len", "length");
                             myString919 = myString919.Replace("indentity", "auto_increment");
 
                             myString919 = myString919.Replace("primary key clustered", "primary key");

@@ -168,6 +168,7 @@ namespace MsSqlToMySql
             this.btnconnect.Name = "btnconnect";
             this.btnconnect.Size = new System.Drawing.Size(90, 25);
             this.btnconnect.Text = "Connect";
+            this.btnconnect.Click += new System.EventHandler(this.btnconnect_Click);
             // 
             // label9
             // 
@@ -181,6 +182,7 @@ namespace MsSqlToMySql
             this.lstdb.Location = new System.Drawing.Point(13, 196);
             this.lstdb.Name = "lstdb";
             this.lstdb.Size = new System.Drawing.Size(325, 82);
+            this.lstdb.SelectedIndexChanged += new System.EventHandler(this.lstdb_SelectedIndexChanged);
             // 
             // label10
             // 
@@ -369,6 +371,7 @@ namespace MsSqlToMySql
             this.button4.Size = new System.Drawing.Size(90, 27);
             this.button4.Text = "Skip table";
             this.button4.Visible = false;
+            this.button4.Click += new System.EventHandler(this.button4_Click);
             // 
             // button5
             // 
@@ -377,6 +380,7 @@ namespace MsSqlToMySql
             this.button5.Size = new System.Drawing.Size(90, 27);
             this.button5.Text = "Stop";
             this.button5.Visible = false;
+            this.button5.Click += new System.EventHandler(this.button5_Click);
             // 
             // btnconvert
             // 
@@ -384,6 +388,7 @@ namespace MsSqlToMySql
             this.btnconvert.Name = "btnconvert";
             this.btnconvert.Size = new System.Drawing.Size(90, 27);
             this.btnconvert.Text = "Convert";
+            this.btnconvert.Click += new System.EventHandler(this.btnconvert_Click);
             // 
             // Back_btn
             // 
@@ -391,6 +396,7 @@ namespace MsSqlToMySql
             this.Back_btn.Name = "Back_btn";
             this.Back_btn.Size = new System.Drawing.Size(90, 27);
             this.Back_btn.Text = "Back";
+            this.Back_btn.Click += new System.EventHandler(this.Back_btn_Click);
             // 
             // label6, label7, label8, Window_Auth, sqlvalue: hidden flags
             // 

@@ -116,7 +116,7 @@ namespace MsSqlToMySql
             {
                 wait_obj.Close(); System.Windows.Forms.Application.DoEvents(); Application.UseWaitCursor = false;
 
-                if (ex.Number == 1045)
+                if (ex.Number == 1045 || (ex.InnerException as MySqlException)?.Number == 1045)
                 {
                     MessageBox.Show("Database Connection with destination technology has been interrupted or closed. Please check your connection details and try again.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }

@@ -636,6 +636,7 @@ namespace MsSqlToMySql
                                         }
 
                                     }
+                                }
 
 
                                     if (strCreateTable.Contains("(-)"))
@@ -1070,7 +1071,7 @@ namespace MsSqlToMySql
 
                                                     }
                                                     //Date Formats
-                                                    else if (((myDataColumn.DataType.Name == "DateTime")) && (instr1.Contains("12:00:00")))
+                                                    else if (((myDataColumn.DataType.Name == "DateTime")) && (myDataRow[myDataColumn] is DateTime && ((DateTime)myDataRow[myDataColumn]).TimeOfDay == TimeSpan.Zero))
                                                     {
 
                                                         if (instr1 == "")
@@ -1081,7 +1082,7 @@ namespace MsSqlToMySql
                                                         }
                                                         else
                                                         {
-                                                            if (instr1.Contains("12:00:00"))
+                                                            if (myDataRow[myDataColumn] is DateTime && ((DateTime)myDataRow[myDataColumn]).TimeOfDay == TimeSpan.Zero)
                                                             {
                                                                 DateTime dattim = DateTime.Parse(instr1);
                                                                 instr1 = dattim.ToString("yyyy-MM-dd");
@@ -1619,7 +1620,6 @@ namespace MsSqlToMySql
                                     {
                                     }
 
-                                }
                             }
                             catch
                             {
@@ -1687,7 +1687,7 @@ namespace MsSqlToMySql
 
 
 
-                                    foreign_query1 = "Alter table `" + arr_foreign_query[1].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "` ADD FOREIGN KEY " + arr_foreign_query[0] + "(`" + arr_foreign_query[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + arr_foreign_query[3].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "`(`" + arr_foreign_query[4].ToString().Replace("[", "").Replace("]", "") + "`) ON DELETE CASCADE ON UPDATE CASCADE;";
+                                    foreign_query1 = "Alter table `" + arr_foreign_query[1].ToString().Replace("[", "").Replace("]", "") + "` ADD FOREIGN KEY " + arr_foreign_query[0] + "(`" + arr_foreign_query[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + arr_foreign_query[3].ToString().Replace("[", "").Replace("]", "") + "`(`" + arr_foreign_query[4].ToString().Replace("[", "").Replace("]", "") + "`) ON DELETE CASCADE ON UPDATE CASCADE;";
                                     MySqlCommand cmdfore = new MySqlCommand(foreign_query1, myconnection);
                                     try
                                     {
@@ -2040,6 +2040,7 @@ namespace MsSqlToMySql
                                     if (str_st.Contains("execute"))
                                     {
                                         string s3 = "";
+                                        string calls = "";
                                         StringReader strreader = new StringReader(str_st);
                                         while ((s3 = strreader.ReadLine()) != null)
                                         {
@@ -2052,12 +2053,14 @@ namespace MsSqlToMySql
                                                 s3 = s3 + "(" + words1[2] + " ";
                                                 s3 = s3 + ")";
                                             }
+                                            calls = calls + s3 + Environment.NewLine;
                                         }
-                                        str_st = s3;
+                                        str_st = calls;
                                     }
                                     if (str_st.Contains("exec"))
                                     {
                                         string s3 = "";
+                                        string calls = "";
                                         StringReader strreader = new StringReader(str_st);
                                         while ((s3 = strreader.ReadLine()) != null)
                                         {
@@ -2072,8 +2075,9 @@ namespace MsSqlToMySql
                                                 s3 = s3 + "(" + words1[2] + " ";
                                                 s3 = s3 + ")";
                                             }
+                                            calls = calls + s3 + Environment.NewLine;
                                         }
-                                        str_st = s3;
+                                        str_st = calls;
                                     }
 
                                     str_st = str_st.Replace("@", " ");
@@ -2103,7 +2107,6 @@ namespace MsSqlToMySql
                                     str_st = str_st.Replace("isnull", "ifnull");
                                     str_st = str_st.Replace("len", "length");
                                     str_st = str_st.Replace("stuff", "insert");
-                                    str_st = str_st.Replace("len", "length");
                                     str_st = str_st.Replace("indentity", "auto_increment");
                                     str_st = str_st.Replace("primary key clustered", "primary key");
                                     if (str_st.Contains("else if"))
@@ -3133,6 +3136,7 @@ namespace MsSqlToMySql
                                         }
 
                                     }
+                                }
 
 
                                     if (strCreateTable.Contains("(-)"))
@@ -3561,7 +3565,7 @@ namespace MsSqlToMySql
 
                                                     }
                                                     //Date Formats
-                                                    else if (((myDataColumn.DataType.Name == "DateTime")) && (instr1.Contains("12:00:00")))
+                                                    else if (((myDataColumn.DataType.Name == "DateTime")) && (myDataRow[myDataColumn] is DateTime && ((DateTime)myDataRow[myDataColumn]).TimeOfDay == TimeSpan.Zero))
                                                     {
 
                                                         if (instr1 == "")
@@ -3572,7 +3576,7 @@ namespace MsSqlToMySql
                                                         }
                                                         else
                                                         {
-                                                            if (instr1.Contains("12:00:00"))
+                                                            if (myDataRow[myDataColumn] is DateTime && ((DateTime)myDataRow[myDataColumn]).TimeOfDay == TimeSpan.Zero)
                                                             {
                                                                 DateTime dattim = DateTime.Parse(instr1);
                                                                 instr1 = dattim.ToString("yyyy-MM-dd");
@@ -4120,7 +4124,6 @@ namespace MsSqlToMySql
 
                                     }
                                     catch { }
-                                }
                             }
                             catch
                             {
@@ -4190,7 +4193,7 @@ namespace MsSqlToMySql
 
 
 
-                                    foreign_query1 = "Alter table `" + arr_foreign_query[1].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "` ADD FOREIGN KEY " + arr_foreign_query[0] + "(`" + arr_foreign_query[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + arr_foreign_query[3].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "`(`" + arr_foreign_query[4].ToString().Replace("[", "").Replace("]", "") + "`) ";
+                                    foreign_query1 = "Alter table `" + arr_foreign_query[1].ToString().Replace("[", "").Replace("]", "") + "` ADD FOREIGN KEY " + arr_foreign_query[0] + "(`" + arr_foreign_query[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + arr_foreign_query[3].ToString().Replace("[", "").Replace("]", "") + "`(`" + arr_foreign_query[4].ToString().Replace("[", "").Replace("]", "") + "`) ";
                                     MySqlCommand cmdfore = new MySqlCommand(foreign_query1, myconnection);
                                     try
                                     {
@@ -4461,6 +4464,7 @@ namespace MsSqlToMySql
                                     if (str_st.Contains("execute"))
                                     {
                                         string s3 = "";
+                                        string calls = "";
                                         StringReader strreader = new StringReader(str_st);
                                         while ((s3 = strreader.ReadLine()) != null)
                                         {
@@ -4473,12 +4477,14 @@ namespace MsSqlToMySql
                                                 s3 = s3 + "(" + words1[2] + " ";
                                                 s3 = s3 + ")";
                                             }
+                                            calls = calls + s3 + Environment.NewLine;
                                         }
-                                        str_st = s3;
+                                        str_st = calls;
                                     }
                                     if (str_st.Contains("exec"))
                                     {
                                         string s3 = "";
+                                        string calls = "";
                                         StringReader strreader = new StringReader(str_st);
                                         while ((s3 = strreader.ReadLine()) != null)
                                         {
@@ -4493,8 +4499,9 @@ namespace MsSqlToMySql
                                                 s3 = s3 + "(" + words1[2] + " ";
                                                 s3 = s3 + ")";
                                             }
+                                            calls = calls + s3 + Environment.NewLine;
                                         }
-                                        str_st = s3;
+                                        str_st = calls;
                                     }
 
                                     str_st = str_st.Replace("@", " ");
@@ -4524,7 +4531,6 @@ namespace MsSqlToMySql
                                     str_st = str_st.Replace("isnull", "ifnull");
                                     str_st = str_st.Replace("len", "length");
                                     str_st = str_st.Replace("stuff", "insert");
-                                    str_st = str_st.Replace("len", "length");
                                     str_st = str_st.Replace("indentity", "auto_increment");
                                     str_st = str_st.Replace("primary key clustered", "primary key");
                                     if (str_st.Contains("else if"))

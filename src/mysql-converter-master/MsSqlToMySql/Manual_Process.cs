@@ -454,7 +454,7 @@ namespace MsSqlToMySql
                                                 insertQuery = insertQuery + " '" + value + "' , ";
                                             }
                                         }
-                                        else if (typeName == "DateTime" && value.Contains("12:00:00"))
+                                        else if (typeName == "DateTime" && dataRow[dataColumn] is DateTime && ((DateTime)dataRow[dataColumn]).TimeOfDay == TimeSpan.Zero)
                                         {
                                             insertQuery = insertQuery + " '" + DateTime.Parse(value).ToString("yyyy-MM-dd") + "' ,";
                                         }
@@ -914,7 +914,6 @@ namespace MsSqlToMySql
                             pset = pset.Replace("isnull", "ifnull");
                             pset = pset.Replace("len", "length");
                             pset = pset.Replace("stuff", "insert");
-                            pset = pset.Replace("len", "length");
                             pset = pset.Replace("indentity", "auto_increment");
                             pset = pset.Replace("primary key clustered", "primary key");
                             if (pset.Contains("else if"))

@@ -848,6 +848,7 @@ namespace MsSqlToMySql
                                         }
                                         creating_index = "";
                                     }
+                                    arr_index.Clear();
                                 }
 
                             }
@@ -911,7 +912,7 @@ namespace MsSqlToMySql
                                 {
                                     genrat1[0] = genrat1[0].ToString().Remove(63);
                                 }
-                                cvs2 = "Alter table `" + genrat1[1].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "` ADD FOREIGN KEY " + genrat1[0] + "(`" + genrat1[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + genrat1[3].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "`(`" + genrat1[4].ToString().Replace("[", "").Replace("]", "") + "`) ";
+                                cvs2 = "Alter table `" + genrat1[1].ToString().Replace("[", "").Replace("]", "") + "` ADD FOREIGN KEY " + genrat1[0] + "(`" + genrat1[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + genrat1[3].ToString().Replace("[", "").Replace("]", "") + "`(`" + genrat1[4].ToString().Replace("[", "").Replace("]", "") + "`) ";
                                 try
                                 {
                                     if ((conn.State) == System.Data.ConnectionState.Closed)
@@ -1273,6 +1274,7 @@ namespace MsSqlToMySql
                         if (old_procedure_name.Contains("execute"))
                         {
                             string execute_convert = "";
+                            string calls = "";
                             StringReader StringExecuteStored = new StringReader(old_procedure_name);
                             while ((execute_convert = StringExecuteStored.ReadLine()) != null)
                             {
@@ -1287,13 +1289,15 @@ namespace MsSqlToMySql
                                     execute_convert = execute_convert + "(" + words[2] + " ";
                                     execute_convert = execute_convert + ")";
                                 }
+                                calls = calls + execute_convert + Environment.NewLine;
                             }
-                            old_procedure_name = execute_convert;
+                            old_procedure_name = calls;
                         }
 
                         if (old_procedure_name.Contains("exec"))
                         {
                             string sp_exec = "";
+                            string calls = "";
                             StringReader StringExeSto = new StringReader(old_procedure_name);
                             while ((sp_exec = StringExeSto.ReadLine()) != null)
                             {
@@ -1308,8 +1312,9 @@ namespace MsSqlToMySql
                                     sp_exec = sp_exec + "(" + words[2] + " ";
                                     sp_exec = sp_exec + ")";
                                 }
+                                calls = calls + sp_exec + Environment.NewLine;
                             }
-                            old_procedure_name = sp_exec;
+                            old_procedure_name = calls;
                         }
 
                         old_procedure_name = old_procedure_name.Replace("@", " ");
@@ -1338,7 +1343,6 @@ namespace MsSqlToMySql
                         old_procedure_name = old_procedure_name.Replace("isnull", "ifnull");
                         old_procedure_name = old_procedure_name.Replace("len", "length");
                         old_procedure_name = old_procedure_name.Replace("stuff", "insert");
-                        old_procedure_name = old_procedure_name.Replace("len", "length");
                         old_procedure_name = old_procedure_name.Replace("indentity", "auto_increment");
                         old_procedure_name = old_procedure_name.Replace("primary key clustered",
                                                                         "primary key");
