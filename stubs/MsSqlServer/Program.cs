@@ -4,6 +4,7 @@
 // Settings (command line): --port 1433  --data <folder>  --login <name>  --password <password>  --script <file.sql>
 // The script is run at start, in batches separated by GO lines.
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -132,9 +133,21 @@ public static class Program
         bool integrated = (data[25] & 0x80) != 0;
         if (integrated)
         {
-            w.Error(18452, 1, 14, "Login failed. The login is from an untrusted domain and cannot be used with Integrated authentication.", ServerName);
-            w.Done(0xFD, 0x02, 0);
-            return null;
+            // Windows sign-in: the SPNEGO token in the login, checked against the keytab named by KRB5_KTNAME
+            int offset = data[78] | (data[79] << 8), length = data[80] | (data[81] << 8);
+            if (length == 0xFFFF) length = BitConverter.ToInt32(data, 90);
+            using var negotiate = new NegotiateAuthentication(new NegotiateAuthenticationServerOptions { Package = "Negotiate" });
+            byte[] reply = negotiate.GetOutgoingBlob(new ReadOnlySpan<byte>(data, offset, length), out var status);
+            if (status != NegotiateAuthenticationStatusCode.Completed)
+            {
+                Console.Error.WriteLine($"Windows sign-in refused: {status}");
+                w.Error(18452, 1, 14, "Login failed. The login is from an untrusted domain and cannot be used with Integrated authentication.", ServerName);
+                w.Done(0xFD, 0x02, 0);
+                return null;
+            }
+            Console.WriteLine($"Windows sign-in: {negotiate.RemoteIdentity.Name}");
+            if (reply != null) w.SspiToken(reply);
+            return Open(database, w);
         }
         if (!user.Equals(login, StringComparison.OrdinalIgnoreCase) || pass != password)
         {

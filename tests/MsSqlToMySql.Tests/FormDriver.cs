@@ -58,12 +58,24 @@ namespace MsSqlToMySql.Tests
             Pick(database, tables);
         }
 
+        // Signs in to the stand-in with Windows sign-in (the Kerberos ticket of stubs/start.sh), as ConnectSql does.
+        public void ConnectWindows(string database, params string[] tables)
+        {
+            Type("MsServer", "localhost");
+            Click("btnconnect");
+            Pick(database, tables);
+        }
+
         public void Pick(string database, params string[] tables)
         {
             Get<ListBox>("lstdb").SelectedItem = database;
             var list = Get<CheckedListBox>("chktb");
             foreach (var table in tables)
-                list.SetItemChecked(list.Items.IndexOf(table), true);
+            {
+                int at = list.Items.IndexOf(table);
+                if (at < 0) throw new InvalidOperationException(table + " is not listed; messages: " + string.Join(" / ", Messages));
+                list.SetItemChecked(at, true);
+            }
         }
 
         public void Convert(string destination, string mysqlPassword = MySqlPassword)
