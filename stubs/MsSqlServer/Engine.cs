@@ -154,7 +154,6 @@ public sealed class Session : IDisposable
         conn.CreateFunction("OBJECT_NAME", (long? id) => id != null && Catalog.Objects.TryGetValue((int)id, out var o) ? o.Name : null);
         conn.CreateFunction("OBJECT_SCHEMA_NAME", (long? id) => id != null && Catalog.Objects.ContainsKey((int)id) ? "dbo" : null);
         conn.CreateFunction("QUOTENAME", (string s) => s == null ? null : "[" + s.Replace("]", "]]") + "]");
-        conn.CreateFunction("DB_NAME", () => Database);
     }
 
     public void Reset(string database)

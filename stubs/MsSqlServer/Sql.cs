@@ -484,11 +484,6 @@ public static class Translator
             // + beside a string joins strings
             if (t.IsSymbol("+") && ((i > 0 && tokens[i - 1].Type == T.String) || (i + 1 < tokens.Count && tokens[i + 1].Type == T.String)))
                 text = "||";
-            if (t.Is("GETDATE") || t.Is("SYSDATETIME"))
-            {
-                text = "CURRENT_TIMESTAMP";
-                if (i + 2 < tokens.Count && tokens[i + 1].IsSymbol("(") && tokens[i + 2].IsSymbol(")")) i += 2;
-            }
             if (sb.Length > 0) sb.Append(' ');
             sb.Append(text);
         }

@@ -76,7 +76,6 @@ public sealed class TdsWriter
     readonly MemoryStream ms = new MemoryStream();
     public static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 }; // SQL_Latin1_General_CP1_CI_AS
 
-    public long Position => ms.Position;
     public byte[] ToArray() => ms.ToArray();
     public void Byte(int b) => ms.WriteByte((byte)b);
     public void Bytes(byte[] b) => ms.Write(b);
