@@ -2698,7 +2698,7 @@ namespace MsSqlToMySql
                 catch (Exception err)
                 {
                     Application.UseWaitCursor = false;
-                    MessageBox.Show(err.Message);
+                    conversion_error(lstdb.SelectedItem.ToString(), err);
 
                     // exception here
                     progressBar1.Hide();
@@ -5299,6 +5299,10 @@ namespace MsSqlToMySql
 
                     MessageBox.Show("Database Connection with destination technology has been interrupted or closed. Please check your connection details and try again.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     error_msg_intrrupt = 0;
+                }
+               else if (error_msg_failed != "")
+                {
+                    MessageBox.Show("MS SQL To MySQL Conversion completed with errors." + error_msg_failed, "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                else
                 {

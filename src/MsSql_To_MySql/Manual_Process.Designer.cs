@@ -12,6 +12,7 @@ namespace MsSqlToMySql
         int fn_no;
         int error_msg_intrrupt;
         int error_msg_delete_db;
+        string error_msg_failed = "";
         int dd;
         int values_tb;
         int Defination_counter;

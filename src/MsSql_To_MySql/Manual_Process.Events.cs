@@ -128,7 +128,18 @@ namespace MsSqlToMySql
             label8.Text = chkskipindex.Checked ? "true3" : "";
             connection_check.st_properties = chkprocedure.Checked ? 1 : 0;
             connection_check.mysqlport = Mysql_port.Text.Trim();
+            error_msg_failed = "";
             mysqlconnect();
+        }
+
+        // A table, row or procedure that could not be converted: kept for the message at the end of the conversion.
+        private void conversion_error(string name, Exception ex)
+        {
+            string line = Environment.NewLine + name + ": " + ex.Message;
+            if (!error_msg_failed.Contains(line))
+            {
+                error_msg_failed += line;
+            }
         }
 
         private void button5_Click(object sender, EventArgs e)

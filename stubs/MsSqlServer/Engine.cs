@@ -223,6 +223,11 @@ public sealed class Session : IDisposable
             Create(s, batch);
             return;
         }
+        if (first.Is("DROP") && s.Count > 2)
+        {
+            Drop(s);
+            return;
+        }
         if (first.Is("EXEC") || first.Is("EXECUTE"))
         {
             Exec(s, outputs);
@@ -326,6 +331,17 @@ public sealed class Session : IDisposable
                 string.Join(", ", index.Columns.Select(c => TableDef.Q(c.Column) + (c.Desc ? " DESC" : ""))) + ")");
             Keep(index.Name, "IX", definition);
         }
+    }
+
+    // DROP TABLE | PROCEDURE name: the object and its definition are gone.
+    void Drop(List<Token> s)
+    {
+        string name = new Parser(s.GetRange(2, s.Count - 2)).ObjectName();
+        int id = Catalog.ObjectId(name, s[1].Is("TABLE") ? "U" : "P")
+            ?? throw new SqlError(3701, $"Cannot drop the {s[1].Text.ToLowerInvariant()} '{name}', because it does not exist or you do not have permission.");
+        if (s[1].Is("TABLE")) Engine.Run(conn, "DROP TABLE " + TableDef.Q(Catalog.Objects[id].Name));
+        Engine.Run(conn, "DELETE FROM __objects WHERE object_id = @i", ("@i", id));
+        engine.Changed(Database);
     }
 
     void Keep(string name, string type, string definition)

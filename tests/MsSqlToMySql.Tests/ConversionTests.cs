@@ -158,6 +158,65 @@ namespace MsSqlToMySql.Tests
             Assert.Equal(new[] { "dbo.orders->dbo.customers" }, FormDriver.ForeignKeys("t_schema"));
         }
 
+        // What can't be converted is named in the last message and the rest is converted: a table dropped after it was
+        // listed, a column name too long for MySQL, a review too long for varchar(255), and procedures that come before
+        // the others: one with @@ROWCOUNT (skipped), two TRY blocks, an EXEC without arguments, and words holding
+        // letters that the translation replaces (category, checkout, name_length, ntext).
+        [Theory]
+        [InlineData(false, "chkskipindex")]
+        public void Failures_are_named_and_the_rest_is_converted(bool windows, string option)
+        {
+            FormDriver.Drop("t_failures");
+            string[] fixture =
+            {
+                "CREATE TABLE [dbo].[Absent] ([id] INT NOT NULL PRIMARY KEY)",
+                "CREATE TABLE [dbo].[Address_book] ([id] INT NOT NULL PRIMARY KEY, [delivery_address_for_customers_who_live_outside_the_european_union] NVARCHAR(200) NULL)",
+                "CREATE TABLE [dbo].[Reviews] ([id] INT NOT NULL PRIMARY KEY, [body] NVARCHAR(300) NULL)",
+                "INSERT INTO [dbo].[Reviews] VALUES (1, N'Good lamp'), (2, N'" + new string('x', 300) + "')",
+                "CREATE PROCEDURE [dbo].[archive_notes] (@min_id INT)\nAS\nBEGIN\n    UPDATE orders SET note = NULL WHERE id >= @min_id;\n    SELECT @@ROWCOUNT;\nEND",
+                "CREATE PROCEDURE [dbo].[batch_retry]\nAS\nBEGIN\n    BEGIN TRY\n        UPDATE customers SET level = 1 WHERE level IS NULL;\n    END TRY\n    BEGIN CATCH\n        SELECT 1;\n    END CATCH\n" +
+                    "    BEGIN TRY\n        UPDATE customers SET level = 2 WHERE level = 0;\n    END TRY\n    BEGIN CATCH\n        SELECT 2;\n    END CATCH\nEND",
+                "CREATE PROCEDURE [dbo].[category_notes] (@category INT, @notes NTEXT, @checkout_date DATETIME, @name_length INT)\nAS\nBEGIN\n" +
+                    "    SELECT name FROM customers WHERE level = @category AND LEN(name) <= @name_length AND joined <= @checkout_date;\nEND",
+                "CREATE PROCEDURE [dbo].[check_all]\nAS\nBEGIN\n    EXEC count_all\nEND"
+            };
+            foreach (string sql in fixture) FormDriver.Source(sql);
+            try
+            {
+                using (var ui = new FormDriver { ConstraintChoice = 2 })
+                {
+                    string[] tables = { "dbo.Absent", "dbo.Address_book", "dbo.Customers", "dbo.Reviews" };
+                    if (windows) ui.ConnectWindows("Shop", tables);
+                    else ui.ConnectSql("Shop", tables);
+                    FormDriver.Source("DROP TABLE [dbo].[Absent]");
+                    if (option != "") ui.Check(option);
+                    ui.Check("chkprocedure");
+                    ui.Convert("t_failures");
+                    Assert.Single(ui.Messages);
+                    Assert.StartsWith("MS SQL To MySQL Conversion completed with errors.\n", ui.Messages[0]);
+                    var named = new[] { "dbo.Absent", "dbo.Address_book", "dbo.Customers", "dbo.Reviews", "archive_notes", "batch_retry", "category_notes", "check_all", "count_all", "customer_total", "name_sizes" }
+                        .Where(n => ui.Messages[0].Contains("\n" + n + ": "));
+                    var expected = option == "chkdefination" ? new[] { "dbo.Absent", "dbo.Address_book" } : new[] { "dbo.Absent", "dbo.Address_book", "dbo.Reviews" };
+                    Assert.Equal(expected.Concat(new[] { "batch_retry", "check_all", "count_all" }), named);
+                }
+                if (option != "chkdefination")
+                {
+                    Assert.Equal(new[] { "customers", "reviews" }, FormDriver.Tables("t_failures"));
+                    Assert.Equal(4, FormDriver.Rows("t_failures", "customers"));
+                    Assert.Equal(1, FormDriver.Rows("t_failures", "reviews"));
+                }
+                var procedures = FormDriver.Query("SELECT routine_name, routine_definition FROM information_schema.routines WHERE routine_schema = 't_failures' ORDER BY 1");
+                Assert.Equal(new[] { "category_notes", "customer_total", "name_sizes" }, procedures.Select(p => p[0].ToString()));
+                Assert.Contains("select name from customers where level = category and length(name) <= name_length and joined <= checkout_date;",
+                    string.Join(" ", procedures[0][1].ToString().Split((char[])null, System.StringSplitOptions.RemoveEmptyEntries)));
+            }
+            finally
+            {
+                foreach (string drop in new[] { "TABLE [dbo].[Address_book]", "TABLE [dbo].[Reviews]", "PROCEDURE [dbo].[archive_notes]", "PROCEDURE [dbo].[batch_retry]", "PROCEDURE [dbo].[category_notes]", "PROCEDURE [dbo].[check_all]" })
+                    FormDriver.Source("DROP " + drop);
+            }
+        }
+
         [Fact]
         public void Errors_are_shown_and_nothing_is_converted()
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -108,6 +109,16 @@ namespace MsSqlToMySql.Tests
                     var buttons = dialog.Controls.OfType<Button>().ToList();
                     (buttons.FirstOrDefault(b => b.Text == YesNoAnswer) ?? buttons.First()).PerformClick();
                 }
+            }
+        }
+
+        // The stand-in's sample database Shop, as the SQL Server login: one statement a call.
+        public static void Source(string sql)
+        {
+            using (var con = new SqlConnection("Data Source=localhost;Initial Catalog=Shop;UID=" + SqlLogin + ";Password=" + SqlPassword))
+            {
+                con.Open();
+                new SqlCommand(sql, con).ExecuteNonQuery();
             }
         }
 

@@ -2549,7 +2549,7 @@ namespace MsSqlToMySql
                     catch (Exception ex)
                     {
                         Application.UseWaitCursor = false;
-                        MessageBox.Show(ex.Message);
+                        conversion_error(lstdb.SelectedItem.ToString(), ex);
                         progressBar1.Hide();
                         progressBar2.Hide();
                         Back_btn.Enabled = true;
@@ -4987,6 +4987,10 @@ namespace MsSqlToMySql
                 {
                     MessageBox.Show("Database Connection with destination technology has been interrupted or closed. Please check your connection details and try again.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     error_msg_intrrupt = 0;
+                }
+                else if (error_msg_failed != "")
+                {
+                    MessageBox.Show("MS SQL To MySQL Conversion completed with errors." + error_msg_failed, "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
                 else
                 {

@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using MySql.Data.MySqlClient;
@@ -132,9 +133,10 @@ namespace MsSqlToMySql
                             schemaAdapter.FillSchema(schemaSet, SchemaType.Mapped);
                             schemaTable = schemaSet.Tables[0];
                         }
-                        catch
+                        catch (Exception ex)
                         {
-                            break;
+                            conversion_error(chktb.CheckedItems[u].ToString(), ex);
+                            continue;
                         }
                         schemaAdapter.Dispose();
                         if (myconn.State == ConnectionState.Open)
@@ -506,15 +508,15 @@ namespace MsSqlToMySql
                                                     geometry = geometry.TrimEnd(',').TrimEnd() + "),";
                                                     geometry = geometry.Replace("))", ")");
                                                 }
-                                                insertQuery += geometry.TrimEnd(',').TrimEnd() + "))";
+                                                insertQuery += geometry.TrimEnd(',').TrimEnd() + ")),";
                                             }
                                             else if (shape.Contains("multilinestring"))
                                             {
-                                                insertQuery += "GeomFromText('" + dataRow[dataColumn].ToString() + "')";
+                                                insertQuery += "GeomFromText('" + dataRow[dataColumn].ToString() + "'),";
                                             }
                                             else if (shape.Contains("multipolygon"))
                                             {
-                                                insertQuery += "GeomFromText( '" + dataRow[dataColumn].ToString() + "' )";
+                                                insertQuery += "GeomFromText( '" + dataRow[dataColumn].ToString() + "' ),";
                                             }
                                             else if (shape.Contains("linestring"))
                                             {
@@ -538,7 +540,7 @@ namespace MsSqlToMySql
                                             }
                                             else if (shape.Contains("polygon"))
                                             {
-                                                insertQuery += "GeomFromText( '" + dataRow[dataColumn].ToString() + "')";
+                                                insertQuery += "GeomFromText( '" + dataRow[dataColumn].ToString() + "'),";
                                             }
                                             else
                                             {
@@ -607,6 +609,10 @@ namespace MsSqlToMySql
                                             msg = "server_stop";
                                             error_msg_intrrupt = 1;
                                         }
+                                        else
+                                        {
+                                            conversion_error(chktb.CheckedItems[u].ToString(), ex);
+                                        }
                                     }
                                     rowTable.Dispose();
                                     break;
@@ -625,11 +631,15 @@ namespace MsSqlToMySql
                             #endregion
                             label4.Text = "";
                         }
-                        catch
-                        { }
+                        catch (Exception ex)
+                        {
+                            conversion_error(chktb.CheckedItems[u].ToString(), ex);
+                        }
                     }
-                    catch
-                    { }
+                    catch (Exception ex)
+                    {
+                        conversion_error(chktb.CheckedItems[u].ToString(), ex);
+                    }
                     if (dd == 1)
                     {
                         dd = 0;
@@ -746,6 +756,8 @@ namespace MsSqlToMySql
 
                         for (int by = 0; by < al3.Count; by++)
                         {
+                            try
+                            {
                             progressBar1.Minimum = i;
 
                             progressBar1.Minimum = al3.Count;
@@ -902,7 +914,7 @@ namespace MsSqlToMySql
                             pset = pset.Replace("rowversion", "binary(8)");
                             pset = pset.Replace("smalldatetime", "datetime");
                             pset = pset.Replace("smallmoney", "decimal(6,4)");
-                            pset = pset.Replace("text", "longtext");
+                            pset = Regex.Replace(pset, @"\btext\b", "longtext");
                             pset = pset.Replace("timestamp", "binary(8)");
                             pset = pset.Replace("tinyint", "tinyint unsigned");
                             pset = pset.Replace("uniqueidentifier", "char(16)");
@@ -912,15 +924,15 @@ namespace MsSqlToMySql
                             pset = pset.Replace("datediff", "timestampdiff");
                             pset = pset.Replace("getutcdate()", "utc_timestamp()");
                             pset = pset.Replace("isnull", "ifnull");
-                            pset = pset.Replace("len", "length");
-                            pset = pset.Replace("stuff", "insert");
+                            pset = Regex.Replace(pset, @"\blen\b", "length");
+                            pset = Regex.Replace(pset, @"\bstuff\b", "insert");
                             pset = pset.Replace("indentity", "auto_increment");
                             pset = pset.Replace("primary key clustered", "primary key");
                             if (pset.Contains("else if"))
                             {
                                 pset = pset.Replace("else if", "elseif");
                             }
-                            pset = pset.Replace("go", string.Empty);
+                            pset = Regex.Replace(pset, @"\bgo\b", string.Empty);
                             pset = pset.Replace("identity", "auto_increment");
                             pset = pset.Replace("break", "");
                             pset = pset.Replace("break;", "");
@@ -938,9 +950,10 @@ namespace MsSqlToMySql
                                 {
                                     pset = pset.Remove(c1, d1 - c1);
                                 }
-                                catch (Exception)
+                                catch (Exception ex)
                                 {
-                                    break;
+                                    conversion_error(m12, ex);
+                                    continue;
                                 }
                                 pset = pset.Replace("end catch", string.Empty);
                             }
@@ -948,7 +961,7 @@ namespace MsSqlToMySql
 
                             if (pset.Contains("@@error") || pset.Contains("rowcount"))
                             {
-                                break;
+                                continue;
                             }
 
                             #region Remove Transaction Line & replace prnt with select
@@ -1026,9 +1039,9 @@ namespace MsSqlToMySql
                             pset = pset.Replace("money", "decimal(19,4)");//it will be work after smallmoney
                             pset = pset.Replace("smalldatetime", "datetime");
 
-                            pset = pset.Replace("input", "");
-                            pset = pset.Replace("output", "");
-                            pset = pset.Replace("out", "");
+                            pset = Regex.Replace(pset, @"\binput\b", "");
+                            pset = Regex.Replace(pset, @"\boutput\b", "");
+                            pset = Regex.Replace(pset, @"\bout\b", "");
 
 
                             StringReader str4 = new StringReader(pset);
@@ -1273,8 +1286,14 @@ namespace MsSqlToMySql
                                 cmd.ExecuteNonQuery();
                                 conn.Close();
                             }
-                            catch (MySqlException)
+                            catch (MySqlException ex)
                             {
+                                conversion_error(m12, ex);
+                            }
+                            }
+                            catch (Exception ex)
+                            {
+                                conversion_error(al3[by].ToString(), ex);
                             }
                         }
                     }
@@ -1308,8 +1327,9 @@ namespace MsSqlToMySql
                 }
                 #endregion
             }
-            catch
+            catch (Exception ex)
             {
+                conversion_error(lstdb.SelectedItem.ToString(), ex);
                 #region   Enables & Disable controls
                 progressBar1.Hide();
                 progressBar2.Hide();
