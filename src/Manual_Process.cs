@@ -7,6 +7,7 @@ using System.Data.SqlClient;
 using MySql.Data.MySqlClient;
 using System.Collections;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 
 namespace MsSqlToMySql
 {
@@ -161,9 +162,10 @@ namespace MsSqlToMySql
                                 dt = sst.Tables[0];
 
                             }
-                            catch
+                            catch (Exception ex)
                             {
-                                break;
+                                conversion_error(chktb.CheckedItems[xtable].ToString(), ex);
+                                continue;
                             }
                             if (ms.State == ConnectionState.Open)
                                 ms.Close();
@@ -1216,7 +1218,7 @@ namespace MsSqlToMySql
                                                                                 }
                                                                                 areaa = areaa.TrimEnd(',');
                                                                                 areaa = areaa.TrimEnd() + "))";
-                                                                                fin = fin + areaa;
+                                                                                fin = fin + areaa + ",";
                                                                             }
                                                                         }
                                                                         else if (st1.Contains("multilinestring") == true)
@@ -1245,7 +1247,7 @@ namespace MsSqlToMySql
                                                                                 string aa = drdp[dc].ToString();
 
                                                                                 area = area + aa + "')";
-                                                                                fin = fin + area;
+                                                                                fin = fin + area + ",";
                                                                             }
                                                                         }
                                                                         else if (st1.Contains("multipolygon") == true)
@@ -1276,7 +1278,7 @@ namespace MsSqlToMySql
 
 
                                                                                 area = area + aa + "' )";
-                                                                                fin = fin + area;
+                                                                                fin = fin + area + ",";
                                                                             }
                                                                         }
                                                                         else if (st1.Contains("linestring") == true)
@@ -1377,7 +1379,7 @@ namespace MsSqlToMySql
 
 
                                                                                 area = area + aa + "')";
-                                                                                fin = fin + area;
+                                                                                fin = fin + area + ",";
                                                                             }
                                                                         }
                                                                         else if (st1.Contains("compoundcurve") == true)
@@ -1644,6 +1646,10 @@ namespace MsSqlToMySql
                                                 msg = "server_stop";
                                                 error_msg_intrrupt = 1;
                                             }
+                                            else
+                                            {
+                                                conversion_error(chktb.CheckedItems[xtable].ToString(), mErr);
+                                            }
                                         
                                         }
                                         fin = "";
@@ -1675,9 +1681,10 @@ namespace MsSqlToMySql
                                 label4.Text = "";
 
 }
-                            catch
+                            catch (Exception ex)
                             {
                                 Application.UseWaitCursor = false;
+                                conversion_error(chktb.CheckedItems[xtable].ToString(), ex);
 
                             }
 
@@ -1686,8 +1693,9 @@ namespace MsSqlToMySql
                         }//end try wala
                        
                  
-                        catch 
+                        catch (Exception ex)
                         {
+                            conversion_error(chktb.CheckedItems[xtable].ToString(), ex);
 
                         }
 
@@ -2001,6 +2009,8 @@ namespace MsSqlToMySql
                                 ms.Close();
                             for (int pr = 0; pr < proced.Count; pr++)
                             {
+                                try
+                                {
                                 progressBar1.Minimum = i;
                                 progressBar1.Minimum = proced.Count;
 
@@ -2215,7 +2225,7 @@ namespace MsSqlToMySql
                                 myString919 = myString919.Replace("smalldatetime", "datetime");
 
                                 myString919 = myString919.Replace("smallmoney", "decimal(6,4)");
-                                myString919 = myString919.Replace("text", "longtext");
+                                myString919 = Regex.Replace(myString919, @"\btext\b", "longtext");
                                 myString919 = myString919.Replace("timestamp", "binary(8)");
                                 myString919 = myString919.Replace("tinyint", "tinyint unsigned");
                                 myString919 = myString919.Replace("uniqueidentifier", "char(16)");
@@ -2225,8 +2235,8 @@ namespace MsSqlToMySql
                                 myString919 = myString919.Replace("datediff", "timestampdiff");
                                 myString919 = myString919.Replace("getutcdate()", "utc_timestamp()");
                                 myString919 = myString919.Replace("isnull", "ifnull");
-                                myString919 = myString919.Replace("len", "length");
-                                myString919 = myString919.Replace("stuff", "insert");
+                                myString919 = Regex.Replace(myString919, @"\blen\b", "length");
+                                myString919 = Regex.Replace(myString919, @"\bstuff\b", "insert");
 
                                 myString919 = myString919.Replace("indentity", "auto_increment");
 
@@ -2237,7 +2247,7 @@ namespace MsSqlToMySql
                                     myString919 = myString919.Replace("else if", "elseif");
                                 }
 
-                                myString919 = myString919.Replace("go", string.Empty);
+                                myString919 = Regex.Replace(myString919, @"\bgo\b", string.Empty);
                                 myString919 = myString919.Replace("identity", "auto_increment");
 
                                 myString919 = myString919.Replace("break", "");
@@ -2259,9 +2269,10 @@ namespace MsSqlToMySql
                                     {
                                         myString919 = myString919.Remove(firstOccur, secondOccur - firstOccur);
                                     }
-                                    catch (Exception)
+                                    catch (Exception ex)
                                     {
-                                        break;
+                                        conversion_error(ssx23, ex);
+                                        continue;
                                     }
                                     myString919 = myString919.Replace("end catch", string.Empty);
                                 }
@@ -2272,7 +2283,7 @@ namespace MsSqlToMySql
 
                                 if (myString919.Contains("@@error") || myString919.Contains("rowcount"))
                                 {
-                                    break;
+                                    continue;
                                 }
 
 
@@ -2380,11 +2391,11 @@ namespace MsSqlToMySql
 
 
 
-                                myString919 = myString919.Replace("input", "");
+                                myString919 = Regex.Replace(myString919, @"\binput\b", "");
 
 
-                                myString919 = myString919.Replace("output", "");
-                                myString919 = myString919.Replace("out", "");
+                                myString919 = Regex.Replace(myString919, @"\boutput\b", "");
+                                myString919 = Regex.Replace(myString919, @"\bout\b", "");
 
 
 
@@ -2648,8 +2659,9 @@ namespace MsSqlToMySql
                                     myConn.Close();
 
                                 }
-                                catch (MySql.Data.MySqlClient.MySqlException)
+                                catch (MySql.Data.MySqlClient.MySqlException ex)
                                 {
+                                    conversion_error(ssx23, ex);
                                 }
 
 
@@ -2658,6 +2670,11 @@ namespace MsSqlToMySql
 
 
 
+                                }
+                                catch (Exception ex)
+                                {
+                                    conversion_error(proced[pr].ToString(), ex);
+                                }
                             }
 
                             //procend
@@ -2845,9 +2862,10 @@ namespace MsSqlToMySql
                             dqqs9.FillSchema(sstus19, SchemaType.Mapped);
                             dt9 = sstus19.Tables[0];
                         }
-                        catch
+                        catch (Exception ex)
                         {
-                            break;
+                            conversion_error(chktb.CheckedItems[xtable].ToString(), ex);
+                            continue;
                         }
                         if (ms99.State == ConnectionState.Open)
                             ms99.Close();
@@ -3895,7 +3913,7 @@ namespace MsSqlToMySql
                                                                             }
                                                                             areaa = areaa.TrimEnd(',');
                                                                             areaa = areaa.TrimEnd() + "))";
-                                                                            fin = fin + areaa;
+                                                                            fin = fin + areaa + ",";
                                                                         }
                                                                     }
                                                                     else if (st1.Contains("multilinestring") == true)
@@ -3924,7 +3942,7 @@ namespace MsSqlToMySql
                                                                             string aa = drdp[dc].ToString();
 
                                                                             area = area + aa + "')";
-                                                                            fin = fin + area;
+                                                                            fin = fin + area + ",";
                                                                         }
                                                                     }
                                                                     else if (st1.Contains("multipolygon") == true)
@@ -3953,7 +3971,7 @@ namespace MsSqlToMySql
                                                                             string aa = drdp[dc].ToString();
 
                                                                             area = area + aa + "' )";
-                                                                            fin = fin + area;
+                                                                            fin = fin + area + ",";
                                                                         }
                                                                     }
                                                                     else if (st1.Contains("linestring") == true)
@@ -4052,7 +4070,7 @@ namespace MsSqlToMySql
                                                                             string aa = drdp[dc].ToString();
 
                                                                             area = area + aa + "')";
-                                                                            fin = fin + area;
+                                                                            fin = fin + area + ",";
                                                                         }
                                                                     }
                                                                     else if (st1.Contains("compoundcurve") == true)
@@ -4318,6 +4336,10 @@ namespace MsSqlToMySql
                                             msg = "server_stop";
                                             error_msg_intrrupt = 1;
                                         }
+                                        else
+                                        {
+                                            conversion_error(chktb.CheckedItems[xtable].ToString(), mErr);
+                                        }
                                     }
 
                                     fin = "";
@@ -4343,8 +4365,9 @@ namespace MsSqlToMySql
                             label4.Text = "";
 
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            conversion_error(chktb.CheckedItems[xtable].ToString(), ex);
 
                         }
 
@@ -4352,8 +4375,9 @@ namespace MsSqlToMySql
                         
                     
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        conversion_error(chktb.CheckedItems[xtable].ToString(), ex);
                     }
 
 
@@ -4577,6 +4601,8 @@ namespace MsSqlToMySql
                         for (int pr = 0; pr < proced.Count; pr++)
 
                         {
+                            try
+                            {
 
 
 
@@ -4790,7 +4816,7 @@ namespace MsSqlToMySql
                             myString919 = myString919.Replace("smalldatetime", "datetime");
 
                             myString919 = myString919.Replace("smallmoney", "decimal(6,4)");
-                            myString919 = myString919.Replace("text", "longtext");
+                            myString919 = Regex.Replace(myString919, @"\btext\b", "longtext");
                             myString919 = myString919.Replace("timestamp", "binary(8)");
                             myString919 = myString919.Replace("tinyint", "tinyint unsigned");
                             myString919 = myString919.Replace("uniqueidentifier", "char(16)");
@@ -4800,8 +4826,8 @@ namespace MsSqlToMySql
                             myString919 = myString919.Replace("datediff", "timestampdiff");
                             myString919 = myString919.Replace("getutcdate()", "utc_timestamp()");
                             myString919 = myString919.Replace("isnull", "ifnull");
-                            myString919 = myString919.Replace("len", "length");
-                            myString919 = myString919.Replace("stuff", "insert");
+                            myString919 = Regex.Replace(myString919, @"\blen\b", "length");
+                            myString919 = Regex.Replace(myString919, @"\bstuff\b", "insert");
 
                             myString919 = myString919.Replace("indentity", "auto_increment");
 
@@ -4812,7 +4838,7 @@ namespace MsSqlToMySql
                                 myString919 = myString919.Replace("else if", "elseif");
                             }
 
-                            myString919 = myString919.Replace("go", string.Empty);
+                            myString919 = Regex.Replace(myString919, @"\bgo\b", string.Empty);
                             myString919 = myString919.Replace("identity", "auto_increment");
 
                             myString919 = myString919.Replace("break", "");
@@ -4834,9 +4860,10 @@ namespace MsSqlToMySql
                                 {
                                     myString919 = myString919.Remove(firstOccur, secondOccur - firstOccur);
                                 }
-                                catch (Exception)
+                                catch (Exception ex)
                                 {
-                                    break;
+                                    conversion_error(ssx23, ex);
+                                    continue;
                                 }
                                 myString919 = myString919.Replace("end catch", string.Empty);
                             }
@@ -4847,7 +4874,7 @@ namespace MsSqlToMySql
 
                             if (myString919.Contains("@@error") || myString919.Contains("rowcount"))
                             {
-                                break;
+                                continue;
                             }
 
 
@@ -4954,11 +4981,11 @@ namespace MsSqlToMySql
 
 
 
-                                myString919 = myString919.Replace("input", "");
+                                myString919 = Regex.Replace(myString919, @"\binput\b", "");
 
 
-                                myString919 = myString919.Replace("output", "");
-                                myString919 = myString919.Replace("out", "");
+                                myString919 = Regex.Replace(myString919, @"\boutput\b", "");
+                                myString919 = Regex.Replace(myString919, @"\bout\b", "");
 
 
 
@@ -5237,8 +5264,9 @@ namespace MsSqlToMySql
                                     myConn.Close();
 
                                 }
-                                catch (MySql.Data.MySqlClient.MySqlException)
+                                catch (MySql.Data.MySqlClient.MySqlException ex)
                                 {
+                                    conversion_error(ssx23, ex);
                                 }
 
                                 resultresultvar2 = "";
@@ -5248,6 +5276,11 @@ namespace MsSqlToMySql
 
 
 
+                            }
+                            catch (Exception ex)
+                            {
+                                conversion_error(proced[pr].ToString(), ex);
+                            }
                         }
                         
  

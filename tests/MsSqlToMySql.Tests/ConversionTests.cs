@@ -163,6 +163,8 @@ namespace MsSqlToMySql.Tests
         // the others: one with @@ROWCOUNT (skipped), two TRY blocks, an EXEC without arguments, and words holding
         // letters that the translation replaces (category, checkout, name_length, ntext).
         [Theory]
+        [InlineData(true, "chkview")]
+        [InlineData(true, "")]
         [InlineData(false, "chkskipindex")]
         public void Failures_are_named_and_the_rest_is_converted(bool windows, string option)
         {

@@ -10,7 +10,8 @@ namespace MsSqlToMySql.Tests
     // Windows sign-in runs through the Kerberos realm of stubs/start.sh: KRB5_CONFIG and KRB5CCNAME are set by the test command.
     public class WindowsSignInTests
     {
-        const string Done = "MS SQL To MySQL Conversion completed Successfully.";
+        // count_all becomes a procedure that MySQL refuses (no parameter list, no ";" after its call): the last message names it.
+        const string CountAllFails = "MS SQL To MySQL Conversion completed with errors.\ncount_all: You have an error in your SQL syntax";
 
         [Fact]
         public void Windows_sign_in_converts_tables_keys_rows_views_and_procedures()
@@ -22,7 +23,7 @@ namespace MsSqlToMySql.Tests
                 ui.Check("chkview");
                 ui.Check("chkprocedure");
                 ui.Convert("t_windows");
-                Assert.Equal(new[] { Done }, ui.Messages);
+                Assert.StartsWith(CountAllFails, Assert.Single(ui.Messages));
             }
             Assert.Equal(new[] { "customers", "orders", "products" }, FormDriver.Tables("t_windows"));
             Assert.Equal(4, FormDriver.Rows("t_windows", "customers"));
@@ -49,7 +50,7 @@ namespace MsSqlToMySql.Tests
                 ui.Get<RadioButton>("radioButton1").Checked = true;
                 ui.Check("chkprocedure");
                 ui.Convert("t_windows_schema");
-                Assert.Equal(new[] { Done }, ui.Messages);
+                Assert.StartsWith(CountAllFails, Assert.Single(ui.Messages));
             }
             Assert.Equal(new[] { "dbo.customers", "dbo.orders" }, FormDriver.Tables("t_windows_schema"));
             Assert.Equal(new[] { "PRIMARY", "UQ_Customers_email" }, FormDriver.Keys("t_windows_schema", "dbo.customers"));
