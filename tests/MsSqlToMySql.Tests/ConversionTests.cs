@@ -7,6 +7,8 @@ namespace MsSqlToMySql.Tests
     public class ConversionTests
     {
         const string Done = "MS SQL To MySQL Conversion completed Successfully.";
+        // count_all becomes a procedure that MySQL refuses (no parameter list, no ";" after its call): the last message names it.
+        internal const string CountAllFails = "MS SQL To MySQL Conversion completed with errors.\ncount_all: You have an error in your SQL syntax";
 
         [Fact]
         public void Sql_sign_in_converts_tables_keys_rows_views_and_procedures()
@@ -18,7 +20,7 @@ namespace MsSqlToMySql.Tests
                 ui.Check("chkview");
                 ui.Check("chkprocedure");
                 ui.Convert("t_full");
-                Assert.Equal(new[] { Done }, ui.Messages);
+                Assert.StartsWith(CountAllFails, Assert.Single(ui.Messages));
             }
             Assert.Equal(new[] { "customers", "orders", "products" }, FormDriver.Tables("t_full"));
             Assert.Equal(4, FormDriver.Rows("t_full", "customers"));
@@ -163,6 +165,8 @@ namespace MsSqlToMySql.Tests
         // the others: one with @@ROWCOUNT (skipped), two TRY blocks, an EXEC without arguments, and words holding
         // letters that the translation replaces (category, checkout, name_length, ntext).
         [Theory]
+        [InlineData(false, "chkview")]
+        [InlineData(false, "")]
         [InlineData(true, "chkview")]
         [InlineData(true, "")]
         [InlineData(false, "chkskipindex")]

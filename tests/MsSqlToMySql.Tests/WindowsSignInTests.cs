@@ -10,9 +10,6 @@ namespace MsSqlToMySql.Tests
     // Windows sign-in runs through the Kerberos realm of stubs/start.sh: KRB5_CONFIG and KRB5CCNAME are set by the test command.
     public class WindowsSignInTests
     {
-        // count_all becomes a procedure that MySQL refuses (no parameter list, no ";" after its call): the last message names it.
-        const string CountAllFails = "MS SQL To MySQL Conversion completed with errors.\ncount_all: You have an error in your SQL syntax";
-
         [Fact]
         public void Windows_sign_in_converts_tables_keys_rows_views_and_procedures()
         {
@@ -23,7 +20,7 @@ namespace MsSqlToMySql.Tests
                 ui.Check("chkview");
                 ui.Check("chkprocedure");
                 ui.Convert("t_windows");
-                Assert.StartsWith(CountAllFails, Assert.Single(ui.Messages));
+                Assert.StartsWith(ConversionTests.CountAllFails, Assert.Single(ui.Messages));
             }
             Assert.Equal(new[] { "customers", "orders", "products" }, FormDriver.Tables("t_windows"));
             Assert.Equal(4, FormDriver.Rows("t_windows", "customers"));
@@ -50,7 +47,7 @@ namespace MsSqlToMySql.Tests
                 ui.Get<RadioButton>("radioButton1").Checked = true;
                 ui.Check("chkprocedure");
                 ui.Convert("t_windows_schema");
-                Assert.StartsWith(CountAllFails, Assert.Single(ui.Messages));
+                Assert.StartsWith(ConversionTests.CountAllFails, Assert.Single(ui.Messages));
             }
             Assert.Equal(new[] { "dbo.customers", "dbo.orders" }, FormDriver.Tables("t_windows_schema"));
             Assert.Equal(new[] { "PRIMARY", "UQ_Customers_email" }, FormDriver.Keys("t_windows_schema", "dbo.customers"));

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
+using System.Text.RegularExpressions;
 using System.Data;
 using System.Windows.Forms;
 using System.Data.SqlClient;
@@ -159,7 +160,7 @@ namespace MsSqlToMySql
                                     da2.FillSchema(dset, SchemaType.Mapped);
                                     schemaTable = dset.Tables[0];
                                 }
-                                catch { break; }
+                                catch (Exception ex) { conversion_error(chktb.CheckedItems[i].ToString(), ex); continue; }
 
 
                                 if (myconnection1.State == ConnectionState.Open)
@@ -1212,7 +1213,7 @@ namespace MsSqlToMySql
                                                                         }
                                                                         inst1 = inst1.TrimEnd(',');
                                                                         inst1 = inst1.TrimEnd() + "))";
-                                                                        strm1 = strm1 + inst1;
+                                                                        strm1 = strm1 + inst1 + ",";
                                                                     }
                                                                 }
 
@@ -1240,7 +1241,7 @@ namespace MsSqlToMySql
                                                                         string instr2 = "GeomFromText(" + "'";
                                                                         string instr3 = myDataRow[myDataColumn].ToString();
                                                                         instr2 = instr2 + instr3 + "')";
-                                                                        strm1 = strm1 + instr2;
+                                                                        strm1 = strm1 + instr2 + ",";
                                                                     }
 
                                                                 }
@@ -1268,7 +1269,7 @@ namespace MsSqlToMySql
                                                                         string instr2 = "GeomFromText( " + "'";
                                                                         string instr3 = myDataRow[myDataColumn].ToString();
                                                                         instr2 = instr2 + instr3 + "' )";
-                                                                        strm1 = strm1 + instr2;
+                                                                        strm1 = strm1 + instr2 + ",";
                                                                     }
 
                                                                 }
@@ -1359,7 +1360,7 @@ namespace MsSqlToMySql
                                                                         string instr2 = "GeomFromText( " + "'";
                                                                         string instr3 = myDataRow[myDataColumn].ToString();
                                                                         instr2 = instr2 + instr3 + "')";
-                                                                        strm1 = strm1 + instr2;
+                                                                        strm1 = strm1 + instr2 + ",";
                                                                     }
                                                                 }
 
@@ -1593,6 +1594,10 @@ namespace MsSqlToMySql
 
                                                         error_msg_intrrupt = 1;
                                                         }
+                                                    if (p6.Number != 1146 && p6.Number != 0)
+                                                        {
+                                                        conversion_error(chktb.CheckedItems[i].ToString(), p6);
+                                                        }
                                                 }
                                                 strm1 = "";
                                                 dt3.Clear();
@@ -1616,13 +1621,15 @@ namespace MsSqlToMySql
 
 
                                     }
-                                    catch
+                                    catch (Exception ex)
                                     {
+                                        conversion_error(chktb.CheckedItems[i].ToString(), ex);
                                     }
 
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                conversion_error(chktb.CheckedItems[i].ToString(), ex);
                             }
 
 
@@ -1944,6 +1951,8 @@ namespace MsSqlToMySql
 
                                 for (int jj = 0; jj < storedprocedure.Count; jj++)
                                 {
+                                    try
+                                    {
                                     progressBar1.Minimum = i;
 
                                     progressBar1.Minimum = storedprocedure.Count;
@@ -2095,7 +2104,7 @@ namespace MsSqlToMySql
                                     str_st = str_st.Replace("rowversion", "binary(8)");
                                     str_st = str_st.Replace("smalldatetime", "datetime");
                                     str_st = str_st.Replace("smallmoney", "decimal(6,4)");
-                                    str_st = str_st.Replace("text", "longtext");
+                                    str_st = Regex.Replace(str_st, @"\btext\b", "longtext");
                                     str_st = str_st.Replace("timestamp", "binary(8)");
                                     str_st = str_st.Replace("tinyint", "tinyint unsigned");
                                     str_st = str_st.Replace("uniqueidentifier", "char(16)");
@@ -2105,15 +2114,15 @@ namespace MsSqlToMySql
                                     str_st = str_st.Replace("datediff", "timestampdiff");
                                     str_st = str_st.Replace("getutcdate()", "utc_timestamp()");
                                     str_st = str_st.Replace("isnull", "ifnull");
-                                    str_st = str_st.Replace("len", "length");
-                                    str_st = str_st.Replace("stuff", "insert");
+                                    str_st = Regex.Replace(str_st, @"\blen\b", "length");
+                                    str_st = Regex.Replace(str_st, @"\bstuff\b", "insert");
                                     str_st = str_st.Replace("indentity", "auto_increment");
                                     str_st = str_st.Replace("primary key clustered", "primary key");
                                     if (str_st.Contains("else if"))
                                     {
                                         str_st = str_st.Replace("else if", "elseif");
                                     }
-                                    str_st = str_st.Replace("go", string.Empty);
+                                    str_st = Regex.Replace(str_st, @"\bgo\b", string.Empty);
                                     str_st = str_st.Replace("identity", "auto_increment");
                                     str_st = str_st.Replace("break", "");
                                     str_st = str_st.Replace("break;", "");
@@ -2132,9 +2141,10 @@ namespace MsSqlToMySql
                                         {
                                             str_st = str_st.Remove(f11, ((f4 - f11)));
                                         }
-                                        catch (Exception)
+                                        catch (Exception ex)
                                         {
-                                            break;
+                                            conversion_error(name_stp, ex);
+                                            continue;
                                         }
 
                                         str_st = str_st.Replace("end catch", string.Empty);
@@ -2144,7 +2154,7 @@ namespace MsSqlToMySql
 
                                     if ((str_st.Contains("@@error")) || (str_st.Contains("rowcount")))
                                     {
-                                        break;
+                                        continue;
                                     }
                                     else if (str_st.Contains("transaction"))
                                     {
@@ -2224,9 +2234,9 @@ namespace MsSqlToMySql
                                     str_st = str_st.Replace("sysname", "char(256)");
                                     str_st = str_st.Replace("money", "decimal(19,4)");
                                     str_st = str_st.Replace("smalldatetime", "datetime");
-                                    str_st = str_st.Replace("input", "");
-                                    str_st = str_st.Replace("output", "");
-                                    str_st = str_st.Replace("out", "");
+                                    str_st = Regex.Replace(str_st, @"\binput\b", "");
+                                    str_st = Regex.Replace(str_st, @"\boutput\b", "");
+                                    str_st = Regex.Replace(str_st, @"\bout\b", "");
 
                                     StringReader s_cursor1 = new StringReader(str_st);
 
@@ -2510,13 +2520,19 @@ namespace MsSqlToMySql
 
 
                                     }
-                                    catch (MySqlException)
+                                    catch (MySqlException ex)
                                     {
+                                        conversion_error(name_stp, ex);
                                     }
 
 
 
 
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        conversion_error(storedprocedure[jj].ToString(), ex);
+                                    }
                                 }
                             }
                             catch
@@ -2681,7 +2697,7 @@ namespace MsSqlToMySql
 
 
                                 try { da2.FillSchema(dset, SchemaType.Mapped); schemaTable = dset.Tables[0]; }
-                                catch { break; }
+                                catch (Exception ex) { conversion_error(chktb.CheckedItems[i].ToString(), ex); continue; }
 
 
                                 if (myconnection1.State == ConnectionState.Open)
@@ -3709,7 +3725,7 @@ namespace MsSqlToMySql
                                                                         }
                                                                         inst1 = inst1.TrimEnd(',');
                                                                         inst1 = inst1.TrimEnd() + "))";
-                                                                        strm1 = strm1 + inst1;
+                                                                        strm1 = strm1 + inst1 + ",";
                                                                     }
                                                                 }
 
@@ -3738,7 +3754,7 @@ namespace MsSqlToMySql
                                                                         string instr2 = "GeomFromText(" + "'";
                                                                         string instr3 = myDataRow[myDataColumn].ToString();
                                                                         instr2 = instr2 + instr3 + "')";
-                                                                        strm1 = strm1 + instr2;
+                                                                        strm1 = strm1 + instr2 + ",";
                                                                     }
                                                                     instr1 = "";
                                                                 }
@@ -3766,7 +3782,7 @@ namespace MsSqlToMySql
                                                                         string instr2 = "GeomFromText( " + "'";
                                                                         string instr3 = myDataRow[myDataColumn].ToString();
                                                                         instr2 = instr2 + instr3 + "' )";
-                                                                        strm1 = strm1 + instr2;
+                                                                        strm1 = strm1 + instr2 + ",";
                                                                     }
                                                                     instr1 = "";
                                                                 }
@@ -3859,7 +3875,7 @@ namespace MsSqlToMySql
                                                                         string instr2 = "GeomFromText( " + "'";
                                                                         string instr3 = myDataRow[myDataColumn].ToString();
                                                                         instr2 = instr2 + instr3 + "')";
-                                                                        strm1 = strm1 + instr2;
+                                                                        strm1 = strm1 + instr2 + ",";
                                                                     }
                                                                     instr1 = "";
                                                                 }
@@ -4098,6 +4114,10 @@ namespace MsSqlToMySql
 
                                                         error_msg_intrrupt = 1;
                                                     }
+                                                    if (p6.Number != 1146 && p6.Number != 0)
+                                                    {
+                                                        conversion_error(chktb.CheckedItems[i].ToString(), p6);
+                                                    }
                                                 }
 
                                                 strm1 = "";
@@ -4123,10 +4143,11 @@ namespace MsSqlToMySql
                                         label4.Text = "";
 
                                     }
-                                    catch { }
+                                    catch (Exception ex) { conversion_error(chktb.CheckedItems[i].ToString(), ex); }
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                conversion_error(chktb.CheckedItems[i].ToString(), ex);
 
                             }
 
@@ -4368,6 +4389,8 @@ namespace MsSqlToMySql
 
                                 for (int jj = 0; jj < storedprocedure.Count; jj++)
                                 {
+                                    try
+                                    {
                                     progressBar1.Minimum = i;
 
                                     progressBar1.Minimum = storedprocedure.Count;
@@ -4519,7 +4542,7 @@ namespace MsSqlToMySql
                                     str_st = str_st.Replace("rowversion", "binary(8)");
                                     str_st = str_st.Replace("smalldatetime", "datetime");
                                     str_st = str_st.Replace("smallmoney", "decimal(6,4)");
-                                    str_st = str_st.Replace("text", "longtext");
+                                    str_st = Regex.Replace(str_st, @"\btext\b", "longtext");
                                     str_st = str_st.Replace("timestamp", "binary(8)");
                                     str_st = str_st.Replace("tinyint", "tinyint unsigned");
                                     str_st = str_st.Replace("uniqueidentifier", "char(16)");
@@ -4529,15 +4552,15 @@ namespace MsSqlToMySql
                                     str_st = str_st.Replace("datediff", "timestampdiff");
                                     str_st = str_st.Replace("getutcdate()", "utc_timestamp()");
                                     str_st = str_st.Replace("isnull", "ifnull");
-                                    str_st = str_st.Replace("len", "length");
-                                    str_st = str_st.Replace("stuff", "insert");
+                                    str_st = Regex.Replace(str_st, @"\blen\b", "length");
+                                    str_st = Regex.Replace(str_st, @"\bstuff\b", "insert");
                                     str_st = str_st.Replace("indentity", "auto_increment");
                                     str_st = str_st.Replace("primary key clustered", "primary key");
                                     if (str_st.Contains("else if"))
                                     {
                                         str_st = str_st.Replace("else if", "elseif");
                                     }
-                                    str_st = str_st.Replace("go", string.Empty);
+                                    str_st = Regex.Replace(str_st, @"\bgo\b", string.Empty);
                                     str_st = str_st.Replace("identity", "auto_increment");
                                     str_st = str_st.Replace("break", "");
                                     str_st = str_st.Replace("break;", "");
@@ -4556,9 +4579,10 @@ namespace MsSqlToMySql
                                         {
                                             str_st = str_st.Remove(f11, ((f4 - f11)));
                                         }
-                                        catch (Exception)
+                                        catch (Exception ex)
                                         {
-                                            break;
+                                            conversion_error(name_stp, ex);
+                                            continue;
                                         }
 
                                         str_st = str_st.Replace("end catch", string.Empty);
@@ -4568,7 +4592,7 @@ namespace MsSqlToMySql
 
                                     if ((str_st.Contains("@@error")) || (str_st.Contains("rowcount")))
                                     {
-                                        break;
+                                        continue;
                                     }
                                     else if (str_st.Contains("transaction"))
                                     {
@@ -4648,9 +4672,9 @@ namespace MsSqlToMySql
                                     str_st = str_st.Replace("sysname", "char(256)");
                                     str_st = str_st.Replace("money", "decimal(19,4)");
                                     str_st = str_st.Replace("smalldatetime", "datetime");
-                                    str_st = str_st.Replace("input", "");
-                                    str_st = str_st.Replace("output", "");
-                                    str_st = str_st.Replace("out", "");
+                                    str_st = Regex.Replace(str_st, @"\binput\b", "");
+                                    str_st = Regex.Replace(str_st, @"\boutput\b", "");
+                                    str_st = Regex.Replace(str_st, @"\bout\b", "");
 
                                     StringReader s_cursor1 = new StringReader(str_st);
 
@@ -4935,8 +4959,14 @@ namespace MsSqlToMySql
 
 
                                     }
-                                    catch (MySqlException)
+                                    catch (MySqlException ex)
                                     {
+                                        conversion_error(name_stp, ex);
+                                    }
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        conversion_error(storedprocedure[jj].ToString(), ex);
                                     }
                                 }
 
