@@ -170,6 +170,7 @@ namespace MsSqlToMySql.Tests
         [InlineData(true, "chkview")]
         [InlineData(true, "")]
         [InlineData(false, "chkskipindex")]
+        [InlineData(false, "chkdefination")]
         public void Failures_are_named_and_the_rest_is_converted(bool windows, string option)
         {
             FormDriver.Drop("t_failures");

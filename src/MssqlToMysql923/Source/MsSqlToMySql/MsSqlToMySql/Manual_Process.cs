@@ -9,6 +9,7 @@ using System.Resources;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using System.Globalization;
+using System.Text.RegularExpressions;
 
 namespace MsSqlToMySql
 {
@@ -135,9 +136,10 @@ namespace MsSqlToMySql
                         ad3.FillSchema(ds2, SchemaType.Mapped);
                         dt = ds2.Tables[0];
                     }
-                    catch
+                    catch (Exception ex)
                     {
-                        break;
+                        conversion_error(chktb.CheckedItems[i].ToString(), ex);
+                        continue;
                     }
                     if (ssqlc.State == ConnectionState.Open)
                     {
@@ -864,12 +866,14 @@ namespace MsSqlToMySql
                             ssqlc.Close();
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        conversion_error(chktb.CheckedItems[i].ToString(), ex);
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    conversion_error(chktb.CheckedItems[i].ToString(), ex);
                 }
             }
             try
@@ -1176,6 +1180,8 @@ namespace MsSqlToMySql
                     }
                     for (int k = 0; k < getsp.Count; k++)
                     {
+                        try
+                        {
                         progressBar1.Minimum = this.i; //Sets the minimum value of the progress bar
                         progressBar1.Minimum = getsp.Count;
                         if ((ssqlc.State) == System.Data.ConnectionState.Closed)
@@ -1331,7 +1337,7 @@ namespace MsSqlToMySql
                         old_procedure_name = old_procedure_name.Replace("rowversion", "binary(8)");
                         old_procedure_name = old_procedure_name.Replace("smalldatetime", "datetime");
                         old_procedure_name = old_procedure_name.Replace("smallmoney", "decimal(6,4)");
-                        old_procedure_name = old_procedure_name.Replace("text", "longtext");
+                        old_procedure_name = Regex.Replace(old_procedure_name, @"\btext\b", "longtext");
                         old_procedure_name = old_procedure_name.Replace("timestamp", "binary(8)");
                         old_procedure_name = old_procedure_name.Replace("tinyint", "tinyint unsigned");
                         old_procedure_name = old_procedure_name.Replace("uniqueidentifier", "char(16)");
@@ -1341,8 +1347,8 @@ namespace MsSqlToMySql
                         old_procedure_name = old_procedure_name.Replace("datediff", "timestampdiff");
                         old_procedure_name = old_procedure_name.Replace("getutcdate()", "utc_timestamp()");
                         old_procedure_name = old_procedure_name.Replace("isnull", "ifnull");
-                        old_procedure_name = old_procedure_name.Replace("len", "length");
-                        old_procedure_name = old_procedure_name.Replace("stuff", "insert");
+                        old_procedure_name = Regex.Replace(old_procedure_name, @"\blen\b", "length");
+                        old_procedure_name = Regex.Replace(old_procedure_name, @"\bstuff\b", "insert");
                         old_procedure_name = old_procedure_name.Replace("indentity", "auto_increment");
                         old_procedure_name = old_procedure_name.Replace("primary key clustered",
                                                                         "primary key");
@@ -1350,7 +1356,7 @@ namespace MsSqlToMySql
                         {
                             old_procedure_name = old_procedure_name.Replace("else if", "elseif");
                         }
-                        old_procedure_name = old_procedure_name.Replace("go", string.Empty);
+                        old_procedure_name = Regex.Replace(old_procedure_name, @"\bgo\b", string.Empty);
                         old_procedure_name = old_procedure_name.Replace("identity", "auto_increment");
 
                         // To handle break statement
@@ -1373,9 +1379,10 @@ namespace MsSqlToMySql
                                 old_procedure_name = old_procedure_name.Remove(remove_try,
                                                                                removecatch - remove_try);
                             }
-                            catch (Exception)
+                            catch (Exception ex)
                             {
-                                break;
+                                conversion_error(new_procedure_name, ex);
+                                continue;
                             }
                             old_procedure_name = old_procedure_name.Replace("end catch", string.Empty);
                         }
@@ -1384,7 +1391,7 @@ namespace MsSqlToMySql
                         if (old_procedure_name.Contains("@@error") ||
                             old_procedure_name.Contains("rowcount"))
                         {
-                            break;
+                            continue;
                         }
 
                         // To handle Transaction
@@ -1467,9 +1474,9 @@ namespace MsSqlToMySql
                         old_procedure_name = old_procedure_name.Replace("sysname", "char(256)");
                         old_procedure_name = old_procedure_name.Replace("money", "decimal(19,4)");
                         old_procedure_name = old_procedure_name.Replace("smalldatetime", "datetime");
-                        old_procedure_name = old_procedure_name.Replace("input", "");
-                        old_procedure_name = old_procedure_name.Replace("output", "");
-                        old_procedure_name = old_procedure_name.Replace("out", "");
+                        old_procedure_name = Regex.Replace(old_procedure_name, @"\binput\b", "");
+                        old_procedure_name = Regex.Replace(old_procedure_name, @"\boutput\b", "");
+                        old_procedure_name = Regex.Replace(old_procedure_name, @"\bout\b", "");
                         StringReader str_procedure_condition = new StringReader(old_procedure_name);
                         string jp = "";
                         string condition_result = "";
@@ -1680,8 +1687,14 @@ namespace MsSqlToMySql
                             mysqlsp.ExecuteNonQuery();
                             cestablish.Close();
                         }
-                        catch (MySqlException)
+                        catch (MySqlException ex)
                         {
+                            conversion_error(new_procedure_name, ex);
+                        }
+                        }
+                        catch (Exception ex)
+                        {
+                            conversion_error(getsp[k].ToString(), ex);
                         }
                     }
                 }
