@@ -1100,7 +1100,7 @@ namespace MsSqlToMySql
                         }
                         SqlCommand cmdv = new SqlCommand(
                             "SELECT VIEW_DEFINITION FROM   INFORMATION_SCHEMA.VIEWS where TABLE_NAME=@view_name", ssqlc);
-                        cmdv.Parameters.AddWithValue("@view_name", Convert.ToString(connection_check.NextFormsArrayList[j2]));
+                        cmdv.Parameters.AddWithValue("@view_name", Convert.ToString(connection_check.View_ArrayList[j2]));
                         SqlDataReader drdv = cmdv.ExecuteReader();
                         ArrayList ArrayListv = new ArrayList();
                         if (drdv.Read())
@@ -1182,7 +1182,7 @@ namespace MsSqlToMySql
                     {
                         try
                         {
-                        progressBar1.Minimum = this.i; //Sets the minimum value of the progress bar
+                        progressBar1.Minimum = this.window_auth_value; //Sets the minimum value of the progress bar
                         progressBar1.Minimum = getsp.Count;
                         if ((ssqlc.State) == System.Data.ConnectionState.Closed)
                         {

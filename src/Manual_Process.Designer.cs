@@ -13,12 +13,12 @@ namespace MsSqlToMySql
         int error_msg_intrrupt;
         int error_msg_delete_db;
         string error_msg_failed = "";
-        int dd;
+        int server_stopped;
         int values_tb;
         int Defination_counter;
         int db_lock_exist;
-        int i = 1;
-        int j = 2;
+        int window_auth_value = 1;
+        int sql_auth_value = 2;
         ArrayList listtable;
         Please_Wait wait_obj = new Please_Wait();
 

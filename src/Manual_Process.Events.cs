@@ -57,12 +57,12 @@ namespace MsSqlToMySql
                 con.Close();
                 if (sqlname.Text != "")
                 {
-                    sqlvalue.Text = j.ToString();
+                    sqlvalue.Text = sql_auth_value.ToString();
                     Window_Auth.Text = "";
                 }
                 else
                 {
-                    Window_Auth.Text = i.ToString();
+                    Window_Auth.Text = window_auth_value.ToString();
                     sqlvalue.Text = "";
                 }
             }
@@ -97,7 +97,7 @@ namespace MsSqlToMySql
                 }
                 read.Close();
                 con.Close();
-                connection_check.NextFormsArrayList = views;
+                connection_check.View_ArrayList = views;
                 connection_check.total_views = views.Count;
             }
             catch (SqlException ex)

@@ -76,10 +76,10 @@ namespace MsSqlToMySql
                         pls_wait();
                         if (db_lock_exist == 0)
                         {
-                            if (Window_Auth.Text == i.ToString())
-                            { ConvertDatasettoArrayList_WindowAuth_Database(); }
-                            if (sqlvalue.Text == j.ToString())
-                            { ConvertDatasettoArrayList_SQLAuth_Database(); }
+                            if (Window_Auth.Text == window_auth_value.ToString())
+                            { Convert_WindowAuth_Database(); }
+                            if (sqlvalue.Text == sql_auth_value.ToString())
+                            { Convert_SQLAuth_Database(); }
                            
                         }
                         else
@@ -104,10 +104,10 @@ namespace MsSqlToMySql
                     cmd.ExecuteNonQuery();
                     con.Close();
 
-                    if (Window_Auth.Text == i.ToString())
-                    { ConvertDatasettoArrayList_WindowAuth_Database(); }
-                    if (sqlvalue.Text == j.ToString())
-                    { ConvertDatasettoArrayList_SQLAuth_Database(); }
+                    if (Window_Auth.Text == window_auth_value.ToString())
+                    { Convert_WindowAuth_Database(); }
+                    if (sqlvalue.Text == sql_auth_value.ToString())
+                    { Convert_SQLAuth_Database(); }
 
                 }
                 database_list.Clear();
@@ -189,14 +189,14 @@ namespace MsSqlToMySql
         /// <summary>
         /// Converts byte arrays that have been read from a DataTable into a string representation of the original hex used to form their underlying data
         /// </summary>
-        /// <param name="dt11">Reference to the DataTable whose post-query hexadecimal operations are being compensated for</param>
-        public static void PostProcessData(ref DataTable dt11)
+        /// <param name="dataTable">Reference to the DataTable whose post-query hexadecimal operations are being compensated for</param>
+        public static void PostProcessData(ref DataTable dataTable)
         {
             List<DataColumn> hexColumns = new List<DataColumn>();
             List<DataColumn> newColumns = new List<DataColumn>();
             
             // grab columns of native type byte[]
-            foreach (DataColumn column in dt11.Columns)
+            foreach (DataColumn column in dataTable.Columns)
             {
                 if (column.DataType == typeof(byte[]))
                     hexColumns.Add(column);
@@ -213,10 +213,10 @@ namespace MsSqlToMySql
                 origOrdinal = column.Ordinal;
                 hexColumnName = String.Format("{0}(Hex)", column.ColumnName);
                 newColumn = new DataColumn(hexColumnName, typeof(object));
-                dt11.Columns.Add(newColumn);
+                dataTable.Columns.Add(newColumn);
                 newColumns.Add(newColumn);
 
-                foreach (DataRow record in dt11.Rows)
+                foreach (DataRow record in dataTable.Rows)
                 {
                     if (record[column].ToString() == "")
                     {
@@ -228,10 +228,10 @@ namespace MsSqlToMySql
                     }
                 }
 
-                dt11.Columns.Remove(column);
+                dataTable.Columns.Remove(column);
                 strippedColumnName = hexColumnName.Replace("(Hex)", String.Empty);
-                dt11.Columns[hexColumnName].ColumnName = strippedColumnName;
-                dt11.Columns[strippedColumnName].SetOrdinal(origOrdinal);
+                dataTable.Columns[hexColumnName].ColumnName = strippedColumnName;
+                dataTable.Columns[strippedColumnName].SetOrdinal(origOrdinal);
             }
         }
 

@@ -14,7 +14,7 @@ namespace MsSqlToMySql
     public partial class Manual_Process : Form
     {
 
-        public void ConvertDatasettoArrayList_SQLAuth_Database()
+        public void Convert_SQLAuth_Database()
         {
             Table_Count.Visible = true;
             lblProg.Visible = true;
@@ -1872,7 +1872,7 @@ namespace MsSqlToMySql
 
                                 }
                                 SqlCommand k3 = new SqlCommand(@"SELECT VIEW_DEFINITION FROM   INFORMATION_SCHEMA.VIEWS where TABLE_NAME=@view_name", myconnection1);
-                                k3.Parameters.AddWithValue("@view_name", Convert.ToString(connection_check.NextFormsArrayList[j]));
+                                k3.Parameters.AddWithValue("@view_name", Convert.ToString(connection_check.View_ArrayList[j]));
                                 SqlDataReader reader3 = k3.ExecuteReader();
                                 ArrayList dm1 = new ArrayList();
                                 if (reader3.Read())
@@ -1953,7 +1953,7 @@ namespace MsSqlToMySql
                                 {
                                     try
                                     {
-                                    progressBar1.Minimum = i;
+                                    progressBar1.Minimum = window_auth_value;
 
                                     progressBar1.Minimum = storedprocedure.Count;
 
@@ -4391,7 +4391,7 @@ namespace MsSqlToMySql
                                 {
                                     try
                                     {
-                                    progressBar1.Minimum = i;
+                                    progressBar1.Minimum = window_auth_value;
 
                                     progressBar1.Minimum = storedprocedure.Count;
 
@@ -5047,7 +5047,7 @@ namespace MsSqlToMySql
 
 
 
- // ConvertDatasettoArrayList_SQLAuth_Database end
+ // Convert_SQLAuth_Database end
 
 
 }

@@ -624,7 +624,7 @@ namespace MsSqlToMySql
                                 }
                                 if (msg == "server_stop")
                                 {
-                                    dd = 1;
+                                    server_stopped = 1;
                                     break;
                                 }
                             }
@@ -640,9 +640,9 @@ namespace MsSqlToMySql
                     {
                         conversion_error(chktb.CheckedItems[u].ToString(), ex);
                     }
-                    if (dd == 1)
+                    if (server_stopped == 1)
                     {
-                        dd = 0;
+                        server_stopped = 0;
                         break;
                     }
                 }
@@ -677,7 +677,7 @@ namespace MsSqlToMySql
                             }
 
                             SqlCommand cmd3 = new SqlCommand("SELECT VIEW_DEFINITION FROM   INFORMATION_SCHEMA.VIEWS where TABLE_NAME=@view_name", myconn);
-                            cmd3.Parameters.AddWithValue("@view_name", Convert.ToString(connection_check.NextFormsArrayList[i1]));
+                            cmd3.Parameters.AddWithValue("@view_name", Convert.ToString(connection_check.View_ArrayList[i1]));
                             SqlDataReader rdr6 = cmd3.ExecuteReader();
                             ArrayList al6 = new ArrayList();
                             if (rdr6.Read())
@@ -758,7 +758,7 @@ namespace MsSqlToMySql
                         {
                             try
                             {
-                            progressBar1.Minimum = i;
+                            progressBar1.Minimum = window_auth_value;
 
                             progressBar1.Minimum = al3.Count;
 

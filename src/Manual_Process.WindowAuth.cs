@@ -14,7 +14,7 @@ namespace MsSqlToMySql
     public partial class   Manual_Process : Form 
     {
 
-        public void ConvertDatasettoArrayList_WindowAuth_Database()
+        public void Convert_WindowAuth_Database()
         {
             Table_Count.Visible = true;
             lblProg.Visible = true;
@@ -1921,7 +1921,7 @@ namespace MsSqlToMySql
                                 break;
                             }
                             SqlCommand cmdda = new SqlCommand("SELECT VIEW_DEFINITION FROM   INFORMATION_SCHEMA.VIEWS where TABLE_NAME=@viewName", ms);
-                            cmdda.Parameters.AddWithValue("@viewName", Convert.ToString(connection_check.NextFormsArrayList[p1]));
+                            cmdda.Parameters.AddWithValue("@viewName", Convert.ToString(connection_check.View_ArrayList[p1]));
                             SqlDataReader drr = cmdda.ExecuteReader();
 
                             ArrayList listingg = new ArrayList();
@@ -2011,7 +2011,7 @@ namespace MsSqlToMySql
                             {
                                 try
                                 {
-                                progressBar1.Minimum = i;
+                                progressBar1.Minimum = window_auth_value;
                                 progressBar1.Minimum = proced.Count;
 
                                 if (ms.State == ConnectionState.Closed)
@@ -4607,7 +4607,7 @@ namespace MsSqlToMySql
 
 
 
-                            progressBar1.Minimum = i;
+                            progressBar1.Minimum = window_auth_value;
                             progressBar1.Minimum = proced.Count;
 
 

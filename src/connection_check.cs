@@ -118,7 +118,7 @@ namespace MsSqlToMySql
             }
 
         }
-        public static System.Collections.ArrayList NextFormsArrayList
+        public static System.Collections.ArrayList View_ArrayList
         {
             set
             {
