@@ -56,23 +56,23 @@ namespace MsSqlToMySql
                 }
                 listtable = new ArrayList();
 
-                SqlConnection myconn;
+                SqlConnection ms;
                 MySqlConnection con;
                 if (sqlname.Text != "")
                 {
-                    myconn = new SqlConnection("Data Source='" + sqlname.Text.Trim() + "'; Initial Catalog='" + lstdb.SelectedItem.ToString() + "' ; UID='" + sqluser.Text + "' ; Password='" + sqlpass.Text + "'");
+                    ms = new SqlConnection("Data Source='" + sqlname.Text.Trim() + "'; Initial Catalog='" + lstdb.SelectedItem.ToString() + "' ; UID='" + sqluser.Text + "' ; Password='" + sqlpass.Text + "'");
                     con = new MySqlConnection(" server='" + servername + "'; database='" + destdb_name.Text.TrimEnd() + "';Port='" + connection_check.mysqlport + "'; uid='" + userid + "'; pwd='" + password + "';");
                     con.Open();
                 }
                 else
                 {
-                    myconn = new SqlConnection("Data Source='" + MsServer.Text.Trim() + "'; Initial Catalog='" + lstdb.SelectedItem.ToString() + "' ;Integrated Security=True");
+                    ms = new SqlConnection("Data Source='" + MsServer.Text.Trim() + "'; Initial Catalog='" + lstdb.SelectedItem.ToString() + "' ;Integrated Security=True");
                     con = new MySqlConnection(" server='" + servername + "'; database='" + destdb_name.Text.TrimEnd() + "'; Port='" + connection_check.mysqlport + "'; uid='" + userid + "'; pwd='" + password + "';");
                     con.Open();
                 }
 
                 /// Convert Tables
-                List<string> arr = new List<string>();
+                List<string> table_list = new List<string>();
                 progressBar1.Minimum = 0;
                 progressBar1.Maximum = chktb.CheckedItems.Count;
                 for (int u = 0; u <= chktb.CheckedItems.Count - 1; u++)
@@ -112,19 +112,19 @@ namespace MsSqlToMySql
                         button5.Visible = true;
                         Table_Count.Text = (u + 1) + " of " + chktb.CheckedItems.Count + " Table(s) are converted.";
                         progressBar1.Value = u;
-                        arr.Add(chktb.CheckedItems[u].ToString().ToLower());
+                        table_list.Add(chktb.CheckedItems[u].ToString().ToLower());
 
-                        int dot = arr[u].IndexOf(".");
+                        int dot = table_list[u].IndexOf(".");
                         if (dot == -1)
                         {
-                            arr[u] = "[" + arr[u] + "]";
+                            table_list[u] = "[" + table_list[u] + "]";
                         }
                         else
                         {
-                            arr[u] = arr[u].Remove(dot + 1) + "[" + arr[u].Remove(0, dot + 1) + "]";
+                            table_list[u] = table_list[u].Remove(dot + 1) + "[" + table_list[u].Remove(0, dot + 1) + "]";
                         }
 
-                        SqlDataAdapter schemaAdapter = new SqlDataAdapter(new SqlCommand("select * from " + arr[u], myconn));
+                        SqlDataAdapter schemaAdapter = new SqlDataAdapter(new SqlCommand("select * from " + table_list[u], ms));
                         DataTable schemaTable = new DataTable();
                         DataSet schemaSet = new DataSet();
                         schemaSet.EnforceConstraints = true;
@@ -139,12 +139,12 @@ namespace MsSqlToMySql
                             continue;
                         }
                         schemaAdapter.Dispose();
-                        if (myconn.State == ConnectionState.Open)
+                        if (ms.State == ConnectionState.Open)
                         {
-                            myconn.Close();
+                            ms.Close();
                         }
 
-                        string tableName = arr[u].Replace("[", string.Empty).Replace("]", string.Empty).Trim();
+                        string tableName = table_list[u].Replace("[", string.Empty).Replace("]", string.Empty).Trim();
                         if (tableName.Length >= 63)
                         {
                             tableName = tableName.Remove(63);
@@ -162,15 +162,15 @@ namespace MsSqlToMySql
                         #region Column types
                         ArrayList dataTypes = new ArrayList();
                         ArrayList lengths = new ArrayList();
-                        string columnTable = arr[u].Replace("[", " ").Replace("]", " ").Trim();
+                        string columnTable = table_list[u].Replace("[", " ").Replace("]", " ").Trim();
                         if (dot != -1)
                         {
                             columnTable = columnTable.Remove(0, dot + 1);
                         }
                         columnTable = columnTable.Trim();
-                        SqlCommand columnCmd = new SqlCommand("select data_type,character_maximum_length  from information_schema.columns where  table_name = @table_name  ;", myconn);
+                        SqlCommand columnCmd = new SqlCommand("select data_type,character_maximum_length  from information_schema.columns where  table_name = @table_name  ;", ms);
                         columnCmd.Parameters.AddWithValue("@table_name", columnTable);
-                        myconn.Open();
+                        ms.Open();
                         SqlDataReader columnReader = columnCmd.ExecuteReader();
                         while (columnReader.Read())
                         {
@@ -208,9 +208,9 @@ namespace MsSqlToMySql
                                 dataTypes[index] = typeMap[m, 1];
                             }
                         }
-                        if (myconn.State == ConnectionState.Open)
+                        if (ms.State == ConnectionState.Open)
                         {
-                            myconn.Close();
+                            ms.Close();
                         }
                         #endregion
 
@@ -298,9 +298,9 @@ namespace MsSqlToMySql
                         createQuery = createQuery.Replace("1073741823", "");
                         dataTypes.Clear();
                         createQuery = createQuery.TrimEnd(',', '\n') + " ,";
-                        if (myconn.State == ConnectionState.Open)
+                        if (ms.State == ConnectionState.Open)
                         {
-                            myconn.Close();
+                            ms.Close();
                         }
                         createQuery = createQuery.TrimEnd(',') + ")";
                         createQuery = createQuery.ToLower();
@@ -337,7 +337,7 @@ namespace MsSqlToMySql
                         }
 
                         lblProg.Refresh();
-                        lblProg.Text = arr[u].Replace("[", "").Replace("]", "") + ":Table Conversion in progress, Please wait. ";
+                        lblProg.Text = table_list[u].Replace("[", "").Replace("]", "") + ":Table Conversion in progress, Please wait. ";
                         MySqlCommand createCmd = new MySqlCommand(createQuery, con);
                         if (con.State == ConnectionState.Closed)
                         {
@@ -350,24 +350,24 @@ namespace MsSqlToMySql
 
                             #region Copy rows
                             int rowCount = 0;
-                            if (myconn.State == ConnectionState.Open)
+                            if (ms.State == ConnectionState.Open)
                             {
-                                myconn.Close();
+                                ms.Close();
                             }
-                            if (myconn.State == ConnectionState.Closed)
+                            if (ms.State == ConnectionState.Closed)
                             {
-                                myconn.Open();
+                                ms.Open();
                             }
-                            SqlCommand countCmd = new SqlCommand("select count(*) from " + arr[u].TrimEnd(), myconn);
+                            SqlCommand countCmd = new SqlCommand("select count(*) from " + table_list[u].TrimEnd(), ms);
                             SqlDataReader countReader = countCmd.ExecuteReader();
                             if (countReader.HasRows && countReader.Read())
                             {
                                 rowCount = Convert.ToInt32(countReader[0]);
                                 countReader.Close();
                             }
-                            if (myconn.State == ConnectionState.Open)
+                            if (ms.State == ConnectionState.Open)
                             {
-                                myconn.Close();
+                                ms.Close();
                             }
 
                             progressBar2.Minimum = 0;
@@ -393,7 +393,7 @@ namespace MsSqlToMySql
                                 progressBar2.Value = rowNumber;
                                 label4.Text = "Table row conversion in progress:" + rowNumber;
 
-                                SqlCommand rowCmd = new SqlCommand("SELECT *FROM (SELECT *, ROW_NUMBER() OVER (ORDER BY @@rowcount) AS RowNum FROM " + arr[u].TrimEnd() + ") AS MyDerivedTable WHERE MyDerivedTable.RowNum=" + rowNumber, myconn);
+                                SqlCommand rowCmd = new SqlCommand("SELECT *FROM (SELECT *, ROW_NUMBER() OVER (ORDER BY @@rowcount) AS RowNum FROM " + table_list[u].TrimEnd() + ") AS MyDerivedTable WHERE MyDerivedTable.RowNum=" + rowNumber, ms);
                                 DataSet rowSet = new DataSet();
                                 rowSet.EnforceConstraints = true;
                                 SqlDataAdapter rowAdapter = new SqlDataAdapter(rowCmd);
@@ -618,7 +618,7 @@ namespace MsSqlToMySql
                                     break;
                                 }
 
-                                if (msg == "Table '" + destdb_name.Text.TrimEnd() + "." + arr[u].Replace("[", "").Replace("]", "") + "' doesn't exist")
+                                if (msg == "Table '" + destdb_name.Text.TrimEnd() + "." + table_list[u].Replace("[", "").Replace("]", "") + "' doesn't exist")
                                 {
                                     break;
                                 }
@@ -647,9 +647,9 @@ namespace MsSqlToMySql
                     }
                 }
 
-                if (myconn.State == ConnectionState.Closed)
+                if (ms.State == ConnectionState.Closed)
                 {
-                    myconn.Open();
+                    ms.Open();
                 }
                 if (con.State == ConnectionState.Closed)
                 {
@@ -676,28 +676,28 @@ namespace MsSqlToMySql
                                 break;
                             }
 
-                            SqlCommand cmd3 = new SqlCommand("SELECT VIEW_DEFINITION FROM   INFORMATION_SCHEMA.VIEWS where TABLE_NAME=@view_name", myconn);
-                            cmd3.Parameters.AddWithValue("@view_name", Convert.ToString(connection_check.View_ArrayList[i1]));
-                            SqlDataReader rdr6 = cmd3.ExecuteReader();
-                            ArrayList al6 = new ArrayList();
-                            if (rdr6.Read())
+                            SqlCommand viewCmd = new SqlCommand("SELECT VIEW_DEFINITION FROM   INFORMATION_SCHEMA.VIEWS where TABLE_NAME=@view_name", ms);
+                            viewCmd.Parameters.AddWithValue("@view_name", Convert.ToString(connection_check.View_ArrayList[i1]));
+                            SqlDataReader viewReader = viewCmd.ExecuteReader();
+                            ArrayList definitions = new ArrayList();
+                            if (viewReader.Read())
                             {
-                                al6.Add(rdr6[0]);
+                                definitions.Add(viewReader[0]);
                             }
-                            rdr6.Close();
-                            string altersp = "";
+                            viewReader.Close();
+                            string viewDefinition = "";
                             try
                             {
-                                altersp = al6[0].ToString().Replace("dbo.", "").Replace("[", "`").Replace("]", "`").ToLower();
-                                altersp = altersp.Replace("`dbo`.", string.Empty);
+                                viewDefinition = definitions[0].ToString().Replace("dbo.", "").Replace("[", "`").Replace("]", "`").ToLower();
+                                viewDefinition = viewDefinition.Replace("`dbo`.", string.Empty);
                             }
                             catch
                             { }
-                            MySqlCommand cmds6 = new MySqlCommand(altersp, con);
+                            MySqlCommand createViewCmd = new MySqlCommand(viewDefinition, con);
                             try
                             {
 
-                                cmds6.ExecuteNonQuery();
+                                createViewCmd.ExecuteNonQuery();
                             }
                             catch
                             {
@@ -731,248 +731,248 @@ namespace MsSqlToMySql
                         {
                             con.Open();
                         }
-                        if (myconn.State == System.Data.ConnectionState.Open)
+                        if (ms.State == System.Data.ConnectionState.Open)
                         {
-                            myconn.Close();
+                            ms.Close();
                         }
-                        if (myconn.State == ConnectionState.Closed)
+                        if (ms.State == ConnectionState.Closed)
                         {
-                            myconn.Open();
-                        }
-
-
-                        System.Collections.ArrayList al3 = new System.Collections.ArrayList();
-                        SqlCommand cmd3 = new SqlCommand(" SELECT name FROM sys.procedures WHERE [type] = 'P' AND name NOT LIKE 'sp_%' AND name NOT LIKE 'dt_%' ORDER BY name ASC;", myconn);
-                        SqlDataReader rdr6 = cmd3.ExecuteReader();
-
-                        while (rdr6.Read())
-                        {
-                            al3.Add(rdr6[0].ToString());
-                        }
-                        if (myconn.State == System.Data.ConnectionState.Open)
-                        {
-                            myconn.Close();
+                            ms.Open();
                         }
 
-                        for (int by = 0; by < al3.Count; by++)
+
+                        System.Collections.ArrayList procedures = new System.Collections.ArrayList();
+                        SqlCommand procListCmd = new SqlCommand(" SELECT name FROM sys.procedures WHERE [type] = 'P' AND name NOT LIKE 'sp_%' AND name NOT LIKE 'dt_%' ORDER BY name ASC;", ms);
+                        SqlDataReader procListReader = procListCmd.ExecuteReader();
+
+                        while (procListReader.Read())
+                        {
+                            procedures.Add(procListReader[0].ToString());
+                        }
+                        if (ms.State == System.Data.ConnectionState.Open)
+                        {
+                            ms.Close();
+                        }
+
+                        for (int procIndex = 0; procIndex < procedures.Count; procIndex++)
                         {
                             try
                             {
                             progressBar1.Minimum = window_auth_value;
 
-                            progressBar1.Minimum = al3.Count;
+                            progressBar1.Minimum = procedures.Count;
 
 
-                            if (myconn.State == System.Data.ConnectionState.Closed)
+                            if (ms.State == System.Data.ConnectionState.Closed)
                             {
-                                myconn.Open();
+                                ms.Open();
                             }
-                            string m12 = al3[by].ToString();
-                            SqlCommand cmd13 = new SqlCommand("SELECT definition FROM sys.sql_modules WHERE [object_id] = OBJECT_ID(@proc_name)", myconn);
-                            cmd13.Parameters.AddWithValue("@proc_name", "dbo." + m12);
-                            SqlDataReader rdr13 = cmd13.ExecuteReader();
-                            string pset = "";
-                            if (rdr13.Read())
+                            string procName = procedures[procIndex].ToString();
+                            SqlCommand definitionCmd = new SqlCommand("SELECT definition FROM sys.sql_modules WHERE [object_id] = OBJECT_ID(@proc_name)", ms);
+                            definitionCmd.Parameters.AddWithValue("@proc_name", "dbo." + procName);
+                            SqlDataReader definitionReader = definitionCmd.ExecuteReader();
+                            string procText = "";
+                            if (definitionReader.Read())
                             {
-                                pset += "\n";
-                                pset += rdr13[0].ToString();
-                                rdr13.Close();
+                                procText += "\n";
+                                procText += definitionReader[0].ToString();
+                                definitionReader.Close();
                             }
 
                             string lowered = "";
-                            foreach (char c in pset)
+                            foreach (char c in procText)
                             {
                                 lowered += Char.ToLower(c);
                             }
-                            pset = lowered;
-                            string p = "";
-                            if (pset.Contains("set nocount on;"))
+                            procText = lowered;
+                            string nocountOnText = "";
+                            if (procText.Contains("set nocount on;"))
                             {
                                 string line = "";
-                                StringReader str = new StringReader(pset);
-                                while ((line = str.ReadLine()) != null)
+                                StringReader reader = new StringReader(procText);
+                                while ((line = reader.ReadLine()) != null)
                                 {
                                     if (line.Contains("set nocount on;"))
                                     {
                                         line = "# " + line + "\n";
                                     }
-                                    p = p + line + Environment.NewLine;
+                                    nocountOnText = nocountOnText + line + Environment.NewLine;
                                 }
-                                p += Environment.NewLine;
-                                pset = p;
+                                nocountOnText += Environment.NewLine;
+                                procText = nocountOnText;
                             }
 
-                            string p2 = "";
-                            if (pset.Contains("set nocount off;"))
+                            string nocountOffText = "";
+                            if (procText.Contains("set nocount off;"))
                             {
                                 string line = "";
-                                StringReader str = new StringReader(pset);
-                                while ((line = str.ReadLine()) != null)
+                                StringReader reader = new StringReader(procText);
+                                while ((line = reader.ReadLine()) != null)
                                 {
                                     if (line.Contains("set nocount off;"))
                                     {
                                         line = "# " + line + "\n";
                                     }
 
-                                    p2 = p2 + line + Environment.NewLine;
+                                    nocountOffText = nocountOffText + line + Environment.NewLine;
                                 }
-                                p2 += Environment.NewLine;
-                                pset = p2;
+                                nocountOffText += Environment.NewLine;
+                                procText = nocountOffText;
                             }
 
 
                             #region BEGIN PROCEDURE
 
-                            int b = pset.IndexOf("begin");
-                            if (b == -1)
+                            int beginIndex = procText.IndexOf("begin");
+                            if (beginIndex == -1)
                             {
-                                int c = pset.IndexOf("as");
-                                pset = pset.Insert(c + 3, "begin");
-                                pset = pset.Replace("dbo", " ");
-                                pset = pset.Replace("@", " ");
-                                pset = pset.Replace(".", " ");
-                                pset = pset.Replace("[", " ");
-                                pset = pset.Replace("]", " ");
-                                pset = pset.Replace("with", "");
-                                pset = pset.Replace("caller", "");
+                                int asIndex = procText.IndexOf("as");
+                                procText = procText.Insert(asIndex + 3, "begin");
+                                procText = procText.Replace("dbo", " ");
+                                procText = procText.Replace("@", " ");
+                                procText = procText.Replace(".", " ");
+                                procText = procText.Replace("[", " ");
+                                procText = procText.Replace("]", " ");
+                                procText = procText.Replace("with", "");
+                                procText = procText.Replace("caller", "");
 
                             }
                             else
                             {
-                                string d = pset;
-                                d = d.Remove(0, b);
-                                pset = pset.Remove(b);
-                                pset = pset.Replace("dbo", " ");
-                                pset = pset.Replace("@", " ");
-                                pset = pset.Replace(".", " ");
-                                pset = pset.Replace("[", " ");
-                                pset = pset.Replace("]", " ");
-                                pset = pset.Replace("with", "");
-                                pset = pset.Replace("caller", "");
-                                pset = pset + Environment.NewLine + d;
+                                string body = procText;
+                                body = body.Remove(0, beginIndex);
+                                procText = procText.Remove(beginIndex);
+                                procText = procText.Replace("dbo", " ");
+                                procText = procText.Replace("@", " ");
+                                procText = procText.Replace(".", " ");
+                                procText = procText.Replace("[", " ");
+                                procText = procText.Replace("]", " ");
+                                procText = procText.Replace("with", "");
+                                procText = procText.Replace("caller", "");
+                                procText = procText + Environment.NewLine + body;
                             }
 
                             #endregion
                             #region CALL FUNCTION & PROCEDURE
-                            if (pset.Contains("execute"))
+                            if (procText.Contains("execute"))
                             {
                                 string line = "";
                                 string calls = "";
-                                StringReader str = new StringReader(pset);
+                                StringReader reader = new StringReader(procText);
 
-                                while ((line = str.ReadLine()) != null)
+                                while ((line = reader.ReadLine()) != null)
                                 {
                                     if (line.Contains("execute"))
                                     {
-                                        char[] delimiters4 = new char[] { ' ' };
-                                        string[] arr4 = line.Split(delimiters4, StringSplitOptions.RemoveEmptyEntries);
-                                        line = arr4[0].Replace("execute", "call");
-                                        line = line + " " + arr4[1] + " ";
-                                        line = line + "(" + arr4[2] + " ";
+                                        char[] delimiters = new char[] { ' ' };
+                                        string[] words = line.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
+                                        line = words[0].Replace("execute", "call");
+                                        line = line + " " + words[1] + " ";
+                                        line = line + "(" + words[2] + " ";
                                         line = line + ")";
                                     }
                                     calls = calls + line + Environment.NewLine;
                                 }
-                                pset = calls;
+                                procText = calls;
 
                             }
-                            if (pset.Contains("exec"))
+                            if (procText.Contains("exec"))
                             {
                                 string line = "";
                                 string calls = "";
-                                StringReader str = new StringReader(pset);
+                                StringReader reader = new StringReader(procText);
 
-                                while ((line = str.ReadLine()) != null)
+                                while ((line = reader.ReadLine()) != null)
                                 {
                                     if (line.Contains("exec"))
                                     {
-                                        char[] delimiters4 = new char[] { ' ' };
-                                        string[] arr4 = line.Split(delimiters4, StringSplitOptions.RemoveEmptyEntries);
-                                        line = arr4[0].Replace("exec", "call");
-                                        line = line + " " + arr4[1] + " ";
-                                        line = line + "(" + arr4[2] + " ";
+                                        char[] delimiters = new char[] { ' ' };
+                                        string[] words = line.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
+                                        line = words[0].Replace("exec", "call");
+                                        line = line + " " + words[1] + " ";
+                                        line = line + "(" + words[2] + " ";
                                         line = line + ")";
                                     }
                                     calls = calls + line + Environment.NewLine;
                                 }
-                                pset = calls;
+                                procText = calls;
 
                             }
                             #endregion
 
-                            pset = pset.Replace("@", " ");
-                            pset = pset.Replace(".", "");
-                            pset = pset.Replace("[", "`");
-                            pset = pset.Replace("]", "`");
-                            pset = pset.Replace("bit", "tinyint");
-                            pset = pset.Replace("datetime", "datetime(3)");
-                            pset = pset.Replace("float", "double");
-                            pset = pset.Replace("image", "longblog");
-                            pset = pset.Replace("money", "decimal(15,4)");
-                            pset = pset.Replace("ntext", "longtext");
-                            pset = pset.Replace("nvarchar(max)", "longtext");
-                            pset = pset.Replace("rowversion", "binary(8)");
-                            pset = pset.Replace("smalldatetime", "datetime");
-                            pset = pset.Replace("smallmoney", "decimal(6,4)");
-                            pset = Regex.Replace(pset, @"\btext\b", "longtext");
-                            pset = pset.Replace("timestamp", "binary(8)");
-                            pset = pset.Replace("tinyint", "tinyint unsigned");
-                            pset = pset.Replace("uniqueidentifier", "char(16)");
-                            pset = pset.Replace("varbinary(max)", "longblob");
-                            pset = pset.Replace("varchar(max)", "longtext");
-                            pset = pset.Replace("xml", "longtext");
-                            pset = pset.Replace("datediff", "timestampdiff");
-                            pset = pset.Replace("getutcdate()", "utc_timestamp()");
-                            pset = pset.Replace("isnull", "ifnull");
-                            pset = Regex.Replace(pset, @"\blen\b", "length");
-                            pset = Regex.Replace(pset, @"\bstuff\b", "insert");
-                            pset = pset.Replace("indentity", "auto_increment");
-                            pset = pset.Replace("primary key clustered", "primary key");
-                            if (pset.Contains("else if"))
+                            procText = procText.Replace("@", " ");
+                            procText = procText.Replace(".", "");
+                            procText = procText.Replace("[", "`");
+                            procText = procText.Replace("]", "`");
+                            procText = procText.Replace("bit", "tinyint");
+                            procText = procText.Replace("datetime", "datetime(3)");
+                            procText = procText.Replace("float", "double");
+                            procText = procText.Replace("image", "longblog");
+                            procText = procText.Replace("money", "decimal(15,4)");
+                            procText = procText.Replace("ntext", "longtext");
+                            procText = procText.Replace("nvarchar(max)", "longtext");
+                            procText = procText.Replace("rowversion", "binary(8)");
+                            procText = procText.Replace("smalldatetime", "datetime");
+                            procText = procText.Replace("smallmoney", "decimal(6,4)");
+                            procText = Regex.Replace(procText, @"\btext\b", "longtext");
+                            procText = procText.Replace("timestamp", "binary(8)");
+                            procText = procText.Replace("tinyint", "tinyint unsigned");
+                            procText = procText.Replace("uniqueidentifier", "char(16)");
+                            procText = procText.Replace("varbinary(max)", "longblob");
+                            procText = procText.Replace("varchar(max)", "longtext");
+                            procText = procText.Replace("xml", "longtext");
+                            procText = procText.Replace("datediff", "timestampdiff");
+                            procText = procText.Replace("getutcdate()", "utc_timestamp()");
+                            procText = procText.Replace("isnull", "ifnull");
+                            procText = Regex.Replace(procText, @"\blen\b", "length");
+                            procText = Regex.Replace(procText, @"\bstuff\b", "insert");
+                            procText = procText.Replace("indentity", "auto_increment");
+                            procText = procText.Replace("primary key clustered", "primary key");
+                            if (procText.Contains("else if"))
                             {
-                                pset = pset.Replace("else if", "elseif");
+                                procText = procText.Replace("else if", "elseif");
                             }
-                            pset = Regex.Replace(pset, @"\bgo\b", string.Empty);
-                            pset = pset.Replace("identity", "auto_increment");
-                            pset = pset.Replace("break", "");
-                            pset = pset.Replace("break;", "");
-                            pset = pset.Replace("continue", "");
-                            pset = pset.Replace("continue;", "");
-                            pset = pset.Replace("return", "# return");
-                            pset = pset.Replace("return;", "# return");
+                            procText = Regex.Replace(procText, @"\bgo\b", string.Empty);
+                            procText = procText.Replace("identity", "auto_increment");
+                            procText = procText.Replace("break", "");
+                            procText = procText.Replace("break;", "");
+                            procText = procText.Replace("continue", "");
+                            procText = procText.Replace("continue;", "");
+                            procText = procText.Replace("return", "# return");
+                            procText = procText.Replace("return;", "# return");
 
                             #region BEGIN TRY & END CATCH REMOVE
-                            if (pset.Contains("begin try") && pset.Contains("end catch"))
+                            if (procText.Contains("begin try") && procText.Contains("end catch"))
                             {
-                                int c1 = pset.LastIndexOf("begin try");
-                                int d1 = pset.IndexOf("end catch");
+                                int tryIndex = procText.LastIndexOf("begin try");
+                                int catchIndex = procText.IndexOf("end catch");
                                 try
                                 {
-                                    pset = pset.Remove(c1, d1 - c1);
+                                    procText = procText.Remove(tryIndex, catchIndex - tryIndex);
                                 }
                                 catch (Exception ex)
                                 {
-                                    conversion_error(m12, ex);
+                                    conversion_error(procName, ex);
                                     continue;
                                 }
-                                pset = pset.Replace("end catch", string.Empty);
+                                procText = procText.Replace("end catch", string.Empty);
                             }
                             #endregion
 
-                            if (pset.Contains("@@error") || pset.Contains("rowcount"))
+                            if (procText.Contains("@@error") || procText.Contains("rowcount"))
                             {
                                 continue;
                             }
 
                             #region Remove Transaction Line & replace prnt with select
-                            if (pset.Contains("transaction"))//Begin Tran==> BEGIN TRANS==> START TRANS
+                            if (procText.Contains("transaction"))//Begin Tran==> BEGIN TRANS==> START TRANS
                             {
-                                pset = pset.Replace("print", " select");
-                                StringReader str = new StringReader(pset);
-                                int n2 = 0;
-                                string convert2 = "";
+                                procText = procText.Replace("print", " select");
+                                StringReader reader = new StringReader(procText);
+                                int beginCount = 0;
+                                string transactionText = "";
                                 string line;
-                                while ((line = str.ReadLine()) != null)
+                                while ((line = reader.ReadLine()) != null)
                                 {
                                     int count = 0;
                                     foreach (char c in line)
@@ -985,7 +985,7 @@ namespace MsSqlToMySql
 
                                     if (!line.Contains("create") && count != 0 && !line.Contains("begin"))
                                     {
-                                        while ((line = str.ReadLine()) != null)
+                                        while ((line = reader.ReadLine()) != null)
                                         {
                                             int count1 = 0;
                                             foreach (char c in line)
@@ -997,9 +997,9 @@ namespace MsSqlToMySql
                                             }
                                             if (count1 != 0)
                                             {
-                                                if (n2 == 0 && line.Contains("begin"))
+                                                if (beginCount == 0 && line.Contains("begin"))
                                                 {
-                                                    n2 += 1;//continue transaction
+                                                    beginCount += 1;//continue transaction
                                                 }
                                                 else if (line.Contains("begin transaction") || line.Contains("begin tran"))
                                                 {
@@ -1022,36 +1022,36 @@ namespace MsSqlToMySql
                                                     line = line.Remove(0);
                                                     line = line + "rollback;";
                                                 }
-                                                convert2 = convert2 + line + Environment.NewLine;
+                                                transactionText = transactionText + line + Environment.NewLine;
                                             }
                                         }
                                     }
-                                    convert2 = convert2 + line + Environment.NewLine;
+                                    transactionText = transactionText + line + Environment.NewLine;
                                 }
-                                convert2 += Environment.NewLine;
-                                pset = convert2;
+                                transactionText += Environment.NewLine;
+                                procText = transactionText;
                             }
                             #endregion
 
-                            pset = pset.Replace("small money", "decimal(10,4)");
-                            pset = pset.Replace("uniqueidentifier", "binary(16)");
-                            pset = pset.Replace("sysname", "char(256)");
-                            pset = pset.Replace("money", "decimal(19,4)");//it will be work after smallmoney
-                            pset = pset.Replace("smalldatetime", "datetime");
+                            procText = procText.Replace("small money", "decimal(10,4)");
+                            procText = procText.Replace("uniqueidentifier", "binary(16)");
+                            procText = procText.Replace("sysname", "char(256)");
+                            procText = procText.Replace("money", "decimal(19,4)");//it will be work after smallmoney
+                            procText = procText.Replace("smalldatetime", "datetime");
 
-                            pset = Regex.Replace(pset, @"\binput\b", "");
-                            pset = Regex.Replace(pset, @"\boutput\b", "");
-                            pset = Regex.Replace(pset, @"\bout\b", "");
+                            procText = Regex.Replace(procText, @"\binput\b", "");
+                            procText = Regex.Replace(procText, @"\boutput\b", "");
+                            procText = Regex.Replace(procText, @"\bout\b", "");
 
 
-                            StringReader str4 = new StringReader(pset);
+                            StringReader deallocateReader = new StringReader(procText);
 
-                            string convert3 = "";
-                            string line4;
-                            while ((line4 = str4.ReadLine()) != null)
+                            string deallocateText = "";
+                            string deallocateLine;
+                            while ((deallocateLine = deallocateReader.ReadLine()) != null)
                             {
                                 int count = 0;
-                                foreach (char c in line4)
+                                foreach (char c in deallocateLine)
                                 {
                                     if (!Char.IsWhiteSpace(c))
                                     {
@@ -1059,33 +1059,33 @@ namespace MsSqlToMySql
                                     }
                                 }
 
-                                if (!line4.Contains("create") && count != 0 && !line4.Contains("begin") && !line4.Contains("end") && !(line4.Contains("if")) && !(line4.Contains("else")) && !(line4.Contains("elseif")))
+                                if (!deallocateLine.Contains("create") && count != 0 && !deallocateLine.Contains("begin") && !deallocateLine.Contains("end") && !(deallocateLine.Contains("if")) && !(deallocateLine.Contains("else")) && !(deallocateLine.Contains("elseif")))
                                 {
-                                    if (line4.Contains("deallocate"))
+                                    if (deallocateLine.Contains("deallocate"))
                                     {
-                                        line4 = line4.Remove(0);
+                                        deallocateLine = deallocateLine.Remove(0);
                                     }
                                 }
-                                convert3 = convert3 + line4 + Environment.NewLine;
+                                deallocateText = deallocateText + deallocateLine + Environment.NewLine;
                             }
 
                             #region FETCH next
 
-                            if (convert3.Contains("cursor"))
+                            if (deallocateText.Contains("cursor"))
                             {
-                                convert3 = convert3.Replace("next from", " ");
+                                deallocateText = deallocateText.Replace("next from", " ");
                             }
 
                             #endregion
 
-                            pset = convert3;
+                            procText = deallocateText;
 
-                            pset = pset.Replace("print", "select ");
+                            procText = procText.Replace("print", "select ");
 
                             Stack sStack = new Stack();
-                            StringReader procReader = new StringReader(pset);
+                            StringReader procReader = new StringReader(procText);
                             string convert = "";
-                            string nextline = "";
+                            string nextBlock = "";
                             string procLine;
                             while ((procLine = procReader.ReadLine()) != null)
                             {
@@ -1100,7 +1100,7 @@ namespace MsSqlToMySql
 
                                 if (!procLine.Contains("create") && count != 0)
                                 {
-                                    if (procLine.Contains("if") && !(procLine.Contains("else")) || nextline == "if")
+                                    if (procLine.Contains("if") && !(procLine.Contains("else")) || nextBlock == "if")
                                     {
                                         convert = convert + procLine;
                                         while ((procLine = procReader.ReadLine()) != null)
@@ -1189,7 +1189,7 @@ namespace MsSqlToMySql
                                                     }
                                                     else if (procLine.Contains("if"))
                                                     {
-                                                        nextline = "if";
+                                                        nextBlock = "if";
                                                         procLine += Environment.NewLine;
                                                         break;
                                                     }
@@ -1240,20 +1240,20 @@ namespace MsSqlToMySql
                             }
 
 
-                            int FirstIndex = convert.IndexOf("begin");
-                            string StoreAs = convert;
-                            StoreAs = StoreAs.Remove(0, FirstIndex);
-                            if (StoreAs.Contains("return"))
+                            int bodyIndex = convert.IndexOf("begin");
+                            string procBody = convert;
+                            procBody = procBody.Remove(0, bodyIndex);
+                            if (procBody.Contains("return"))
                             {
-                                StoreAs = StoreAs.Replace("return", "# return");
+                                procBody = procBody.Replace("return", "# return");
                             }
 
-                            if (StoreAs.Contains("return;"))
+                            if (procBody.Contains("return;"))
                             {
-                                StoreAs = StoreAs.Replace("return;", "# return;");
+                                procBody = procBody.Replace("return;", "# return;");
                             }
 
-                            convert = convert.Remove(FirstIndex);
+                            convert = convert.Remove(bodyIndex);
                             if (convert.Contains("as;"))
                             {
                                 convert = convert.Replace("as;", "");
@@ -1266,10 +1266,10 @@ namespace MsSqlToMySql
 
 
                             convert = convert.Replace(";", "");
-                            convert = convert + Environment.NewLine + StoreAs;
+                            convert = convert + Environment.NewLine + procBody;
 
                             procReader.ReadToEnd();
-                            myconn.Close();
+                            ms.Close();
 
 
 
@@ -1288,12 +1288,12 @@ namespace MsSqlToMySql
                             }
                             catch (MySqlException ex)
                             {
-                                conversion_error(m12, ex);
+                                conversion_error(procName, ex);
                             }
                             }
                             catch (Exception ex)
                             {
-                                conversion_error(al3[by].ToString(), ex);
+                                conversion_error(procedures[procIndex].ToString(), ex);
                             }
                         }
                     }
@@ -1313,10 +1313,10 @@ namespace MsSqlToMySql
                 lblProg.Text = "";
                 Table_Count.Text = "";
                 label4.Text = "";
-                arr.Clear();
-                if (myconn.State == System.Data.ConnectionState.Open)
+                table_list.Clear();
+                if (ms.State == System.Data.ConnectionState.Open)
                 {
-                    myconn.Close();
+                    ms.Close();
                 }
                 #endregion
 
