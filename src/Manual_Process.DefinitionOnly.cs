@@ -23,20 +23,20 @@ namespace MsSqlToMySql
             Table_Count.Visible = true;
             lblProg.Visible = true;
             label4.Visible = true;
-            string cs3 = this.Mysql_servername.Text;
-            string username2 = this.Mysql_username.Text;
-            string password2 = this.Mysql_Password.Text;
-            if (username2.Contains("'") || username2.Contains("\""))
+            string servername = this.Mysql_servername.Text;
+            string username = this.Mysql_username.Text;
+            string password = this.Mysql_Password.Text;
+            if (username.Contains("'") || username.Contains("\""))
             {
-                username2 = username2.Replace("'", "''");
+                username = username.Replace("'", "''");
             }
-            if (cs3.Contains("'") || cs3.Contains("\""))
+            if (servername.Contains("'") || servername.Contains("\""))
             {
-                cs3 = cs3.Replace("'", "''");
+                servername = servername.Replace("'", "''");
             }
-            if (password2.Contains("'") || password2.Contains("\""))
+            if (password.Contains("'") || password.Contains("\""))
             {
-                password2 = password2.Replace("'", "''");
+                password = password.Replace("'", "''");
             }
             if ((this.MsServer.Text).Contains("'") || (this.MsServer.Text).Contains("\""))
             {
@@ -55,27 +55,27 @@ namespace MsSqlToMySql
                 this.sqlpass.Text = this.sqlpass.Text.Replace("'", "''");
             }
             listtable = new ArrayList();
-            SqlConnection ssqlc;
+            SqlConnection ms;
             MySqlConnection conn;
-            System.Collections.Generic.List<string> name = new System.Collections.Generic.List<string>();
+            System.Collections.Generic.List<string> table_list = new System.Collections.Generic.List<string>();
             // for automatically login sql server
             if (this.sqlname.Text != "")
             {
-                ssqlc = new SqlConnection(@"Data Source='" + this.sqlname.Text.Trim() + "'; Initial Catalog='" +
+                ms = new SqlConnection(@"Data Source='" + this.sqlname.Text.Trim() + "'; Initial Catalog='" +
                                           this.lstdb.SelectedItem.ToString() + "' ; UID='" + this.sqluser.Text +
                                           "' ; Password='" + this.sqlpass.Text + "'");
-                conn = new MySqlConnection(" server='" + cs3 + "'; database='" + this.destdb_name.Text.TrimEnd() +
-                                           "';Port='" + connection_check.mysqlport + "'; uid='" + username2 +
-                                           "'; pwd='" + password2 + "';");
+                conn = new MySqlConnection(" server='" + servername + "'; database='" + this.destdb_name.Text.TrimEnd() +
+                                           "';Port='" + connection_check.mysqlport + "'; uid='" + username +
+                                           "'; pwd='" + password + "';");
                 conn.Open();
             }
             else // for login manually login sql server
             {
-                ssqlc = new SqlConnection(@"Data Source='" + this.MsServer.Text.Trim() + "'; Initial Catalog='" +
+                ms = new SqlConnection(@"Data Source='" + this.MsServer.Text.Trim() + "'; Initial Catalog='" +
                                           this.lstdb.SelectedItem.ToString() + "' ;Integrated Security=True");
-                conn = new MySqlConnection(" server='" + cs3 + "'; database='" + this.destdb_name.Text.TrimEnd() +
-                                           "';Port='" + connection_check.mysqlport + "'; uid='" + username2 +
-                                           "'; pwd='" + password2 + "';");
+                conn = new MySqlConnection(" server='" + servername + "'; database='" + this.destdb_name.Text.TrimEnd() +
+                                           "';Port='" + connection_check.mysqlport + "'; uid='" + username +
+                                           "'; pwd='" + password + "';");
                 conn.Open();
             }
 
@@ -109,74 +109,74 @@ namespace MsSqlToMySql
                     this.Table_Count.Text = ((i + 1).ToString(CultureInfo.InvariantCulture) + " of " + chktb.CheckedItems.Count + " Table(s) are converted.");
                     // Update the value of the progress bar
                     progressBar1.Value = i;
-                    name.Add(chktb.CheckedItems[i].ToString());
-                    name = name.ConvertAll(x => x.ToLower());
-                    int dot = name[i].IndexOf(".");
+                    table_list.Add(chktb.CheckedItems[i].ToString());
+                    table_list = table_list.ConvertAll(x => x.ToLower());
+                    int dot = table_list[i].IndexOf(".");
                     if (dot == -1)
                     {
-                        name[i] = "[" + name[i] + "]";
+                        table_list[i] = "[" + table_list[i] + "]";
                     }
-                    else if (name[i].Contains("."))
+                    else if (table_list[i].Contains("."))
                     {
-                        String firstoffour = name[i].Remove(dot + 1);
-                        String lastoffour = name[i].Remove(0, dot + 1);
-                        name[i] = firstoffour + "[" + lastoffour + "]";
+                        String schemaPart = table_list[i].Remove(dot + 1);
+                        String tablePart = table_list[i].Remove(0, dot + 1);
+                        table_list[i] = schemaPart + "[" + tablePart + "]";
                     }
                     else
                     {
-                        name[i] = "[" + name[i] + "]";
+                        table_list[i] = "[" + table_list[i] + "]";
                     }
-                    SqlCommand s3 = new SqlCommand("select * from " + name[i], ssqlc);
-                    SqlDataAdapter ad3 = new SqlDataAdapter(s3);
+                    SqlCommand schemaCmd = new SqlCommand("select * from " + table_list[i], ms);
+                    SqlDataAdapter schemaAdapter = new SqlDataAdapter(schemaCmd);
                     DataTable dt = new DataTable();
-                    DataSet ds2 = new DataSet();
-                    ds2.EnforceConstraints = true;
+                    DataSet schemaSet = new DataSet();
+                    schemaSet.EnforceConstraints = true;
                     try
                     {
-                        ad3.FillSchema(ds2, SchemaType.Mapped);
-                        dt = ds2.Tables[0];
+                        schemaAdapter.FillSchema(schemaSet, SchemaType.Mapped);
+                        dt = schemaSet.Tables[0];
                     }
                     catch (Exception ex)
                     {
                         conversion_error(chktb.CheckedItems[i].ToString(), ex);
                         continue;
                     }
-                    if (ssqlc.State == ConnectionState.Open)
+                    if (ms.State == ConnectionState.Open)
                     {
-                        ssqlc.Close();
+                        ms.Close();
                     }
-                    string Queryvb = name[i].Replace("[", string.Empty);
-                    Queryvb = Queryvb.Replace("]", string.Empty);
-                    Queryvb = Queryvb ?? "";
+                    string tableName = table_list[i].Replace("[", string.Empty);
+                    tableName = tableName.Replace("]", string.Empty);
+                    tableName = tableName ?? "";
 
-                    Queryvb = Queryvb.Trim();
-                    if (Queryvb.Length >= 63)
+                    tableName = tableName.Trim();
+                    if (tableName.Length >= 63)
                     {
-                        Queryvb = Queryvb.Remove(63).ToString();
+                        tableName = tableName.Remove(63).ToString();
                     }
-                    string sqlc = "";
+                    string createQuery = "";
 
                     if (this.radioButton1.Checked)
                     {
-                        sqlc = "Create Table  `" + Queryvb.TrimEnd() + "` (";
+                        createQuery = "Create Table  `" + tableName.TrimEnd() + "` (";
                     }
                     else
                     {
-                        int company = Queryvb.IndexOf(".");
-                        if (company == -1)
+                        int schemaDot = tableName.IndexOf(".");
+                        if (schemaDot == -1)
                         {
-                            sqlc = "Create Table  `" + Queryvb.TrimEnd() + "` (";
+                            createQuery = "Create Table  `" + tableName.TrimEnd() + "` (";
                         }
                         else
                         {
-                            Queryvb = Queryvb.Remove(0, company + 1);
-                            sqlc = "Create Table  `" + Queryvb.TrimEnd() + "` (";
+                            tableName = tableName.Remove(0, schemaDot + 1);
+                            createQuery = "Create Table  `" + tableName.TrimEnd() + "` (";
                         }
                     }
 
-                    ArrayList columnlist = new ArrayList();
-                    ArrayList columnlistz = new ArrayList();
-                    string selectsqltable = (name[i].Replace("[", " ").Replace("]", " "));
+                    ArrayList dataTypes = new ArrayList();
+                    ArrayList lengths = new ArrayList();
+                    string selectsqltable = (table_list[i].Replace("[", " ").Replace("]", " "));
                     selectsqltable = selectsqltable.Trim();
                     if (dot == -1)
                     {
@@ -189,278 +189,278 @@ namespace MsSqlToMySql
 
                     selectsqltable = selectsqltable.Trim();
 
-                    SqlCommand tblumncmmnd =
+                    SqlCommand columnCmd =
                         new SqlCommand(
                             "select data_type,character_maximum_length  from information_schema.columns where " +
                             " table_name = @table_name  ;");
-                    tblumncmmnd.Parameters.AddWithValue("@table_name", selectsqltable);
-                    tblumncmmnd.Connection = ssqlc;
-                    ssqlc.Open();
-                    SqlDataReader tblumndataread = tblumncmmnd.ExecuteReader();
-                    while (tblumndataread.Read())
+                    columnCmd.Parameters.AddWithValue("@table_name", selectsqltable);
+                    columnCmd.Connection = ms;
+                    ms.Open();
+                    SqlDataReader columnReader = columnCmd.ExecuteReader();
+                    while (columnReader.Read())
                     {
-                        columnlist.Add(tblumndataread[0].ToString());
-                        columnlistz.Add(tblumndataread[1].ToString());
+                        dataTypes.Add(columnReader[0].ToString());
+                        lengths.Add(columnReader[1].ToString());
                     }
                     {
-                        while (columnlist.Contains("tinyint"))
+                        while (dataTypes.Contains("tinyint"))
                         {
-                            int m1 = columnlist.IndexOf("tinyint");
-                            columnlist.RemoveAt(m1);
-                            columnlist.Insert(m1, "int");
+                            int position = dataTypes.IndexOf("tinyint");
+                            dataTypes.RemoveAt(position);
+                            dataTypes.Insert(position, "int");
                         }
                     }
                     {
-                        while (columnlist.Contains("geography"))
+                        while (dataTypes.Contains("geography"))
                         {
-                            int m2 = columnlist.IndexOf("geography");
-                            columnlist.RemoveAt(m2);
-                            columnlist.Insert(m2, "blob");
+                            int position = dataTypes.IndexOf("geography");
+                            dataTypes.RemoveAt(position);
+                            dataTypes.Insert(position, "blob");
                         }
                     }
                     {
-                        while (columnlist.Contains("bit"))
+                        while (dataTypes.Contains("bit"))
                         {
-                            int m2 = columnlist.IndexOf("bit");
-                            columnlist.RemoveAt(m2);
-                            columnlist.Insert(m2, "tinyint");
+                            int position = dataTypes.IndexOf("bit");
+                            dataTypes.RemoveAt(position);
+                            dataTypes.Insert(position, "tinyint");
                         }
                     }
                     {
-                        while (columnlist.Contains("sysname"))
+                        while (dataTypes.Contains("sysname"))
                         {
-                            int m2 = columnlist.IndexOf("sysname");
-                            columnlist.RemoveAt(m2);
-                            columnlist.Insert(m2, "varchar(160)");
+                            int position = dataTypes.IndexOf("sysname");
+                            dataTypes.RemoveAt(position);
+                            dataTypes.Insert(position, "varchar(160)");
                         }
                     }
                     {
-                        while (columnlist.Contains("numeric"))
+                        while (dataTypes.Contains("numeric"))
                         {
-                            int m2 = columnlist.IndexOf("numeric");
-                            columnlist.RemoveAt(m2);
-                            columnlist.Insert(m2, "double");
+                            int position = dataTypes.IndexOf("numeric");
+                            dataTypes.RemoveAt(position);
+                            dataTypes.Insert(position, "double");
                         }
                     }
                     {
-                        while (columnlist.Contains("image"))
+                        while (dataTypes.Contains("image"))
                         {
-                            int m2 = columnlist.IndexOf("image");
-                            columnlist.RemoveAt(m2);
-                            columnlist.Insert(m2, "longblob");
+                            int position = dataTypes.IndexOf("image");
+                            dataTypes.RemoveAt(position);
+                            dataTypes.Insert(position, "longblob");
                         }
                     }
                     {
-                        while (columnlist.Contains("binary"))
+                        while (dataTypes.Contains("binary"))
                         {
-                            int m2 = columnlist.IndexOf("binary");
-                            columnlist.RemoveAt(m2);
-                            columnlist.Insert(m2, "blob");
+                            int position = dataTypes.IndexOf("binary");
+                            dataTypes.RemoveAt(position);
+                            dataTypes.Insert(position, "blob");
                         }
                     }
                     {
-                        while (columnlist.Contains("ntext"))
+                        while (dataTypes.Contains("ntext"))
                         {
-                            int m2 = columnlist.IndexOf("ntext");
-                            columnlist.RemoveAt(m2);
-                            columnlist.Insert(m2, "text");
+                            int position = dataTypes.IndexOf("ntext");
+                            dataTypes.RemoveAt(position);
+                            dataTypes.Insert(position, "text");
                         }
                     }
                     {
-                        while (columnlist.Contains("smalldecimal"))
+                        while (dataTypes.Contains("smalldecimal"))
                         {
-                            int m2 = columnlist.IndexOf("smalldecimal");
-                            columnlist.RemoveAt(m2);
-                            columnlist.Insert(m2, "float");
+                            int position = dataTypes.IndexOf("smalldecimal");
+                            dataTypes.RemoveAt(position);
+                            dataTypes.Insert(position, "float");
                         }
                     }
                     {
-                        while (columnlist.Contains("xml"))
+                        while (dataTypes.Contains("xml"))
                         {
-                            int m2 = columnlist.IndexOf("xml");
-                            columnlist.RemoveAt(m2);
-                            columnlist.Insert(m2, "longtext");
+                            int position = dataTypes.IndexOf("xml");
+                            dataTypes.RemoveAt(position);
+                            dataTypes.Insert(position, "longtext");
                         }
                     }
                     {
-                        while (columnlist.Contains("sql_variant"))
+                        while (dataTypes.Contains("sql_variant"))
                         {
-                            int m2 = columnlist.IndexOf("sql_variant");
-                            columnlist.RemoveAt(m2);
-                            columnlist.Insert(m2, "blob");
+                            int position = dataTypes.IndexOf("sql_variant");
+                            dataTypes.RemoveAt(position);
+                            dataTypes.Insert(position, "blob");
                         }
                     }
                     {
-                        while (columnlist.Contains("smallmoney"))
+                        while (dataTypes.Contains("smallmoney"))
                         {
-                            int m2 = columnlist.IndexOf("smallmoney");
-                            columnlist.RemoveAt(m2);
-                            columnlist.Insert(m2, "double");
+                            int position = dataTypes.IndexOf("smallmoney");
+                            dataTypes.RemoveAt(position);
+                            dataTypes.Insert(position, "double");
                         }
                     }
                     {
-                        while (columnlist.Contains("money"))
+                        while (dataTypes.Contains("money"))
                         {
-                            int m2 = columnlist.IndexOf("money");
-                            columnlist.RemoveAt(m2);
-                            columnlist.Insert(m2, "double");
+                            int position = dataTypes.IndexOf("money");
+                            dataTypes.RemoveAt(position);
+                            dataTypes.Insert(position, "double");
                         }
                     }
                     {
-                        while (columnlist.Contains("timestamp"))
+                        while (dataTypes.Contains("timestamp"))
                         {
-                            int m2 = columnlist.IndexOf("timestamp");
-                            columnlist.RemoveAt(m2);
-                            columnlist.Insert(m2, "blob");
+                            int position = dataTypes.IndexOf("timestamp");
+                            dataTypes.RemoveAt(position);
+                            dataTypes.Insert(position, "blob");
                         }
                     }
                     {
-                        while (columnlist.Contains("hierarchyid"))
+                        while (dataTypes.Contains("hierarchyid"))
                         {
-                            int m2 = columnlist.IndexOf("hierarchyid");
-                            columnlist.RemoveAt(m2);
-                            columnlist.Insert(m2, "varchar(255)");
+                            int position = dataTypes.IndexOf("hierarchyid");
+                            dataTypes.RemoveAt(position);
+                            dataTypes.Insert(position, "varchar(255)");
                         }
                     }
                     {
-                        while (columnlist.Contains("numeric"))
+                        while (dataTypes.Contains("numeric"))
                         {
-                            int m2 = columnlist.IndexOf("numeric");
-                            columnlist.RemoveAt(m2);
-                            columnlist.Insert(m2, "float");
+                            int position = dataTypes.IndexOf("numeric");
+                            dataTypes.RemoveAt(position);
+                            dataTypes.Insert(position, "float");
                         }
                     }
                     {
-                        while (columnlist.Contains("decimal"))
+                        while (dataTypes.Contains("decimal"))
                         {
-                            int m2 = columnlist.IndexOf("decimal");
-                            columnlist.RemoveAt(m2);
-                            columnlist.Insert(m2, "float");
+                            int position = dataTypes.IndexOf("decimal");
+                            dataTypes.RemoveAt(position);
+                            dataTypes.Insert(position, "float");
                         }
                     }
                     {
-                        while (columnlist.Contains("datetime2"))
+                        while (dataTypes.Contains("datetime2"))
                         {
-                            int m2 = columnlist.IndexOf("datetime2");
-                            columnlist.RemoveAt(m2);
-                            columnlist.Insert(m2, "datetime");
+                            int position = dataTypes.IndexOf("datetime2");
+                            dataTypes.RemoveAt(position);
+                            dataTypes.Insert(position, "datetime");
                         }
                     }
                     {
-                        while (columnlist.Contains("smalldatetime"))
+                        while (dataTypes.Contains("smalldatetime"))
                         {
-                            int m2 = columnlist.IndexOf("smalldatetime");
-                            columnlist.RemoveAt(m2);
-                            columnlist.Insert(m2, "datetime");
+                            int position = dataTypes.IndexOf("smalldatetime");
+                            dataTypes.RemoveAt(position);
+                            dataTypes.Insert(position, "datetime");
                         }
                     }
                     {
-                        while (columnlist.Contains("datetimeoffset"))
+                        while (dataTypes.Contains("datetimeoffset"))
                         {
-                            int m2 = columnlist.IndexOf("datetimeoffset");
-                            columnlist.RemoveAt(m2);
-                            columnlist.Insert(m2, "datetime");
+                            int position = dataTypes.IndexOf("datetimeoffset");
+                            dataTypes.RemoveAt(position);
+                            dataTypes.Insert(position, "datetime");
                         }
                     }
 
-                    if (ssqlc.State == ConnectionState.Open)
+                    if (ms.State == ConnectionState.Open)
                     {
-                        ssqlc.Close();
+                        ms.Close();
                     }
-                    int count = columnlist.Count;
-                    int cs34 = 0;
-                    int co;
-                    int da = 0;
-                    string scal = "";
+                    int count = dataTypes.Count;
+                    int columnIndex = 0;
+                    int size;
+                    int conv = 0;
+                    string columnType = "";
                     foreach (DataColumn dc in dt.Columns)
                     {
-                        while (cs34 < count)
+                        while (columnIndex < count)
                         {
                             #region check column length MySql accept value =255
 
                             try
                             {
-                                string mytempp = columnlistz[cs34].ToString();
+                                string lengthText = lengths[columnIndex].ToString();
 
-                                if (mytempp != "")
+                                if (lengthText != "")
                                 {
-                                    co = Convert.ToInt32(mytempp);
+                                    size = Convert.ToInt32(lengthText);
                                 }
                                 else
                                 {
-                                    co = 0;
+                                    size = 0;
                                 }
 
-                                if ((columnlist[cs34].ToString().ToLower() == "varchar" && co >= 256) ||
-                                    (columnlist[cs34].ToString().ToLower() == "nvarchar" && co >= 256) ||
-                                    (columnlist[cs34].ToString().ToLower() == "char" && co >= 256) ||
-                                    (columnlist[cs34].ToString().ToLower() == "nchar" && co >= 256))
+                                if ((dataTypes[columnIndex].ToString().ToLower() == "varchar" && size >= 256) ||
+                                    (dataTypes[columnIndex].ToString().ToLower() == "nvarchar" && size >= 256) ||
+                                    (dataTypes[columnIndex].ToString().ToLower() == "char" && size >= 256) ||
+                                    (dataTypes[columnIndex].ToString().ToLower() == "nchar" && size >= 256))
                                 {
                                     if (connection_check.message_value == 4) // No message (Cancel)
                                     {
                                         if (connection_check.constraint_value == 1) // Increase Column With Size
                                         {
-                                            if (columnlist[cs34].ToString().ToLower() == "char" && co >= 256)
+                                            if (dataTypes[columnIndex].ToString().ToLower() == "char" && size >= 256)
                                             {
-                                                scal = columnlist[cs34].ToString().ToLower();
-                                                scal = scal.Replace("char", "text");
-                                                sqlc = sqlc + " `" + dc.ColumnName.ToLower().Trim() + "` " + scal +
+                                                columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                columnType = columnType.Replace("char", "text");
+                                                createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType +
                                                        "(" +
-                                                       columnlistz[cs34] + ") ";
-                                                da = 1;
+                                                       lengths[columnIndex] + ") ";
+                                                conv = 1;
                                             }
-                                            else if (columnlist[cs34].ToString().ToLower() == "nchar" && co >= 256)
+                                            else if (dataTypes[columnIndex].ToString().ToLower() == "nchar" && size >= 256)
                                             {
-                                                scal = columnlist[cs34].ToString().ToLower();
-                                                scal = scal.Replace("nchar", "text");
-                                                sqlc = sqlc + " `" + dc.ColumnName.ToLower().Trim() + "` " + scal +
+                                                columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                columnType = columnType.Replace("nchar", "text");
+                                                createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType +
                                                        "(" +
-                                                       columnlistz[cs34] + ") ";
-                                                da = 1;
+                                                       lengths[columnIndex] + ") ";
+                                                conv = 1;
                                             }
                                             else
                                             {
-                                                sqlc = sqlc + " `" + dc.ColumnName.ToLower().Trim() + "` " +
-                                                       columnlist[cs34] +
-                                                       "(" + columnlistz[cs34] + ") ";
-                                                da = 1;
+                                                createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " +
+                                                       dataTypes[columnIndex] +
+                                                       "(" + lengths[columnIndex] + ") ";
+                                                conv = 1;
                                             }
                                         }
                                         if (connection_check.constraint_value == 2) // Fix Column
                                         {
-                                            co = 255;
-                                            sqlc = sqlc + " `" + dc.ColumnName.ToLower().Trim() + "` " +
-                                                   columnlist[cs34] + "(" +
-                                                   co + ") ";
+                                            size = 255;
+                                            createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " +
+                                                   dataTypes[columnIndex] + "(" +
+                                                   size + ") ";
                                         }
                                         if (connection_check.constraint_value == 3) // truncate The Data
                                         {
-                                            if (columnlist[cs34].ToString().ToLower() == "char")
+                                            if (dataTypes[columnIndex].ToString().ToLower() == "char")
                                             {
-                                                scal = columnlist[cs34].ToString().ToLower();
-                                                scal = scal.Replace("char", "text");
-                                                sqlc = sqlc + " `" + dc.ColumnName.ToLower().Trim() + "` " + scal +
+                                                columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                columnType = columnType.Replace("char", "text");
+                                                createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType +
                                                        "(" +
-                                                       columnlistz[cs34] + ") ";
-                                                da = 1;
+                                                       lengths[columnIndex] + ") ";
+                                                conv = 1;
                                             }
-                                            else if (columnlist[cs34].ToString().ToLower() == "nchar" && co >= 256)
+                                            else if (dataTypes[columnIndex].ToString().ToLower() == "nchar" && size >= 256)
                                             {
-                                                scal = columnlist[cs34].ToString().ToLower();
-                                                scal = scal.Replace("nchar", "text");
-                                                sqlc = sqlc + " `" + dc.ColumnName.ToLower().Trim() + "` " + scal +
+                                                columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                columnType = columnType.Replace("nchar", "text");
+                                                createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType +
                                                        "(" +
-                                                       columnlistz[cs34] + ") ";
-                                                da = 1;
+                                                       lengths[columnIndex] + ") ";
+                                                conv = 1;
                                             }
                                             else
                                             {
-                                                scal = columnlist[cs34].ToString().ToLower();
-                                                scal = scal.Replace("varchar", "text");
-                                                sqlc = sqlc + " `" + dc.ColumnName.ToLower().Trim() + "` " + scal +
+                                                columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                columnType = columnType.Replace("varchar", "text");
+                                                createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType +
                                                        "(" +
-                                                       columnlistz[cs34] + ") ";
-                                                da = 1;
+                                                       lengths[columnIndex] + ") ";
+                                                conv = 1;
                                             }
                                         }
                                     }
@@ -470,77 +470,77 @@ namespace MsSqlToMySql
                                         c_limit.ShowDialog();
                                         if (connection_check.constraint_value == 1) // Increase Column With Size
                                         {
-                                            if (columnlist[cs34].ToString().ToLower() == "char" && co >= 256)
+                                            if (dataTypes[columnIndex].ToString().ToLower() == "char" && size >= 256)
                                             {
-                                                scal = columnlist[cs34].ToString().ToLower();
-                                                scal = scal.Replace("char", "text");
-                                                sqlc = sqlc + " `" + dc.ColumnName.ToLower().Trim() + "` " + scal +
+                                                columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                columnType = columnType.Replace("char", "text");
+                                                createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType +
                                                        "(" +
-                                                       columnlistz[cs34] + ") ";
-                                                da = 1;
+                                                       lengths[columnIndex] + ") ";
+                                                conv = 1;
                                             }
-                                            else if (columnlist[cs34].ToString().ToLower() == "nchar" && co >= 256)
+                                            else if (dataTypes[columnIndex].ToString().ToLower() == "nchar" && size >= 256)
                                             {
-                                                scal = columnlist[cs34].ToString().ToLower();
-                                                scal = scal.Replace("nchar", "text");
-                                                sqlc = sqlc + " `" + dc.ColumnName.ToLower().Trim() + "` " + scal +
+                                                columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                columnType = columnType.Replace("nchar", "text");
+                                                createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType +
                                                        "(" +
-                                                       columnlistz[cs34] + ") ";
-                                                da = 1;
+                                                       lengths[columnIndex] + ") ";
+                                                conv = 1;
                                             }
                                             else
                                             {
-                                                sqlc = sqlc + " `" + dc.ColumnName.ToLower().Trim() + "` " +
-                                                       columnlist[cs34] +
-                                                       "(" + columnlistz[cs34] + ") ";
-                                                da = 1;
+                                                createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " +
+                                                       dataTypes[columnIndex] +
+                                                       "(" + lengths[columnIndex] + ") ";
+                                                conv = 1;
                                             }
                                         }
                                         if (connection_check.constraint_value == 2) // Fix Column
                                         {
-                                            co = 255;
-                                            sqlc = sqlc + " `" + dc.ColumnName.ToLower().Trim() + "` " +
-                                                   columnlist[cs34] + "(" +
-                                                   co + ") ";
+                                            size = 255;
+                                            createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " +
+                                                   dataTypes[columnIndex] + "(" +
+                                                   size + ") ";
                                         }
                                         if (connection_check.constraint_value == 3) // truncate The Data
                                         {
-                                            if ((columnlist[cs34].ToString().ToLower()) == "char")
+                                            if ((dataTypes[columnIndex].ToString().ToLower()) == "char")
                                             {
-                                                scal = columnlist[cs34].ToString().ToLower();
-                                                scal = scal.Replace("char", "text");
-                                                sqlc = sqlc + " `" + dc.ColumnName.ToLower().Trim() + "` " + scal +
+                                                columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                columnType = columnType.Replace("char", "text");
+                                                createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType +
                                                        "(" +
-                                                       columnlistz[cs34] + ") ";
-                                                da = 1;
+                                                       lengths[columnIndex] + ") ";
+                                                conv = 1;
                                             }
-                                            else if (columnlist[cs34].ToString().ToLower() == "nchar" && co >= 256)
+                                            else if (dataTypes[columnIndex].ToString().ToLower() == "nchar" && size >= 256)
                                             {
-                                                scal = columnlist[cs34].ToString().ToLower();
-                                                scal = scal.Replace("nchar", "text");
-                                                sqlc = sqlc + " `" + dc.ColumnName.ToLower().Trim() + "` " + scal +
+                                                columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                columnType = columnType.Replace("nchar", "text");
+                                                createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType +
                                                        "(" +
-                                                       columnlistz[cs34] + ") ";
-                                                da = 1;
+                                                       lengths[columnIndex] + ") ";
+                                                conv = 1;
                                             }
                                             else
                                             {
-                                                scal = columnlist[cs34].ToString().ToLower();
-                                                scal = scal.Replace("varchar", "text");
-                                                sqlc = sqlc + " `" + dc.ColumnName.ToLower().Trim() + "` " + scal +
+                                                columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                columnType = columnType.Replace("varchar", "text");
+                                                createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType +
                                                        "(" +
-                                                       columnlistz[cs34] + ") ";
-                                                da = 1;
+                                                       lengths[columnIndex] + ") ";
+                                                conv = 1;
                                             }
                                         }
                                     }
                                 }
                                 else
                                 {
-                                    sqlc = sqlc + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnlist[cs34] + "(" +
-                                           columnlistz[cs34] + ") ";
+                                    createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + dataTypes[columnIndex] + "(" +
+                                           lengths[columnIndex] + ") ";
                                 }
-                                scal = "";
+                                columnType = "";
                             }
                             catch
                             {
@@ -550,307 +550,307 @@ namespace MsSqlToMySql
                             #region "MySQLAllowNull"
                             if (dc.AllowDBNull == false)
                             {
-                                sqlc = sqlc + " Not Null,";
+                                createQuery = createQuery + " Not Null,";
                             }
                             else if (dc.AllowDBNull == true)
                             {
-                                sqlc = sqlc + "Null,";
+                                createQuery = createQuery + "Null,";
                             }
                             else
                             {
-                                sqlc = sqlc + " ,";
+                                createQuery = createQuery + " ,";
                             }
                             #endregion
 
-                            cs34 = cs34 + 1;
+                            columnIndex = columnIndex + 1;
                             break;
                         }
                     }
 
-                    if (sqlc.Contains("(2147483647)"))
+                    if (createQuery.Contains("(2147483647)"))
                     {
-                        sqlc = sqlc.Replace("(2147483647)", "");
+                        createQuery = createQuery.Replace("(2147483647)", "");
                     }
-                    if (sqlc.Contains("()"))
+                    if (createQuery.Contains("()"))
                     {
-                        sqlc = sqlc.Replace("()", "");
+                        createQuery = createQuery.Replace("()", "");
                     }
-                    if (sqlc.Contains("-1"))
+                    if (createQuery.Contains("-1"))
                     {
-                        sqlc = sqlc.Replace("-1", "3999");
+                        createQuery = createQuery.Replace("-1", "3999");
                     }
-                    if (sqlc.Contains("892"))
+                    if (createQuery.Contains("892"))
                     {
-                        sqlc = sqlc.Replace("892", "");
+                        createQuery = createQuery.Replace("892", "");
                     }
-                    if (sqlc.Contains("1073741823"))
+                    if (createQuery.Contains("1073741823"))
                     {
-                        sqlc = sqlc.Replace("1073741823", "");
+                        createQuery = createQuery.Replace("1073741823", "");
                     }
-                    columnlist.Clear();
-                    sqlc = sqlc.TrimEnd(',', '\n') ?? "";
+                    dataTypes.Clear();
+                    createQuery = createQuery.TrimEnd(',', '\n') ?? "";
                     #region "PRIMARY KEY"
 
                     if (!(label8.Text == "true3"))
                     {
-                        if (ssqlc.State == ConnectionState.Open)
+                        if (ms.State == ConnectionState.Open)
                         {
-                            ssqlc.Close();
+                            ms.Close();
                         }
-                        if (ssqlc.State == ConnectionState.Closed)
+                        if (ms.State == ConnectionState.Closed)
                         {
-                            ssqlc.Open();
+                            ms.Open();
                         }
-                        if (da == 1)
+                        if (conv == 1)
                         {
-                            da = 0;
+                            conv = 0;
                         }
                         else
                         {
                             if (dt.PrimaryKey.Length > 0)
                             {
-                                SqlCommand cmdsd = new SqlCommand(" EXEC sys.sp_helpindex @objname = @objname ", ssqlc);
-                                cmdsd.Parameters.AddWithValue("@objname", name[i]);
-                                SqlDataReader sd = cmdsd.ExecuteReader();
-                                ArrayList dd = new ArrayList();
-                                while (sd.Read())
+                                SqlCommand primaryKeyCmd = new SqlCommand(" EXEC sys.sp_helpindex @objname = @objname ", ms);
+                                primaryKeyCmd.Parameters.AddWithValue("@objname", table_list[i]);
+                                SqlDataReader primaryKeyReader = primaryKeyCmd.ExecuteReader();
+                                ArrayList indexRow = new ArrayList();
+                                while (primaryKeyReader.Read())
                                 {
-                                    dd.Add(sd[0]);
-                                    dd.Add(sd[1]);
-                                    dd.Add(sd[2]);
-                                    string cs23z = "";
-                                    cs23z = dd[2].ToString();
+                                    indexRow.Add(primaryKeyReader[0]);
+                                    indexRow.Add(primaryKeyReader[1]);
+                                    indexRow.Add(primaryKeyReader[2]);
+                                    string keyColumns = "";
+                                    keyColumns = indexRow[2].ToString();
                                     try
                                     {
                                         string[] separatingChars = { "," };
-                                        string[] words = cs23z.Split(separatingChars,
+                                        string[] words = keyColumns.Split(separatingChars,
                                                                      StringSplitOptions.RemoveEmptyEntries);
-                                        string pai4 = string.Empty;
-                                        int ssz;
-                                        for (ssz = 0; ssz < words.Length; ssz++)
+                                        string quotedColumns = string.Empty;
+                                        int wordIndex;
+                                        for (wordIndex = 0; wordIndex < words.Length; wordIndex++)
                                         {
-                                            pai4 = pai4 + " `" + words[ssz].Replace(",", string.Empty).TrimStart() +
+                                            quotedColumns = quotedColumns + " `" + words[wordIndex].Replace(",", string.Empty).TrimStart() +
                                                    "`,";
                                         }
-                                        pai4 = pai4.TrimEnd(',');
-                                        dd[2] = pai4;
+                                        quotedColumns = quotedColumns.TrimEnd(',');
+                                        indexRow[2] = quotedColumns;
                                     }
                                     catch
                                     {
                                     }
-                                    if ((dd[1].ToString().ToLower()).Contains("nonclustered") &&
-                                        (dd[1].ToString().ToLower()).Contains("unique") &&
-                                        (dd[1].ToString().ToLower()).Contains("primary key"))
+                                    if ((indexRow[1].ToString().ToLower()).Contains("nonclustered") &&
+                                        (indexRow[1].ToString().ToLower()).Contains("unique") &&
+                                        (indexRow[1].ToString().ToLower()).Contains("primary key"))
                                     {
-                                        sqlc = sqlc + " , Primary key (" + dd[2] + ")";
+                                        createQuery = createQuery + " , Primary key (" + indexRow[2] + ")";
                                     }
-                                    else if ((dd[1].ToString().ToLower()).Contains(
+                                    else if ((indexRow[1].ToString().ToLower()).Contains(
                                         "clustered, unique, primary key located on primary"))
                                     {
-                                        sqlc = sqlc + " , Primary key (" + dd[2] + ")";
+                                        createQuery = createQuery + " , Primary key (" + indexRow[2] + ")";
                                     }
-                                    dd.Clear();
+                                    indexRow.Clear();
                                 }
                             }
                         }
 
-                        if (sqlc.Contains("(-)"))
+                        if (createQuery.Contains("(-)"))
                         {
-                            sqlc = sqlc.Replace("(-)", "");
+                            createQuery = createQuery.Replace("(-)", "");
                         }
-                        sqlc = sqlc + " ,";
+                        createQuery = createQuery + " ,";
                     }
                     #endregion
-                    if (ssqlc.State == ConnectionState.Open)
+                    if (ms.State == ConnectionState.Open)
                     {
-                        ssqlc.Close();
+                        ms.Close();
                     }
-                    sqlc = sqlc.TrimEnd(',');
-                    sqlc = sqlc + ")";
+                    createQuery = createQuery.TrimEnd(',');
+                    createQuery = createQuery + ")";
 
-                    string amit = "";
-                    foreach (char i2 in sqlc)
+                    string lowered = "";
+                    foreach (char ch in createQuery)
                     {
-                        amit = amit + (char.ToLower(i2));
+                        lowered = lowered + (char.ToLower(ch));
                     }
-                    sqlc = amit;
+                    createQuery = lowered;
 
-                    if (sqlc.Contains("()"))
+                    if (createQuery.Contains("()"))
                     {
-                        sqlc = sqlc.Replace("()", "");
+                        createQuery = createQuery.Replace("()", "");
                     }
-                    if (sqlc.Contains("(0)"))
+                    if (createQuery.Contains("(0)"))
                     {
-                        sqlc = sqlc.Replace("(0)", "");
+                        createQuery = createQuery.Replace("(0)", "");
                     }
-                    if (sqlc.Contains("blob(3999)"))
+                    if (createQuery.Contains("blob(3999)"))
                     {
-                        sqlc = sqlc.Replace("blob(3999)", "blob");
+                        createQuery = createQuery.Replace("blob(3999)", "blob");
                     }
-                    if (sqlc.Contains("ntext"))
+                    if (createQuery.Contains("ntext"))
                     {
-                        sqlc = sqlc.Replace("ntext", "text");
+                        createQuery = createQuery.Replace("ntext", "text");
                     }
-                    sqlc = sqlc.Replace("uniqueidentifier", "varchar(64)");
-                    sqlc = sqlc.Replace("varbinary(3999)", "longblob");
-                    sqlc = sqlc.Replace("varbinary(-1)", "longblob");
-                    if (sqlc.Contains("longtext(3999)"))
+                    createQuery = createQuery.Replace("uniqueidentifier", "varchar(64)");
+                    createQuery = createQuery.Replace("varbinary(3999)", "longblob");
+                    createQuery = createQuery.Replace("varbinary(-1)", "longblob");
+                    if (createQuery.Contains("longtext(3999)"))
                     {
-                        sqlc = sqlc.Replace("longtext(3999)", "longtext");
+                        createQuery = createQuery.Replace("longtext(3999)", "longtext");
                     }
 
                     // check whether the MySql major version is 5 or later
 
                     int verify_version = 0;
 
-                    string vb = "";
+                    string versionText = "";
 
-                    MySqlCommand set_geometry = new MySqlCommand("Select Version();", conn);
+                    MySqlCommand versionCmd = new MySqlCommand("Select Version();", conn);
 
-                    MySqlDataReader mdrbv = set_geometry.ExecuteReader();
-                    if (mdrbv.Read())
+                    MySqlDataReader versionReader = versionCmd.ExecuteReader();
+                    if (versionReader.Read())
                     {
-                        vb = mdrbv[0].ToString();
-                        int version_dot = vb.IndexOf(".");
-                        vb = version_dot > 0 ? vb.Remove(version_dot) : vb.Remove(1);
+                        versionText = versionReader[0].ToString();
+                        int version_dot = versionText.IndexOf(".");
+                        versionText = version_dot > 0 ? versionText.Remove(version_dot) : versionText.Remove(1);
                     }
 
                     conn.Close();
                     conn.Open();
 
-                    verify_version = Convert.ToInt32(vb);
+                    verify_version = Convert.ToInt32(versionText);
 
                     if (verify_version < 5)
                     {
-                        if (sqlc.Contains("geometry(3999)"))
+                        if (createQuery.Contains("geometry(3999)"))
                         {
-                            sqlc = sqlc.Replace("geometry(3999)", "text");
+                            createQuery = createQuery.Replace("geometry(3999)", "text");
                         }
 
-                        if (sqlc.Contains("nvarchar(3999)"))
+                        if (createQuery.Contains("nvarchar(3999)"))
                         {
-                            sqlc = sqlc.Replace("nvarchar(3999)", "longtext");
+                            createQuery = createQuery.Replace("nvarchar(3999)", "longtext");
                         }
-                        if (sqlc.Contains("varchar(3999)"))
+                        if (createQuery.Contains("varchar(3999)"))
                         {
-                            sqlc = sqlc.Replace("varchar(3999)", "longtext");
+                            createQuery = createQuery.Replace("varchar(3999)", "longtext");
                         }
-                        if (sqlc.Contains("nvarchar"))
+                        if (createQuery.Contains("nvarchar"))
                         {
-                            sqlc = sqlc.Replace("nvarchar", "varchar");
+                            createQuery = createQuery.Replace("nvarchar", "varchar");
                         }
                     }
                     else
                     {
-                        if (sqlc.Contains("geometry(3999)"))
+                        if (createQuery.Contains("geometry(3999)"))
                         {
-                            sqlc = sqlc.Replace("geometry(3999)", "geometry");
+                            createQuery = createQuery.Replace("geometry(3999)", "geometry");
                         }
 
-                        if (sqlc.Contains("nvarchar(3999)"))
+                        if (createQuery.Contains("nvarchar(3999)"))
                         {
-                            sqlc = sqlc.Replace("nvarchar(3999)", "longtext");
+                            createQuery = createQuery.Replace("nvarchar(3999)", "longtext");
                         }
-                        if (sqlc.Contains("varchar(3999)"))
+                        if (createQuery.Contains("varchar(3999)"))
                         {
-                            sqlc = sqlc.Replace("varchar(3999)", "longtext");
+                            createQuery = createQuery.Replace("varchar(3999)", "longtext");
                         }
                     }
 
-                    vb = "";
+                    versionText = "";
                     verify_version = 0;
 
-                    MySqlCommand a1 = new MySqlCommand(sqlc, conn);
+                    MySqlCommand createCmd = new MySqlCommand(createQuery, conn);
                     if (conn.State == System.Data.ConnectionState.Closed)
                     {
                         conn.Open();
                     }
-                    lblProg.Text = (name[i].Replace("[", "").Replace("]", "") +
+                    lblProg.Text = (table_list[i].Replace("[", "").Replace("]", "") +
                                     ":-Table Conversion in progress, Please wait.");
 
                     try
                     {
                         // Executing my query
-                        a1.ExecuteNonQuery();
+                        createCmd.ExecuteNonQuery();
                         dt.Dispose();
-                        columnlist.Remove(0);
-                        columnlistz.Remove(0);
-                        string fromthree = name[i].Replace("[", "").Replace("]", "");
+                        dataTypes.Remove(0);
+                        lengths.Remove(0);
+                        string indexTable = table_list[i].Replace("[", "").Replace("]", "");
                         if (!this.radioButton1.Checked)
                         {
-                            int fromone = fromthree.IndexOf(".");
-                            if (fromone != -1)
+                            int schemaDot = indexTable.IndexOf(".");
+                            if (schemaDot != -1)
                             {
-                                fromthree = fromthree.Remove(0, fromone + 1);
+                                indexTable = indexTable.Remove(0, schemaDot + 1);
                             }
                         }
 
                         #region "Create Index"
 
-                        if (ssqlc.State == ConnectionState.Closed)
+                        if (ms.State == ConnectionState.Closed)
                         {
-                            ssqlc.Open();
+                            ms.Open();
                         }
                         if (!(label8.Text == "true3"))
                         {
                             try
                             {
-                                SqlCommand index_creation = new SqlCommand(" EXEC sys.sp_helpindex @objname = @objname ", ssqlc);
-                                index_creation.Parameters.AddWithValue("@objname", name[i]);
-                                SqlDataReader show_index = index_creation.ExecuteReader();
-                                ArrayList arr_index = new ArrayList();
-                                string creating_index = "";
-                                MySqlCommand mysqlinds = new MySqlCommand();
-                                while (show_index.Read())
+                                SqlCommand indexCmd = new SqlCommand(" EXEC sys.sp_helpindex @objname = @objname ", ms);
+                                indexCmd.Parameters.AddWithValue("@objname", table_list[i]);
+                                SqlDataReader indexReader = indexCmd.ExecuteReader();
+                                ArrayList indexRow = new ArrayList();
+                                string createIndexQuery = "";
+                                MySqlCommand createIndexCmd = new MySqlCommand();
+                                while (indexReader.Read())
                                 {
-                                    arr_index.Add(show_index[0]);
-                                    arr_index.Add(show_index[1]);
-                                    arr_index.Add(show_index[2]);
+                                    indexRow.Add(indexReader[0]);
+                                    indexRow.Add(indexReader[1]);
+                                    indexRow.Add(indexReader[2]);
 
-                                    if (arr_index[0].ToString().Length > 64)
+                                    if (indexRow[0].ToString().Length > 64)
                                     {
-                                        arr_index[0] = arr_index[0].ToString().Remove(63);
+                                        indexRow[0] = indexRow[0].ToString().Remove(63);
                                     }
 
-                                    if ((!(arr_index[0].ToString().ToLower()).Contains("pk")))
+                                    if ((!(indexRow[0].ToString().ToLower()).Contains("pk")))
                                     {
-                                        if ((arr_index[1].ToString().ToLower())
+                                        if ((indexRow[1].ToString().ToLower())
                                             .Contains("clustered, unique located on primary"))
                                         {
-                                            creating_index = "CREATE  unique INDEX " + arr_index[0] + " ON `" +
-                                                             fromthree.Trim() + "` (" +
-                                                             arr_index[2] + ");";
-                                            creating_index = creating_index.Replace("[", "").Replace("]", "");
+                                            createIndexQuery = "CREATE  unique INDEX " + indexRow[0] + " ON `" +
+                                                             indexTable.Trim() + "` (" +
+                                                             indexRow[2] + ");";
+                                            createIndexQuery = createIndexQuery.Replace("[", "").Replace("]", "");
                                         }
-                                        else if ((arr_index[1].ToString().ToLower()).Contains(
+                                        else if ((indexRow[1].ToString().ToLower()).Contains(
                                             "nonclustered, unique, unique key located on primary"))
                                         {
-                                            creating_index = "CREATE  unique INDEX " + arr_index[0] + " ON `" +
-                                                             fromthree.Trim() + "` (" +
-                                                             arr_index[2] + ");";
-                                            creating_index = creating_index.Replace("[", "").Replace("]", "");
+                                            createIndexQuery = "CREATE  unique INDEX " + indexRow[0] + " ON `" +
+                                                             indexTable.Trim() + "` (" +
+                                                             indexRow[2] + ");";
+                                            createIndexQuery = createIndexQuery.Replace("[", "").Replace("]", "");
                                         }
                                         else
                                         {
-                                            creating_index = "CREATE  INDEX " + arr_index[0] + " ON `" +
-                                                             fromthree.Trim() + "` (" +
-                                                             arr_index[2] + ");";
-                                            creating_index = creating_index.Replace("[", "").Replace("]", "");
+                                            createIndexQuery = "CREATE  INDEX " + indexRow[0] + " ON `" +
+                                                             indexTable.Trim() + "` (" +
+                                                             indexRow[2] + ");";
+                                            createIndexQuery = createIndexQuery.Replace("[", "").Replace("]", "");
                                         }
-                                        mysqlinds.Connection = conn;
-                                        mysqlinds.CommandText = creating_index;
+                                        createIndexCmd.Connection = conn;
+                                        createIndexCmd.CommandText = createIndexQuery;
                                         try
                                         {
-                                            mysqlinds.ExecuteNonQuery();
-                                            arr_index.Clear();
+                                            createIndexCmd.ExecuteNonQuery();
+                                            indexRow.Clear();
                                         }
                                         catch
                                         {
-                                            arr_index.Clear();
+                                            indexRow.Clear();
                                         }
-                                        creating_index = "";
+                                        createIndexQuery = "";
                                     }
-                                    arr_index.Clear();
+                                    indexRow.Clear();
                                 }
 
                             }
@@ -861,9 +861,9 @@ namespace MsSqlToMySql
                         }
                         #endregion
 
-                        if (ssqlc.State == ConnectionState.Open)
+                        if (ms.State == ConnectionState.Open)
                         {
-                            ssqlc.Close();
+                            ms.Close();
                         }
                     }
                     catch (Exception ex)
@@ -883,13 +883,13 @@ namespace MsSqlToMySql
                     #region Dependent Table
 
                     {
-                        if (ssqlc.State == ConnectionState.Open)
+                        if (ms.State == ConnectionState.Open)
                         {
-                            ssqlc.Close();
+                            ms.Close();
                         }
-                        if (ssqlc.State == ConnectionState.Closed)
+                        if (ms.State == ConnectionState.Closed)
                         {
-                            ssqlc.Open();
+                            ms.Open();
                         }
                         try
                         {
@@ -900,32 +900,32 @@ namespace MsSqlToMySql
                                 " INNER JOIN sys.columns AS pc ON pt.parent_object_id = pc.[object_id] AND pt.parent_column_id = pc.column_id " +
                                 " INNER JOIN sys.columns AS rc ON pt.referenced_column_id = rc.column_id AND pt.referenced_object_id = rc.[object_id] order by Referencing_table";
 
-                            SqlCommand pcmd = new SqlCommand(fkey, ssqlc);
-                            SqlDataReader casc = pcmd.ExecuteReader();
-                            ArrayList genrat1 = new ArrayList();
-                            string cvs2 = "";
-                            MySqlCommand mdcconn = new MySqlCommand();
-                            while (casc.Read())
+                            SqlCommand foreignKeyCmd = new SqlCommand(fkey, ms);
+                            SqlDataReader foreignKeyReader = foreignKeyCmd.ExecuteReader();
+                            ArrayList foreignKey = new ArrayList();
+                            string alterQuery = "";
+                            MySqlCommand alterCmd = new MySqlCommand();
+                            while (foreignKeyReader.Read())
                             {
-                                genrat1.Add(casc[0]);
-                                genrat1.Add(casc[1]);
-                                genrat1.Add(casc[2]);
-                                genrat1.Add(casc[3]);
-                                genrat1.Add(casc[4]);
-                                if (genrat1[0].ToString().Length > 64)
+                                foreignKey.Add(foreignKeyReader[0]);
+                                foreignKey.Add(foreignKeyReader[1]);
+                                foreignKey.Add(foreignKeyReader[2]);
+                                foreignKey.Add(foreignKeyReader[3]);
+                                foreignKey.Add(foreignKeyReader[4]);
+                                if (foreignKey[0].ToString().Length > 64)
                                 {
-                                    genrat1[0] = genrat1[0].ToString().Remove(63);
+                                    foreignKey[0] = foreignKey[0].ToString().Remove(63);
                                 }
-                                cvs2 = "Alter table `" + genrat1[1].ToString().Replace("[", "").Replace("]", "") + "` ADD FOREIGN KEY " + genrat1[0] + "(`" + genrat1[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + genrat1[3].ToString().Replace("[", "").Replace("]", "") + "`(`" + genrat1[4].ToString().Replace("[", "").Replace("]", "") + "`) ";
+                                alterQuery = "Alter table `" + foreignKey[1].ToString().Replace("[", "").Replace("]", "") + "` ADD FOREIGN KEY " + foreignKey[0] + "(`" + foreignKey[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + foreignKey[3].ToString().Replace("[", "").Replace("]", "") + "`(`" + foreignKey[4].ToString().Replace("[", "").Replace("]", "") + "`) ";
                                 try
                                 {
                                     if ((conn.State) == System.Data.ConnectionState.Closed)
                                     {
                                         conn.Open();
                                     }
-                                    mdcconn.Connection = conn;
-                                    mdcconn.CommandText = cvs2;
-                                    mdcconn.ExecuteNonQuery();
+                                    alterCmd.Connection = conn;
+                                    alterCmd.CommandText = alterQuery;
+                                    alterCmd.ExecuteNonQuery();
                                 }
 
                                 catch
@@ -933,8 +933,8 @@ namespace MsSqlToMySql
                                     Application.UseWaitCursor = false;
                                 }
 
-                                cvs2 = "";
-                                genrat1.Clear();
+                                alterQuery = "";
+                                foreignKey.Clear();
                                 Application.DoEvents();
                                 if (fn_no == 1)
                                 {
@@ -942,9 +942,9 @@ namespace MsSqlToMySql
                                     break;
                                 }
                             }
-                            if (ssqlc.State == System.Data.ConnectionState.Open)
+                            if (ms.State == System.Data.ConnectionState.Open)
                             {
-                                ssqlc.Close();
+                                ms.Close();
                             }
                             if (conn.State == System.Data.ConnectionState.Open)
                             {
@@ -966,13 +966,13 @@ namespace MsSqlToMySql
                 else
                 {
                     #region Dependent Table
-                    if (ssqlc.State == ConnectionState.Open)
+                    if (ms.State == ConnectionState.Open)
                     {
-                        ssqlc.Close();
+                        ms.Close();
                     }
-                    if (ssqlc.State == ConnectionState.Closed)
+                    if (ms.State == ConnectionState.Closed)
                     {
-                        ssqlc.Open();
+                        ms.Open();
                     }
                     try
                     {
@@ -982,60 +982,60 @@ namespace MsSqlToMySql
                             "FROM" + " sys.foreign_key_columns AS pt" +
                             " INNER JOIN sys.columns AS pc ON pt.parent_object_id = pc.[object_id] AND pt.parent_column_id = pc.column_id " +
                             " INNER JOIN sys.columns AS rc ON pt.referenced_column_id = rc.column_id AND pt.referenced_object_id = rc.[object_id] order by Referencing_table";
-                        SqlCommand pcmd = new SqlCommand(fkey, ssqlc);
-                        SqlDataReader casc = pcmd.ExecuteReader();
-                        ArrayList genrat1 = new ArrayList();
-                        string cvs2 = "";
-                        MySqlCommand mdcconn = new MySqlCommand();
-                        while (casc.Read())
+                        SqlCommand foreignKeyCmd = new SqlCommand(fkey, ms);
+                        SqlDataReader foreignKeyReader = foreignKeyCmd.ExecuteReader();
+                        ArrayList foreignKey = new ArrayList();
+                        string alterQuery = "";
+                        MySqlCommand alterCmd = new MySqlCommand();
+                        while (foreignKeyReader.Read())
                         {
-                            genrat1.Add(casc[0]);
-                            genrat1.Add(casc[1]);
-                            genrat1.Add(casc[2]);
-                            genrat1.Add(casc[3]);
-                            genrat1.Add(casc[4]);
+                            foreignKey.Add(foreignKeyReader[0]);
+                            foreignKey.Add(foreignKeyReader[1]);
+                            foreignKey.Add(foreignKeyReader[2]);
+                            foreignKey.Add(foreignKeyReader[3]);
+                            foreignKey.Add(foreignKeyReader[4]);
 
-                            if (genrat1[1].ToString().Contains("."))
+                            if (foreignKey[1].ToString().Contains("."))
                             {
-                                int bat = genrat1[1].ToString().IndexOf(".");
-                                if (bat == -1)
+                                int posTable = foreignKey[1].ToString().IndexOf(".");
+                                if (posTable == -1)
                                 {
-                                    genrat1[1] = genrat1[1];
+                                    foreignKey[1] = foreignKey[1];
                                 }
                                 else
                                 {
-                                    genrat1[1] = genrat1[1].ToString().Remove(0, bat + 1);
+                                    foreignKey[1] = foreignKey[1].ToString().Remove(0, posTable + 1);
                                 }
                             }
-                            if (genrat1[3].ToString().Contains("."))
+                            if (foreignKey[3].ToString().Contains("."))
                             {
-                                int cat = genrat1[3].ToString().IndexOf(".");
-                                if (cat == -1)
+                                int posRefTable = foreignKey[3].ToString().IndexOf(".");
+                                if (posRefTable == -1)
                                 {
-                                    genrat1[3] = genrat1[3];
+                                    foreignKey[3] = foreignKey[3];
                                 }
                                 else
                                 {
-                                    genrat1[3] = genrat1[3].ToString().Remove(0, cat + 1);
+                                    foreignKey[3] = foreignKey[3].ToString().Remove(0, posRefTable + 1);
                                 }
                             }
-                            if (genrat1[0].ToString().Length > 64)
+                            if (foreignKey[0].ToString().Length > 64)
                             {
                                 try
                                 {
-                                    genrat1[0] = genrat1[0].ToString().Remove(63);
+                                    foreignKey[0] = foreignKey[0].ToString().Remove(63);
                                 }
                                 catch
                                 {
                                 }
                             }
-                            cvs2 = "Alter table `" + genrat1[1].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "` ADD FOREIGN KEY " + genrat1[0] + "(`" + genrat1[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + genrat1[3].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "`(`" + genrat1[4].ToString().Replace("[", "").Replace("]", "") + "`) ON DELETE CASCADE ON UPDATE CASCADE;";
+                            alterQuery = "Alter table `" + foreignKey[1].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "` ADD FOREIGN KEY " + foreignKey[0] + "(`" + foreignKey[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + foreignKey[3].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "`(`" + foreignKey[4].ToString().Replace("[", "").Replace("]", "") + "`) ON DELETE CASCADE ON UPDATE CASCADE;";
                             {
-                                mdcconn.Connection = conn;
-                                mdcconn.CommandText = cvs2;
+                                alterCmd.Connection = conn;
+                                alterCmd.CommandText = alterQuery;
                                 try
                                 {
-                                    mdcconn.ExecuteNonQuery();
+                                    alterCmd.ExecuteNonQuery();
                                 }
 
                                 catch
@@ -1043,8 +1043,8 @@ namespace MsSqlToMySql
                                     Application.UseWaitCursor = false;
                                 }
 
-                                cvs2 = "";
-                                genrat1.Clear();
+                                alterQuery = "";
+                                foreignKey.Clear();
                                 Application.DoEvents();
                                 if (fn_no == 1)
                                 {
@@ -1053,9 +1053,9 @@ namespace MsSqlToMySql
                                 }
                             }
                         }
-                        if (ssqlc.State == System.Data.ConnectionState.Open)
+                        if (ms.State == System.Data.ConnectionState.Open)
                         {
-                            ssqlc.Close();
+                            ms.Close();
                         }
                         if (conn.State == System.Data.ConnectionState.Open)
                         {
@@ -1075,9 +1075,9 @@ namespace MsSqlToMySql
             catch
             {
             }
-            if (ssqlc.State == ConnectionState.Closed)
+            if (ms.State == ConnectionState.Closed)
             {
-                ssqlc.Open();
+                ms.Open();
             }
             #region View,SP & function
             try
@@ -1098,32 +1098,32 @@ namespace MsSqlToMySql
                             value_verify_stop = 0;
                             break;
                         }
-                        SqlCommand cmdv = new SqlCommand(
-                            "SELECT VIEW_DEFINITION FROM   INFORMATION_SCHEMA.VIEWS where TABLE_NAME=@view_name", ssqlc);
-                        cmdv.Parameters.AddWithValue("@view_name", Convert.ToString(connection_check.View_ArrayList[j2]));
-                        SqlDataReader drdv = cmdv.ExecuteReader();
-                        ArrayList ArrayListv = new ArrayList();
-                        if (drdv.Read())
+                        SqlCommand viewCmd = new SqlCommand(
+                            "SELECT VIEW_DEFINITION FROM   INFORMATION_SCHEMA.VIEWS where TABLE_NAME=@view_name", ms);
+                        viewCmd.Parameters.AddWithValue("@view_name", Convert.ToString(connection_check.View_ArrayList[j2]));
+                        SqlDataReader viewReader = viewCmd.ExecuteReader();
+                        ArrayList definitions = new ArrayList();
+                        if (viewReader.Read())
                         {
-                            ArrayListv.Add(drdv[0]);
+                            definitions.Add(viewReader[0]);
                         }
-                        drdv.Close();
-                        string viewdef = "";
+                        viewReader.Close();
+                        string viewDefinition = "";
 
                         try
                         {
-                            viewdef = ArrayListv[0].ToString().Replace("dbo.", "").Replace("[", "`").Replace("]",
+                            viewDefinition = definitions[0].ToString().Replace("dbo.", "").Replace("[", "`").Replace("]",
                                                                                                              "`")
                                 .ToLower();
-                            viewdef = viewdef.Replace("`dbo`.", string.Empty);
+                            viewDefinition = viewDefinition.Replace("`dbo`.", string.Empty);
                         }
                         catch
                         {
                         }
-                        MySqlCommand mysqlviewdef = new MySqlCommand(viewdef, conn);
+                        MySqlCommand createViewCmd = new MySqlCommand(viewDefinition, conn);
                         try
                         {
-                            mysqlviewdef.ExecuteNonQuery();
+                            createViewCmd.ExecuteNonQuery();
                         }
 
                         catch
@@ -1158,543 +1158,543 @@ namespace MsSqlToMySql
                     {
                         conn.Open();
                     }
-                    if (ssqlc.State == System.Data.ConnectionState.Open)
+                    if (ms.State == System.Data.ConnectionState.Open)
                     {
-                        ssqlc.Close();
+                        ms.Close();
                     }
-                    if (ssqlc.State == System.Data.ConnectionState.Closed)
+                    if (ms.State == System.Data.ConnectionState.Closed)
                     {
-                        ssqlc.Open();
+                        ms.Open();
                     }
-                    ArrayList getsp = new ArrayList();
-                    string cs77 =
+                    ArrayList procedures = new ArrayList();
+                    string procListQuery =
                         "SELECT name FROM sys.procedures WHERE [type] = 'P' AND name NOT LIKE 'sp_%' AND name NOT LIKE 'dt_%' ORDER BY name ASC;";
-                    SqlDataReader dr = new SqlCommand(cs77, ssqlc).ExecuteReader();
+                    SqlDataReader dr = new SqlCommand(procListQuery, ms).ExecuteReader();
                     while (dr.Read())
                     {
-                        getsp.Add(dr[0].ToString());
+                        procedures.Add(dr[0].ToString());
                     }
-                    if (ssqlc.State == System.Data.ConnectionState.Open)
+                    if (ms.State == System.Data.ConnectionState.Open)
                     {
-                        ssqlc.Close();
+                        ms.Close();
                     }
-                    for (int k = 0; k < getsp.Count; k++)
+                    for (int k = 0; k < procedures.Count; k++)
                     {
                         try
                         {
                         progressBar1.Minimum = this.window_auth_value; //Sets the minimum value of the progress bar
-                        progressBar1.Minimum = getsp.Count;
-                        if ((ssqlc.State) == System.Data.ConnectionState.Closed)
+                        progressBar1.Minimum = procedures.Count;
+                        if ((ms.State) == System.Data.ConnectionState.Closed)
                         {
-                            ssqlc.Open();
+                            ms.Open();
                         }
-                        string new_procedure_name = getsp[k].ToString();
-                        SqlCommand cmd_procedure =
+                        string procName = procedures[k].ToString();
+                        SqlCommand definitionCmd =
                             new SqlCommand(
-                                "SELECT definition FROM sys.sql_modules WHERE [object_id] = OBJECT_ID(@procedure_name)", ssqlc);
-                        cmd_procedure.Parameters.AddWithValue("@procedure_name", "dbo." + new_procedure_name);
-                        SqlDataReader new_procedure = cmd_procedure.ExecuteReader();
-                        string old_procedure_name = "";
-                        if (new_procedure.Read())
+                                "SELECT definition FROM sys.sql_modules WHERE [object_id] = OBJECT_ID(@procedure_name)", ms);
+                        definitionCmd.Parameters.AddWithValue("@procedure_name", "dbo." + procName);
+                        SqlDataReader definitionReader = definitionCmd.ExecuteReader();
+                        string procText = "";
+                        if (definitionReader.Read())
                         {
-                            old_procedure_name = old_procedure_name + "\n";
-                            old_procedure_name = old_procedure_name + new_procedure[0].ToString();
-                            new_procedure.Close();
+                            procText = procText + "\n";
+                            procText = procText + definitionReader[0].ToString();
+                            definitionReader.Close();
                         }
 
-                        string itscmt = "";
+                        string lowered = "";
                         {
-                            foreach (char i2 in old_procedure_name)
+                            foreach (char ch in procText)
                             {
-                                itscmt = itscmt + (char.ToLower(i2));
+                                lowered = lowered + (char.ToLower(ch));
                             }
                         }
-                        old_procedure_name = itscmt;
-                        string result_spset = "";
-                        if (old_procedure_name.Contains("set nocount on;"))
+                        procText = lowered;
+                        string nocountOnText = "";
+                        if (procText.Contains("set nocount on;"))
                         {
-                            string spset_nocnton = "";
-                            StringReader spsetcon = new StringReader(old_procedure_name);
-                            while ((spset_nocnton = spsetcon.ReadLine()) != null)
+                            string line = "";
+                            StringReader reader = new StringReader(procText);
+                            while ((line = reader.ReadLine()) != null)
                             {
-                                if (spset_nocnton.Contains("set nocount on;"))
+                                if (line.Contains("set nocount on;"))
                                 {
-                                    spset_nocnton = "# " + spset_nocnton + "\n";
+                                    line = "# " + line + "\n";
                                 }
-                                result_spset = result_spset + spset_nocnton + System.Environment.NewLine;
+                                nocountOnText = nocountOnText + line + System.Environment.NewLine;
                             }
-                            result_spset = result_spset + System.Environment.NewLine;
-                            old_procedure_name = result_spset;
+                            nocountOnText = nocountOnText + System.Environment.NewLine;
+                            procText = nocountOnText;
                         }
 
-                        string result_set = "";
+                        string nocountOffText = "";
 
-                        if (old_procedure_name.Contains("set nocount off;"))
+                        if (procText.Contains("set nocount off;"))
                         {
-                            string spset_nocntof = "";
-                            StringReader set_nocntof = new StringReader(old_procedure_name);
-                            while ((spset_nocntof = set_nocntof.ReadLine()) != null)
+                            string line = "";
+                            StringReader reader = new StringReader(procText);
+                            while ((line = reader.ReadLine()) != null)
                             {
-                                if (spset_nocntof.Contains("set nocount off;"))
+                                if (line.Contains("set nocount off;"))
                                 {
-                                    spset_nocntof = "# " + spset_nocntof + "\n";
+                                    line = "# " + line + "\n";
                                 }
-                                result_set = result_set + spset_nocntof + System.Environment.NewLine;
+                                nocountOffText = nocountOffText + line + System.Environment.NewLine;
                             }
-                            result_set = result_set + System.Environment.NewLine;
-                            old_procedure_name = result_set;
+                            nocountOffText = nocountOffText + System.Environment.NewLine;
+                            procText = nocountOffText;
                         }
 
-                        int insertionindex;
-                        insertionindex = old_procedure_name.IndexOf("begin");
-                        if (insertionindex == -1)
+                        int beginIndex;
+                        beginIndex = procText.IndexOf("begin");
+                        if (beginIndex == -1)
                         {
-                            int insertion;
-                            insertion = old_procedure_name.IndexOf("as");
-                            old_procedure_name = old_procedure_name.Insert(insertion + 3, "begin");
-                            old_procedure_name = old_procedure_name.Replace("dbo", " ");
-                            old_procedure_name = old_procedure_name.Replace("@", " ");
-                            old_procedure_name = old_procedure_name.Replace(".", " ");
-                            old_procedure_name = old_procedure_name.Replace("[", " ");
-                            old_procedure_name = old_procedure_name.Replace("]", " ");
-                            old_procedure_name = old_procedure_name.Replace("with", "");
-                            old_procedure_name = old_procedure_name.Replace("caller", "");
+                            int asIndex;
+                            asIndex = procText.IndexOf("as");
+                            procText = procText.Insert(asIndex + 3, "begin");
+                            procText = procText.Replace("dbo", " ");
+                            procText = procText.Replace("@", " ");
+                            procText = procText.Replace(".", " ");
+                            procText = procText.Replace("[", " ");
+                            procText = procText.Replace("]", " ");
+                            procText = procText.Replace("with", "");
+                            procText = procText.Replace("caller", "");
                         }
                         else
                         {
-                            string removingExtraPart;
-                            removingExtraPart = old_procedure_name;
-                            removingExtraPart = removingExtraPart.Remove(0, insertionindex);
-                            old_procedure_name = old_procedure_name.Remove(insertionindex);
-                            old_procedure_name = old_procedure_name.Replace("dbo", " ");
-                            old_procedure_name = old_procedure_name.Replace("@", " ");
-                            old_procedure_name = old_procedure_name.Replace(".", " ");
-                            old_procedure_name = old_procedure_name.Replace("[", " ");
-                            old_procedure_name = old_procedure_name.Replace("]", " ");
-                            old_procedure_name = old_procedure_name.Replace("with", "");
-                            old_procedure_name = old_procedure_name.Replace("caller", "");
-                            old_procedure_name = old_procedure_name + System.Environment.NewLine +
-                                                 removingExtraPart;
+                            string body;
+                            body = procText;
+                            body = body.Remove(0, beginIndex);
+                            procText = procText.Remove(beginIndex);
+                            procText = procText.Replace("dbo", " ");
+                            procText = procText.Replace("@", " ");
+                            procText = procText.Replace(".", " ");
+                            procText = procText.Replace("[", " ");
+                            procText = procText.Replace("]", " ");
+                            procText = procText.Replace("with", "");
+                            procText = procText.Replace("caller", "");
+                            procText = procText + System.Environment.NewLine +
+                                                 body;
                         }
 
-                        if (old_procedure_name.Contains("execute"))
+                        if (procText.Contains("execute"))
                         {
-                            string execute_convert = "";
+                            string line = "";
                             string calls = "";
-                            StringReader StringExecuteStored = new StringReader(old_procedure_name);
-                            while ((execute_convert = StringExecuteStored.ReadLine()) != null)
+                            StringReader reader = new StringReader(procText);
+                            while ((line = reader.ReadLine()) != null)
                             {
-                                if (execute_convert.Contains("execute"))
+                                if (line.Contains("execute"))
                                 {
-                                    string[] someseperator = { " " };
-                                    string[] words = execute_convert.Split(someseperator,
+                                    string[] delimiters = { " " };
+                                    string[] words = line.Split(delimiters,
                                                                            StringSplitOptions.
                                                                                RemoveEmptyEntries);
-                                    execute_convert = words[0].Replace("execute", "call");
-                                    execute_convert = execute_convert + " " + words[1] + " ";
-                                    execute_convert = execute_convert + "(" + words[2] + " ";
-                                    execute_convert = execute_convert + ")";
+                                    line = words[0].Replace("execute", "call");
+                                    line = line + " " + words[1] + " ";
+                                    line = line + "(" + words[2] + " ";
+                                    line = line + ")";
                                 }
-                                calls = calls + execute_convert + Environment.NewLine;
+                                calls = calls + line + Environment.NewLine;
                             }
-                            old_procedure_name = calls;
+                            procText = calls;
                         }
 
-                        if (old_procedure_name.Contains("exec"))
+                        if (procText.Contains("exec"))
                         {
-                            string sp_exec = "";
+                            string line = "";
                             string calls = "";
-                            StringReader StringExeSto = new StringReader(old_procedure_name);
-                            while ((sp_exec = StringExeSto.ReadLine()) != null)
+                            StringReader reader = new StringReader(procText);
+                            while ((line = reader.ReadLine()) != null)
                             {
-                                if (sp_exec.Contains("exec"))
+                                if (line.Contains("exec"))
                                 {
-                                    string[] someseperator = { " " };
-                                    string[] words = sp_exec.Split(someseperator,
+                                    string[] delimiters = { " " };
+                                    string[] words = line.Split(delimiters,
                                                                    StringSplitOptions.
                                                                        RemoveEmptyEntries);
-                                    sp_exec = words[0].Replace("exec", "call");
-                                    sp_exec = sp_exec + " " + words[1] + " ";
-                                    sp_exec = sp_exec + "(" + words[2] + " ";
-                                    sp_exec = sp_exec + ")";
+                                    line = words[0].Replace("exec", "call");
+                                    line = line + " " + words[1] + " ";
+                                    line = line + "(" + words[2] + " ";
+                                    line = line + ")";
                                 }
-                                calls = calls + sp_exec + Environment.NewLine;
+                                calls = calls + line + Environment.NewLine;
                             }
-                            old_procedure_name = calls;
+                            procText = calls;
                         }
 
-                        old_procedure_name = old_procedure_name.Replace("@", " ");
-                        old_procedure_name = old_procedure_name.Replace(".", "");
-                        old_procedure_name = old_procedure_name.Replace("[", "`");
-                        old_procedure_name = old_procedure_name.Replace("]", "`");
-                        old_procedure_name = old_procedure_name.Replace("bit", "tinyint");
-                        old_procedure_name = old_procedure_name.Replace("datetime", "datetime(3)");
-                        old_procedure_name = old_procedure_name.Replace("float", "double");
-                        old_procedure_name = old_procedure_name.Replace("image", "longblog");
-                        old_procedure_name = old_procedure_name.Replace("money", "decimal(15,4)");
-                        old_procedure_name = old_procedure_name.Replace("ntext", "longtext");
-                        old_procedure_name = old_procedure_name.Replace("nvarchar(max)", "longtext");
-                        old_procedure_name = old_procedure_name.Replace("rowversion", "binary(8)");
-                        old_procedure_name = old_procedure_name.Replace("smalldatetime", "datetime");
-                        old_procedure_name = old_procedure_name.Replace("smallmoney", "decimal(6,4)");
-                        old_procedure_name = Regex.Replace(old_procedure_name, @"\btext\b", "longtext");
-                        old_procedure_name = old_procedure_name.Replace("timestamp", "binary(8)");
-                        old_procedure_name = old_procedure_name.Replace("tinyint", "tinyint unsigned");
-                        old_procedure_name = old_procedure_name.Replace("uniqueidentifier", "char(16)");
-                        old_procedure_name = old_procedure_name.Replace("varbinary(max)", "longblob");
-                        old_procedure_name = old_procedure_name.Replace("varchar(max)", "longtext");
-                        old_procedure_name = old_procedure_name.Replace("xml", "longtext");
-                        old_procedure_name = old_procedure_name.Replace("datediff", "timestampdiff");
-                        old_procedure_name = old_procedure_name.Replace("getutcdate()", "utc_timestamp()");
-                        old_procedure_name = old_procedure_name.Replace("isnull", "ifnull");
-                        old_procedure_name = Regex.Replace(old_procedure_name, @"\blen\b", "length");
-                        old_procedure_name = Regex.Replace(old_procedure_name, @"\bstuff\b", "insert");
-                        old_procedure_name = old_procedure_name.Replace("indentity", "auto_increment");
-                        old_procedure_name = old_procedure_name.Replace("primary key clustered",
+                        procText = procText.Replace("@", " ");
+                        procText = procText.Replace(".", "");
+                        procText = procText.Replace("[", "`");
+                        procText = procText.Replace("]", "`");
+                        procText = procText.Replace("bit", "tinyint");
+                        procText = procText.Replace("datetime", "datetime(3)");
+                        procText = procText.Replace("float", "double");
+                        procText = procText.Replace("image", "longblog");
+                        procText = procText.Replace("money", "decimal(15,4)");
+                        procText = procText.Replace("ntext", "longtext");
+                        procText = procText.Replace("nvarchar(max)", "longtext");
+                        procText = procText.Replace("rowversion", "binary(8)");
+                        procText = procText.Replace("smalldatetime", "datetime");
+                        procText = procText.Replace("smallmoney", "decimal(6,4)");
+                        procText = Regex.Replace(procText, @"\btext\b", "longtext");
+                        procText = procText.Replace("timestamp", "binary(8)");
+                        procText = procText.Replace("tinyint", "tinyint unsigned");
+                        procText = procText.Replace("uniqueidentifier", "char(16)");
+                        procText = procText.Replace("varbinary(max)", "longblob");
+                        procText = procText.Replace("varchar(max)", "longtext");
+                        procText = procText.Replace("xml", "longtext");
+                        procText = procText.Replace("datediff", "timestampdiff");
+                        procText = procText.Replace("getutcdate()", "utc_timestamp()");
+                        procText = procText.Replace("isnull", "ifnull");
+                        procText = Regex.Replace(procText, @"\blen\b", "length");
+                        procText = Regex.Replace(procText, @"\bstuff\b", "insert");
+                        procText = procText.Replace("indentity", "auto_increment");
+                        procText = procText.Replace("primary key clustered",
                                                                         "primary key");
-                        if (old_procedure_name.Contains("else if"))
+                        if (procText.Contains("else if"))
                         {
-                            old_procedure_name = old_procedure_name.Replace("else if", "elseif");
+                            procText = procText.Replace("else if", "elseif");
                         }
-                        old_procedure_name = Regex.Replace(old_procedure_name, @"\bgo\b", string.Empty);
-                        old_procedure_name = old_procedure_name.Replace("identity", "auto_increment");
+                        procText = Regex.Replace(procText, @"\bgo\b", string.Empty);
+                        procText = procText.Replace("identity", "auto_increment");
 
                         // To handle break statement
-                        old_procedure_name = old_procedure_name.Replace("break", "");
-                        old_procedure_name = old_procedure_name.Replace("break;", "");
+                        procText = procText.Replace("break", "");
+                        procText = procText.Replace("break;", "");
                         // To handle continue statement
-                        old_procedure_name = old_procedure_name.Replace("continue", "");
-                        old_procedure_name = old_procedure_name.Replace("continue;", "");
+                        procText = procText.Replace("continue", "");
+                        procText = procText.Replace("continue;", "");
                         // To handle return statement
-                        old_procedure_name = old_procedure_name.Replace("return", "# return");
-                        old_procedure_name = old_procedure_name.Replace("return;", "# return");
+                        procText = procText.Replace("return", "# return");
+                        procText = procText.Replace("return;", "# return");
                         // To handle try catch statement
-                        if (old_procedure_name.Contains("begin try") &&
-                            old_procedure_name.Contains("end catch"))
+                        if (procText.Contains("begin try") &&
+                            procText.Contains("end catch"))
                         {
-                            int remove_try = old_procedure_name.LastIndexOf("begin try");
-                            int removecatch = old_procedure_name.IndexOf("end catch");
+                            int tryIndex = procText.LastIndexOf("begin try");
+                            int catchIndex = procText.IndexOf("end catch");
                             try
                             {
-                                old_procedure_name = old_procedure_name.Remove(remove_try,
-                                                                               removecatch - remove_try);
+                                procText = procText.Remove(tryIndex,
+                                                                               catchIndex - tryIndex);
                             }
                             catch (Exception ex)
                             {
-                                conversion_error(new_procedure_name, ex);
+                                conversion_error(procName, ex);
                                 continue;
                             }
-                            old_procedure_name = old_procedure_name.Replace("end catch", string.Empty);
+                            procText = procText.Replace("end catch", string.Empty);
                         }
 
                         // To handle @@ERROR
-                        if (old_procedure_name.Contains("@@error") ||
-                            old_procedure_name.Contains("rowcount"))
+                        if (procText.Contains("@@error") ||
+                            procText.Contains("rowcount"))
                         {
                             continue;
                         }
 
                         // To handle Transaction
-                        if (old_procedure_name.Contains("transaction"))
+                        if (procText.Contains("transaction"))
                         {
-                            old_procedure_name = old_procedure_name.Replace("print", " select");
-                            StringReader transacsql = new StringReader(old_procedure_name);
-                            int beginpresence = 0;
-                            string transaction_result = "";
+                            procText = procText.Replace("print", " select");
+                            StringReader reader = new StringReader(procText);
+                            int beginCount = 0;
+                            string transactionText = "";
 
-                            while ((old_procedure_name = transacsql.ReadLine()) != null)
+                            while ((procText = reader.ReadLine()) != null)
                             {
-                                int count_proc22 = 0;
+                                int count = 0;
 
-                                foreach (char wh2 in old_procedure_name)
+                                foreach (char c in procText)
                                 {
-                                    if (!(char.IsWhiteSpace(wh2)))
+                                    if (!(char.IsWhiteSpace(c)))
                                     {
-                                        count_proc22++;
+                                        count++;
                                     }
                                 }
 
-                                if ((!(old_procedure_name.Contains("create"))) && count_proc22 != 0 &&
-                                    !(old_procedure_name.Contains("begin")))
+                                if ((!(procText.Contains("create"))) && count != 0 &&
+                                    !(procText.Contains("begin")))
                                 {
-                                    while ((old_procedure_name = transacsql.ReadLine()) != null)
+                                    while ((procText = reader.ReadLine()) != null)
                                     {
-                                        int countproc12 = 0;
-                                        foreach (char whzz2 in old_procedure_name)
+                                        int count1 = 0;
+                                        foreach (char c in procText)
                                         {
-                                            if (!(char.IsWhiteSpace(whzz2)))
+                                            if (!(char.IsWhiteSpace(c)))
                                             {
-                                                countproc12++;
+                                                count1++;
                                             }
                                         }
 
-                                        if (countproc12 != 0)
+                                        if (count1 != 0)
                                         {
-                                            if (beginpresence == 0 && old_procedure_name.Contains("begin"))
+                                            if (beginCount == 0 && procText.Contains("begin"))
                                             {
-                                                beginpresence++;
+                                                beginCount++;
                                             }
-                                            else if ((old_procedure_name.Contains("begin transaction")) ||
-                                                     (old_procedure_name.Contains("begin tran")))
+                                            else if ((procText.Contains("begin transaction")) ||
+                                                     (procText.Contains("begin tran")))
                                             {
-                                                old_procedure_name = old_procedure_name.Remove(0);
-                                                old_procedure_name = old_procedure_name + "start transaction;";
+                                                procText = procText.Remove(0);
+                                                procText = procText + "start transaction;";
                                             }
-                                            else if ((old_procedure_name.Contains("inserted")) ||
-                                                     (old_procedure_name.Contains("deleted")))
+                                            else if ((procText.Contains("inserted")) ||
+                                                     (procText.Contains("deleted")))
                                             {
-                                                old_procedure_name = "#" + old_procedure_name;
+                                                procText = "#" + procText;
                                             }
-                                            else if ((old_procedure_name.Contains("commit transaction")) ||
-                                                     (old_procedure_name.Contains("commit tran")) ||
-                                                     (old_procedure_name.Contains("commit")))
+                                            else if ((procText.Contains("commit transaction")) ||
+                                                     (procText.Contains("commit tran")) ||
+                                                     (procText.Contains("commit")))
                                             {
-                                                old_procedure_name = old_procedure_name.Remove(0);
-                                                old_procedure_name = old_procedure_name + "commit;";
+                                                procText = procText.Remove(0);
+                                                procText = procText + "commit;";
                                             }
-                                            else if (old_procedure_name.Contains("rollback"))
+                                            else if (procText.Contains("rollback"))
                                             {
-                                                old_procedure_name = old_procedure_name.Remove(0);
-                                                old_procedure_name = old_procedure_name + "rollback;";
+                                                procText = procText.Remove(0);
+                                                procText = procText + "rollback;";
                                             }
-                                            transaction_result = transaction_result + old_procedure_name +
+                                            transactionText = transactionText + procText +
                                                                  System.Environment.NewLine;
                                         }
                                     }
                                 }
-                                transaction_result = transaction_result + old_procedure_name +
+                                transactionText = transactionText + procText +
                                                      System.Environment.NewLine;
                             }
-                            transaction_result = transaction_result + System.Environment.NewLine;
-                            old_procedure_name = transaction_result;
+                            transactionText = transactionText + System.Environment.NewLine;
+                            procText = transactionText;
                         }
 
-                        old_procedure_name = old_procedure_name.Replace("small money", "decimal(10,4)");
-                        old_procedure_name = old_procedure_name.Replace("uniqueidentifier", "binary(16)");
-                        old_procedure_name = old_procedure_name.Replace("sysname", "char(256)");
-                        old_procedure_name = old_procedure_name.Replace("money", "decimal(19,4)");
-                        old_procedure_name = old_procedure_name.Replace("smalldatetime", "datetime");
-                        old_procedure_name = Regex.Replace(old_procedure_name, @"\binput\b", "");
-                        old_procedure_name = Regex.Replace(old_procedure_name, @"\boutput\b", "");
-                        old_procedure_name = Regex.Replace(old_procedure_name, @"\bout\b", "");
-                        StringReader str_procedure_condition = new StringReader(old_procedure_name);
-                        string jp = "";
+                        procText = procText.Replace("small money", "decimal(10,4)");
+                        procText = procText.Replace("uniqueidentifier", "binary(16)");
+                        procText = procText.Replace("sysname", "char(256)");
+                        procText = procText.Replace("money", "decimal(19,4)");
+                        procText = procText.Replace("smalldatetime", "datetime");
+                        procText = Regex.Replace(procText, @"\binput\b", "");
+                        procText = Regex.Replace(procText, @"\boutput\b", "");
+                        procText = Regex.Replace(procText, @"\bout\b", "");
+                        StringReader conditionReader = new StringReader(procText);
+                        string conditionLine = "";
                         string condition_result = "";
-                        while ((jp = str_procedure_condition.ReadLine()) != null)
+                        while ((conditionLine = conditionReader.ReadLine()) != null)
                         {
-                            condition_result = condition_result + jp + System.Environment.NewLine;
+                            condition_result = condition_result + conditionLine + System.Environment.NewLine;
                         }
                         if (condition_result.Contains("cursor"))
                         {
                             condition_result = condition_result.Replace("next from", " ");
                         }
-                        old_procedure_name = condition_result;
-                        old_procedure_name = old_procedure_name.Replace("print", "select ");
+                        procText = condition_result;
+                        procText = procText.Replace("print", "select ");
                         Stack<string> stack = new Stack<string>();
-                        StringReader read = new StringReader(old_procedure_name);
-                        string sb = "";
-                        string val = "";
-                        while ((old_procedure_name = read.ReadLine()) != null)
+                        StringReader procReader = new StringReader(procText);
+                        string convert = "";
+                        string nextBlock = "";
+                        while ((procText = procReader.ReadLine()) != null)
                         {
-                            int count_proc = 0;
-                            foreach (char wh in old_procedure_name)
+                            int count = 0;
+                            foreach (char c in procText)
                             {
-                                if (!(char.IsWhiteSpace(wh)))
+                                if (!(char.IsWhiteSpace(c)))
                                 {
-                                    count_proc++;
+                                    count++;
                                 }
                             }
 
-                            if ((!(old_procedure_name.Contains("create"))) && count_proc != 0)
+                            if ((!(procText.Contains("create"))) && count != 0)
                             {
-                                if (((old_procedure_name.Contains("if")) &&
-                                     (!(old_procedure_name.Contains("else")))) || val == "if")
+                                if (((procText.Contains("if")) &&
+                                     (!(procText.Contains("else")))) || nextBlock == "if")
                                 {
-                                    sb += old_procedure_name;
-                                    while ((old_procedure_name = read.ReadLine()) != null)
+                                    convert += procText;
+                                    while ((procText = procReader.ReadLine()) != null)
                                     {
-                                        if (old_procedure_name.Contains("begin"))
+                                        if (procText.Contains("begin"))
                                         {
-                                            old_procedure_name = old_procedure_name.Replace("begin", "then");
+                                            procText = procText.Replace("begin", "then");
                                             stack.Push("end if;");
                                         }
-                                        else if (old_procedure_name.Contains("end"))
+                                        else if (procText.Contains("end"))
                                         {
-                                            old_procedure_name = old_procedure_name.Replace("end", "");
+                                            procText = procText.Replace("end", "");
                                             break;
                                         }
-                                        else if ((old_procedure_name.Contains("else")) ||
-                                                 (old_procedure_name.Contains("if") ||
-                                                  old_procedure_name.Contains("elseif")) ||
-                                                 (!(old_procedure_name.Contains(";")) &&
-                                                  old_procedure_name.Contains("while")))
+                                        else if ((procText.Contains("else")) ||
+                                                 (procText.Contains("if") ||
+                                                  procText.Contains("elseif")) ||
+                                                 (!(procText.Contains(";")) &&
+                                                  procText.Contains("while")))
                                         {
                                             break;
                                         }
-                                        sb = sb + old_procedure_name + System.Environment.NewLine;
+                                        convert = convert + procText + System.Environment.NewLine;
                                     }
                                 }
-                                else if (old_procedure_name.Contains("elseif"))
+                                else if (procText.Contains("elseif"))
                                 {
-                                    sb += old_procedure_name;
-                                    while ((old_procedure_name = read.ReadLine()) != null)
+                                    convert += procText;
+                                    while ((procText = procReader.ReadLine()) != null)
                                     {
-                                        int count_proc3 = 0;
-                                        foreach (char wh3 in old_procedure_name)
+                                        int count1 = 0;
+                                        foreach (char c in procText)
                                         {
-                                            if (!(char.IsWhiteSpace(wh3)))
+                                            if (!(char.IsWhiteSpace(c)))
                                             {
-                                                count_proc3++;
+                                                count1++;
                                             }
                                         }
 
-                                        if (count_proc3 != 0)
+                                        if (count1 != 0)
                                         {
-                                            if (old_procedure_name.Contains("begin"))
+                                            if (procText.Contains("begin"))
                                             {
-                                                old_procedure_name = old_procedure_name.Replace("begin",
+                                                procText = procText.Replace("begin",
                                                                                                 "then");
                                             }
-                                            else if (old_procedure_name.Contains("end"))
+                                            else if (procText.Contains("end"))
                                             {
-                                                old_procedure_name = old_procedure_name.Replace("end", "");
+                                                procText = procText.Replace("end", "");
                                                 break;
                                             }
-                                            else if (!(old_procedure_name.Contains(";")) &&
-                                                     old_procedure_name.Contains("if"))
+                                            else if (!(procText.Contains(";")) &&
+                                                     procText.Contains("if"))
                                             {
                                                 break;
                                             }
                                         }
-                                        sb = sb + old_procedure_name + System.Environment.NewLine;
+                                        convert = convert + procText + System.Environment.NewLine;
                                     }
                                 }
 
-                                if ((old_procedure_name != null && old_procedure_name.Contains("while")))
+                                if ((procText != null && procText.Contains("while")))
                                 {
-                                    sb += old_procedure_name;
+                                    convert += procText;
 
-                                    while ((old_procedure_name = read.ReadLine()) != null)
+                                    while ((procText = procReader.ReadLine()) != null)
                                     {
-                                        int count_proc2 = 0;
-                                        foreach (char wh3 in old_procedure_name)
+                                        int count2 = 0;
+                                        foreach (char c in procText)
                                         {
-                                            if (!(char.IsWhiteSpace(wh3)))
+                                            if (!(char.IsWhiteSpace(c)))
                                             {
-                                                count_proc2++;
+                                                count2++;
                                             }
                                         }
 
-                                        if (count_proc2 != 0)
+                                        if (count2 != 0)
                                         {
-                                            if (old_procedure_name.Contains("begin"))
+                                            if (procText.Contains("begin"))
                                             {
-                                                old_procedure_name = old_procedure_name.Replace("begin",
+                                                procText = procText.Replace("begin",
                                                                                                 "do");
                                                 stack.Push("end while;");
                                             }
-                                            if (old_procedure_name.Contains("end"))
+                                            if (procText.Contains("end"))
                                             {
-                                                old_procedure_name = old_procedure_name.Replace("end", "");
-                                                old_procedure_name = old_procedure_name + stack.Pop();
+                                                procText = procText.Replace("end", "");
+                                                procText = procText + stack.Pop();
                                                 break;
                                             }
-                                            else if (old_procedure_name.Contains("if"))
+                                            else if (procText.Contains("if"))
                                             {
-                                                val = "if";
-                                                old_procedure_name += System.Environment.NewLine;
+                                                nextBlock = "if";
+                                                procText += System.Environment.NewLine;
                                                 break;
                                             }
-                                            sb = sb + old_procedure_name + System.Environment.NewLine;
+                                            convert = convert + procText + System.Environment.NewLine;
                                         }
                                     }
                                 }
 
-                                if ((old_procedure_name != null && (old_procedure_name.Contains("else")) &&
-                                     (!(old_procedure_name.Contains("if")))))
+                                if ((procText != null && (procText.Contains("else")) &&
+                                     (!(procText.Contains("if")))))
                                 {
-                                    sb += ("else");
-                                    while ((old_procedure_name = read.ReadLine()) != null)
+                                    convert += ("else");
+                                    while ((procText = procReader.ReadLine()) != null)
                                     {
-                                        int count_proc4 = 0;
-                                        foreach (char wh4 in old_procedure_name)
+                                        int count1 = 0;
+                                        foreach (char c in procText)
                                         {
-                                            if (!(char.IsWhiteSpace(wh4)))
+                                            if (!(char.IsWhiteSpace(c)))
                                             {
-                                                count_proc4++;
+                                                count1++;
                                             }
                                         }
 
-                                        if (count_proc4 != 0)
+                                        if (count1 != 0)
                                         {
-                                            if (old_procedure_name.Contains("begin"))
+                                            if (procText.Contains("begin"))
                                             {
-                                                old_procedure_name = old_procedure_name.Replace("begin", "");
+                                                procText = procText.Replace("begin", "");
                                             }
-                                            else if (old_procedure_name.Contains("end"))
+                                            else if (procText.Contains("end"))
                                             {
-                                                old_procedure_name = old_procedure_name.Replace("end", "");
-                                                old_procedure_name = old_procedure_name + stack.Pop();
+                                                procText = procText.Replace("end", "");
+                                                procText = procText + stack.Pop();
                                                 break;
                                             }
-                                            else if (old_procedure_name.Contains("if"))
+                                            else if (procText.Contains("if"))
                                             {
                                                 break;
                                             }
                                         }
-                                        sb = sb + old_procedure_name + System.Environment.NewLine;
+                                        convert = convert + procText + System.Environment.NewLine;
                                     }
                                 }
                             }
-                            sb = sb + old_procedure_name + System.Environment.NewLine;
+                            convert = convert + procText + System.Environment.NewLine;
                         }
-                        int Remove_begin = sb.IndexOf("begin");
-                        string varible_area = sb;
-                        varible_area = varible_area.Remove(0, Remove_begin);
-                        if (varible_area.Contains("return"))
+                        int bodyIndex = convert.IndexOf("begin");
+                        string procBody = convert;
+                        procBody = procBody.Remove(0, bodyIndex);
+                        if (procBody.Contains("return"))
                         {
-                            varible_area = varible_area.Replace("return", "# return");
+                            procBody = procBody.Replace("return", "# return");
                         }
-                        if (varible_area.Contains("return;"))
+                        if (procBody.Contains("return;"))
                         {
-                            varible_area = varible_area.Replace("return;", "# return;");
+                            procBody = procBody.Replace("return;", "# return;");
                         }
-                        sb = sb.Remove(Remove_begin);
-                        if (sb.Contains("as;"))
+                        convert = convert.Remove(bodyIndex);
+                        if (convert.Contains("as;"))
                         {
-                            sb = sb.Replace("as;", "");
+                            convert = convert.Replace("as;", "");
                         }
                         else
                         {
-                            sb = sb.Replace("as", "");
+                            convert = convert.Replace("as", "");
                         }
-                        sb = sb.Replace(";", "");
-                        sb = sb + System.Environment.NewLine + varible_area;
-                        read.ReadToEnd();
-                        ssqlc.Close();
+                        convert = convert.Replace(";", "");
+                        convert = convert + System.Environment.NewLine + procBody;
+                        procReader.ReadToEnd();
+                        ms.Close();
                         try
                         {
-                            string yourconnectionstring
-                                = " server='" + cs3 + "'; database='" +
+                            string connstr
+                                = " server='" + servername + "'; database='" +
                                   this.destdb_name.Text.TrimEnd() + "';Port='" +
-                                  connection_check.mysqlport + "'; uid='" + username2 + "'; pwd='" +
-                                  password2 + "';";
+                                  connection_check.mysqlport + "'; uid='" + username + "'; pwd='" +
+                                  password + "';";
                             // Declare a MySqlConnection using the connection string.
-                            MySqlConnection cestablish = new MySqlConnection(yourconnectionstring);
-                            cestablish.Open();
-                            MySqlCommand mysqlsp = new MySqlCommand
-                                                       {Connection = cestablish, CommandText = sb};
-                            mysqlsp.ExecuteNonQuery();
-                            cestablish.Close();
+                            MySqlConnection procConn = new MySqlConnection(connstr);
+                            procConn.Open();
+                            MySqlCommand createProcCmd = new MySqlCommand
+                                                       {Connection = procConn, CommandText = convert};
+                            createProcCmd.ExecuteNonQuery();
+                            procConn.Close();
                         }
                         catch (MySqlException ex)
                         {
-                            conversion_error(new_procedure_name, ex);
+                            conversion_error(procName, ex);
                         }
                         }
                         catch (Exception ex)
                         {
-                            conversion_error(getsp[k].ToString(), ex);
+                            conversion_error(procedures[k].ToString(), ex);
                         }
                     }
                 }
@@ -1711,10 +1711,10 @@ namespace MsSqlToMySql
             label4.Text = "";
             Defination_counter = 0;
             values_tb = 0;
-            name.Clear();
-            if (ssqlc.State == ConnectionState.Open)
+            table_list.Clear();
+            if (ms.State == ConnectionState.Open)
             {
-                ssqlc.Close();
+                ms.Close();
             }
             if (conn.State == ConnectionState.Open)
             {
