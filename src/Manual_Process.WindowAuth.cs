@@ -2767,13 +2767,13 @@ namespace MsSqlToMySql
 
                 listtable = new ArrayList();
          
-                SqlConnection ms99 = new SqlConnection("Data Source='" + MsServer.Text + "'; Initial Catalog='" + lstdb.SelectedItem.ToString() + "'; Integrated Security=true");
+                SqlConnection ms = new SqlConnection("Data Source='" + MsServer.Text + "'; Initial Catalog='" + lstdb.SelectedItem.ToString() + "'; Integrated Security=true");
 
 
-                MySqlConnection my1 = new MySqlConnection(
+                MySqlConnection my = new MySqlConnection(
                     " server='" + host + "'; database='" + destdb_name.Text.TrimEnd() + "';Port='" + connection_check.mysqlport + "'; uid='" + user +   "'; pwd='" + pwd + "';");
 
-                my1.Open();
+                my.Open();
                 List<string> table_list = new List<string>();
 
                 progressBar1.Minimum = 0;
@@ -2832,17 +2832,17 @@ namespace MsSqlToMySql
                         table_list = table_list.ConvertAll(new Converter<string, string>(delegate(string x) { return x.ToLower(); }));
 
 
-                        int iiiiiii = table_list[xtable].IndexOf(".");
+                        int dotindex = table_list[xtable].IndexOf(".");
               
-                        if (iiiiiii == -1)
+                        if (dotindex == -1)
                         {
                             table_list[xtable] = "[" + table_list[xtable] + "]";
 
                         }
                         else if (table_list[xtable].Contains(".") == true)
                         {
-                            string stemp = table_list[xtable].Remove((iiiiiii + 1));
-                            string stemp1 = table_list[xtable].Remove(0, (iiiiiii + 1));
+                            string stemp = table_list[xtable].Remove((dotindex + 1));
+                            string stemp1 = table_list[xtable].Remove(0, (dotindex + 1));
                             table_list[xtable] = stemp + "[" + stemp1 + "]";
                         
                         }
@@ -2851,59 +2851,59 @@ namespace MsSqlToMySql
                             table_list[xtable] = "[" + table_list[xtable] + "]";
 
                         }
-                        SqlCommand cmds99 = new SqlCommand("select * from " + table_list[xtable].ToString(), ms99);
-                        SqlDataAdapter dqqs9 = new SqlDataAdapter(cmds99);
-                        DataTable dt9 = new DataTable();
-                        DataSet sstus19 = new DataSet();
-                        sstus19.EnforceConstraints =true         ;
+                        SqlCommand cmdn = new SqlCommand("select * from " + table_list[xtable].ToString(), ms);
+                        SqlDataAdapter da = new SqlDataAdapter(cmdn);
+                        DataTable dt = new DataTable();
+                        DataSet sst = new DataSet();
+                        sst.EnforceConstraints =true         ;
 
                         try
                         {
-                            dqqs9.FillSchema(sstus19, SchemaType.Mapped);
-                            dt9 = sstus19.Tables[0];
+                            da.FillSchema(sst, SchemaType.Mapped);
+                            dt = sst.Tables[0];
                         }
                         catch (Exception ex)
                         {
                             conversion_error(chktb.CheckedItems[xtable].ToString(), ex);
                             continue;
                         }
-                        if (ms99.State == ConnectionState.Open)
-                            ms99.Close();
+                        if (ms.State == ConnectionState.Open)
+                            ms.Close();
 
 
-                        string schematable1 = table_list[xtable].Replace("[", string.Empty).Replace("]", string.Empty);
-                        if ((iiiiiii == -1))
+                        string schematable = table_list[xtable].Replace("[", string.Empty).Replace("]", string.Empty);
+                        if ((dotindex == -1))
                         {
-                            schematable1 = schematable1 + "";
+                            schematable = schematable + "";
 
                         }
                         else
                         {
-                            schematable1 = schematable1 + "";
+                            schematable = schematable + "";
                         }
-                        schematable1 = schematable1.Trim();
-                        if (schematable1.Length >= 63)
+                        schematable = schematable.Trim();
+                        if (schematable.Length >= 63)
                         {
-                            schematable1 = schematable1.Remove(63).ToString();
+                            schematable = schematable.Remove(63).ToString();
                         }
                         string fin1 = "";
 
                         if (radioButton1.Checked == true)
                         {
-                            fin1 = "Create Table  `" + schematable1.TrimEnd() + "` (";
+                            fin1 = "Create Table  `" + schematable.TrimEnd() + "` (";
                         }
                         else
                         {
-                            int schematableindex = schematable1.IndexOf(".");
+                            int schematableindex = schematable.IndexOf(".");
                             if (schematableindex == -1)
                             {
 
-                                fin1 = "Create Table  `" + schematable1.TrimEnd() + "` (";
+                                fin1 = "Create Table  `" + schematable.TrimEnd() + "` (";
                             }
                             else
                             {
-                                schematable1 = schematable1.Remove(0, schematableindex + 1);
-                                fin1 = "Create Table  `" + schematable1.TrimEnd() + "` (";
+                                schematable = schematable.Remove(0, schematableindex + 1);
+                                fin1 = "Create Table  `" + schematable.TrimEnd() + "` (";
 
                             }
 
@@ -2911,211 +2911,211 @@ namespace MsSqlToMySql
 
                        
 
-                        ArrayList dp99 = new ArrayList();
-                        ArrayList dp29 = new ArrayList();
+                        ArrayList dp = new ArrayList();
+                        ArrayList dp2 = new ArrayList();
 
-                        string table99 = table_list[xtable].Replace("[", " ").Replace("]", " ");
-                        table99 = table99.Trim();
-                        int index = table99.IndexOf(".");
+                        string table = table_list[xtable].Replace("[", " ").Replace("]", " ");
+                        table = table.Trim();
+                        int index = table.IndexOf(".");
                         if ((index == -1))
                         {
-                            table99 = table99 + "";
+                            table = table + "";
 
                         }
                         else
                         {
-                            table99 = table99.Remove(0, index + 1);
+                            table = table.Remove(0, index + 1);
                         }
-                        table99 = table99.Trim();
-                        SqlCommand cmd99 = new SqlCommand("select data_type,character_maximum_length  from information_schema.columns where  table_name = @tableName  ;");
-                        cmd99.Parameters.AddWithValue("@tableName", table99);
-                        cmd99.Connection = ms99;
+                        table = table.Trim();
+                        SqlCommand cmd = new SqlCommand("select data_type,character_maximum_length  from information_schema.columns where  table_name = @tableName  ;");
+                        cmd.Parameters.AddWithValue("@tableName", table);
+                        cmd.Connection = ms;
 
-                        ms99.Open();
-                        SqlDataReader dr179 = cmd99.ExecuteReader();
-                        while (dr179.Read())
+                        ms.Open();
+                        SqlDataReader dr1 = cmd.ExecuteReader();
+                        while (dr1.Read())
                         {
 
-                            dp99.Add(dr179[0].ToString());
-                            dp29.Add(dr179[1].ToString());
+                            dp.Add(dr1[0].ToString());
+                            dp2.Add(dr1[1].ToString());
 
 
-
-                        }
-
-                        while (dp99.Contains("tinyint"))
-                        {
-                            int i = dp99.IndexOf("tinyint");
-                            dp99.RemoveAt(i);
-                            dp99.Insert(i, "int");
-                        }
-                        while (dp99.Contains("geography"))
-                        {
-                            int i = dp99.IndexOf("geography");
-                            dp99.RemoveAt(i);
-                            dp99.Insert(i, "blob");
-                        }
-                        while (dp99.Contains("bit"))
-                        {
-                            int i = dp99.IndexOf("bit");
-                            dp99.RemoveAt(i);
-                            dp99.Insert(i, "tinyint");
-                        }
-                        while (dp99.Contains("sysname"))
-                        {
-                            int i = dp99.IndexOf("sysname");
-                            dp99.RemoveAt(i);
-                            dp99.Insert(i, "varchar(160)");
-                        }
-                        while (dp99.Contains("numeric"))
-                        {
-                            int i = dp99.IndexOf("numeric");
-                            dp99.RemoveAt(i);
-                            dp99.Insert(i, "double");
-                        }
-                        while (dp99.Contains("image"))
-                        {
-                            int i = dp99.IndexOf("image");
-                            dp99.RemoveAt(i);
-                            dp99.Insert(i, "longblob");
-                        }
-
-                        while (dp99.Contains("binary"))
-                        {
-                            int i = dp99.IndexOf("binary");
-                            dp99.RemoveAt(i);
-                            dp99.Insert(i, "blob");
 
                         }
-                        while (dp99.Contains("ntext"))
-                        {
-                            int i = dp99.IndexOf("ntext");
-                            dp99.RemoveAt(i);
-                            dp99.Insert(i, "text");
-                        }
-                        while (dp99.Contains("smalldecimal"))
-                        {
-                            int i = dp99.IndexOf("smalldecimal");
-                            dp99.RemoveAt(i);
-                            dp99.Insert(i, "float");
-                        }
-                        while (dp99.Contains("xml"))
-                        {
-                            int i = dp99.IndexOf("xml");
-                            dp99.RemoveAt(i);
-                            dp99.Insert(i, "longtext");
-                        }
-                        while (dp99.Contains("sql_variant"))
-                        {
-                            int i = dp99.IndexOf("sql_variant");
-                            dp99.RemoveAt(i);
-                            dp99.Insert(i, "blob");
-                        }
-                        while (dp99.Contains("smallmoney"))
-                        {
-                            int i = dp99.IndexOf("smallmoney");
-                            dp99.RemoveAt(i);
-                            dp99.Insert(i, "double");
-                        }
-                        while (dp99.Contains("money"))
-                        {
-                            int i = dp99.IndexOf("money");
-                            dp99.RemoveAt(i);
-                            dp99.Insert(i, "double");
-                        }
-                        while (dp99.Contains("timestamp"))
-                        {
-                            int i = dp99.IndexOf("timestamp");
-                            dp99.RemoveAt(i);
-                            dp99.Insert(i, "blob");
-                        }
-                        while (dp99.Contains("hierarchyid"))
-                        {
-                            int i = dp99.IndexOf("hierarchyid");
-                            dp99.RemoveAt(i);
-                            dp99.Insert(i, "varchar(255)");
-                        }
-                        while (dp99.Contains("numeric"))
-                        {
-                            int i = dp99.IndexOf("numeric");
-                            dp99.RemoveAt(i);
-                            dp99.Insert(i, "float");
 
-                        }
-                        while (dp99.Contains("decimal"))
+                        while (dp.Contains("tinyint"))
                         {
-                            int i = dp99.IndexOf("decimal");
-                            dp99.RemoveAt(i);
-                            dp99.Insert(i, "float");
+                            int i = dp.IndexOf("tinyint");
+                            dp.RemoveAt(i);
+                            dp.Insert(i, "int");
                         }
-                        while (dp99.Contains("datetime2"))
+                        while (dp.Contains("geography"))
                         {
-                            int i = dp99.IndexOf("datetime2");
-                            dp99.RemoveAt(i);
-                            dp99.Insert(i, "datetime");
-
+                            int i = dp.IndexOf("geography");
+                            dp.RemoveAt(i);
+                            dp.Insert(i, "blob");
                         }
-                        while (dp99.Contains("smalldatetime"))
+                        while (dp.Contains("bit"))
                         {
-                            int i = dp99.IndexOf("smalldatetime");
-                            dp99.RemoveAt(i);
-                            dp99.Insert(i, "datetime");
-
+                            int i = dp.IndexOf("bit");
+                            dp.RemoveAt(i);
+                            dp.Insert(i, "tinyint");
                         }
-                        while (dp99.Contains("datetimeoffset"))
+                        while (dp.Contains("sysname"))
                         {
-                            int i = dp99.IndexOf("datetimeoffset");
-                            dp99.RemoveAt(i);
-                            dp99.Insert(i, "datetime");
+                            int i = dp.IndexOf("sysname");
+                            dp.RemoveAt(i);
+                            dp.Insert(i, "varchar(160)");
+                        }
+                        while (dp.Contains("numeric"))
+                        {
+                            int i = dp.IndexOf("numeric");
+                            dp.RemoveAt(i);
+                            dp.Insert(i, "double");
+                        }
+                        while (dp.Contains("image"))
+                        {
+                            int i = dp.IndexOf("image");
+                            dp.RemoveAt(i);
+                            dp.Insert(i, "longblob");
                         }
 
-                        if (ms99.State == ConnectionState.Open)
-                            ms99.Close();
+                        while (dp.Contains("binary"))
+                        {
+                            int i = dp.IndexOf("binary");
+                            dp.RemoveAt(i);
+                            dp.Insert(i, "blob");
 
-                        int k = dp99.Count;
+                        }
+                        while (dp.Contains("ntext"))
+                        {
+                            int i = dp.IndexOf("ntext");
+                            dp.RemoveAt(i);
+                            dp.Insert(i, "text");
+                        }
+                        while (dp.Contains("smalldecimal"))
+                        {
+                            int i = dp.IndexOf("smalldecimal");
+                            dp.RemoveAt(i);
+                            dp.Insert(i, "float");
+                        }
+                        while (dp.Contains("xml"))
+                        {
+                            int i = dp.IndexOf("xml");
+                            dp.RemoveAt(i);
+                            dp.Insert(i, "longtext");
+                        }
+                        while (dp.Contains("sql_variant"))
+                        {
+                            int i = dp.IndexOf("sql_variant");
+                            dp.RemoveAt(i);
+                            dp.Insert(i, "blob");
+                        }
+                        while (dp.Contains("smallmoney"))
+                        {
+                            int i = dp.IndexOf("smallmoney");
+                            dp.RemoveAt(i);
+                            dp.Insert(i, "double");
+                        }
+                        while (dp.Contains("money"))
+                        {
+                            int i = dp.IndexOf("money");
+                            dp.RemoveAt(i);
+                            dp.Insert(i, "double");
+                        }
+                        while (dp.Contains("timestamp"))
+                        {
+                            int i = dp.IndexOf("timestamp");
+                            dp.RemoveAt(i);
+                            dp.Insert(i, "blob");
+                        }
+                        while (dp.Contains("hierarchyid"))
+                        {
+                            int i = dp.IndexOf("hierarchyid");
+                            dp.RemoveAt(i);
+                            dp.Insert(i, "varchar(255)");
+                        }
+                        while (dp.Contains("numeric"))
+                        {
+                            int i = dp.IndexOf("numeric");
+                            dp.RemoveAt(i);
+                            dp.Insert(i, "float");
+
+                        }
+                        while (dp.Contains("decimal"))
+                        {
+                            int i = dp.IndexOf("decimal");
+                            dp.RemoveAt(i);
+                            dp.Insert(i, "float");
+                        }
+                        while (dp.Contains("datetime2"))
+                        {
+                            int i = dp.IndexOf("datetime2");
+                            dp.RemoveAt(i);
+                            dp.Insert(i, "datetime");
+
+                        }
+                        while (dp.Contains("smalldatetime"))
+                        {
+                            int i = dp.IndexOf("smalldatetime");
+                            dp.RemoveAt(i);
+                            dp.Insert(i, "datetime");
+
+                        }
+                        while (dp.Contains("datetimeoffset"))
+                        {
+                            int i = dp.IndexOf("datetimeoffset");
+                            dp.RemoveAt(i);
+                            dp.Insert(i, "datetime");
+                        }
+
+                        if (ms.State == ConnectionState.Open)
+                            ms.Close();
+
+                        int k = dp.Count;
                         int j = 0;
                         int ft = 0;
                         int conv = 0;
                         string ft2 = "";
 
-                        foreach (System.Data.DataColumn dc in dt9.Columns)
+                        foreach (System.Data.DataColumn dc in dt.Columns)
                         {
                             while (j < k)
                             {
                                 try
                                 {
-                                    ft2 = dp29[j].ToString();
+                                    ft2 = dp2[j].ToString();
                                     if (ft2 != "")
                                     {
                                         ft = Convert.ToInt32(ft2);
                                     }
 
-                                    if ((dp99[j].ToString().ToLower() == "varchar" && ft >= 256) || (dp99[j].ToString().ToLower() == "nvarchar" && ft >= 256) || (dp99[j].ToString().ToLower() == "char" && ft >= 256) | (dp99[j].ToString().ToLower() == "nchar" && ft >= 256))
+                                    if ((dp[j].ToString().ToLower() == "varchar" && ft >= 256) || (dp[j].ToString().ToLower() == "nvarchar" && ft >= 256) || (dp[j].ToString().ToLower() == "char" && ft >= 256) | (dp[j].ToString().ToLower() == "nchar" && ft >= 256))
                                     {
                                         if (connection_check.message_value == 4)
                                         {
                                             if (connection_check.constraint_value == 1)
                                             {
 
-                                                if (dp99[j].ToString().ToLower() == "char" && ft >= 256)
+                                                if (dp[j].ToString().ToLower() == "char" && ft >= 256)
                                                 {
-                                                    string t = dp99[j].ToString().ToLower();
+                                                    string t = dp[j].ToString().ToLower();
                                                     t = t.Replace("char", "text");
-                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp29[j] + ") ";
+                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
                                                     conv = 1;
 
 
                                                 }
-                                                else if (dp99[j].ToString().ToLower() == "nchar" && ft >= 256)
+                                                else if (dp[j].ToString().ToLower() == "nchar" && ft >= 256)
                                                 {
-                                                    string t = dp99[j].ToString().ToLower();
+                                                    string t = dp[j].ToString().ToLower();
                                                     t = t.Replace("nchar", "text");
-                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp29[j] + ") ";
+                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
                                                     conv = 1;
                                                 }
                                                 else
                                                 {
-                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + dp99[j] + "(" + dp29[j] + ") ";
+                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + dp[j] + "(" + dp2[j] + ") ";
                                                     conv = 1;
 
                                                 }
@@ -3123,30 +3123,30 @@ namespace MsSqlToMySql
                                             if (connection_check.constraint_value == 2)
                                             {
                                                 ft = 255;
-                                                fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + dp99[j] + "(" + ft + ") ";
+                                                fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + dp[j] + "(" + ft + ") ";
                                             }
                                             if (connection_check.constraint_value == 3)
                                             {
-                                                if (dp99[j].ToString().ToLower() == "char")
+                                                if (dp[j].ToString().ToLower() == "char")
                                                 {
-                                                    string t = dp99[j].ToString().ToLower();
+                                                    string t = dp[j].ToString().ToLower();
                                                     t = t.Replace("char", "text");
-                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp29[j] + ") ";
+                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
                                                     conv = 1;
 
                                                 }
-                                                else if (dp99[j].ToString().ToLower() == "nchar" && ft >= 256)
+                                                else if (dp[j].ToString().ToLower() == "nchar" && ft >= 256)
                                                 {
-                                                    string t = dp99[j].ToString().ToLower();
+                                                    string t = dp[j].ToString().ToLower();
                                                     t = t.Replace("nchar", "text");
-                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp29[j] + ") ";
+                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
                                                     conv = 1;
                                                 }
                                                 else
                                                 {
-                                                    string t = dp99[j].ToString().ToLower();
+                                                    string t = dp[j].ToString().ToLower();
                                                     t = t.Replace("varchar", "text");
-                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp29[j] + ") ";
+                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
                                                     conv = 1;
 
                                                 }
@@ -3160,25 +3160,25 @@ namespace MsSqlToMySql
                                             if (connection_check.constraint_value == 1)
                                             {
 
-                                                if (dp99[j].ToString().ToLower() == "char" && ft >= 256)
+                                                if (dp[j].ToString().ToLower() == "char" && ft >= 256)
                                                 {
-                                                    string t = dp99[j].ToString().ToLower();
+                                                    string t = dp[j].ToString().ToLower();
                                                     t = t.Replace("char", "text");
-                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp29[j] + ") ";
+                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
                                                     conv = 1;
 
 
                                                 }
-                                                else if (dp99[j].ToString().ToLower() == "nchar" && ft >= 256)
+                                                else if (dp[j].ToString().ToLower() == "nchar" && ft >= 256)
                                                 {
-                                                    string t = dp99[j].ToString().ToLower();
+                                                    string t = dp[j].ToString().ToLower();
                                                     t = t.Replace("nchar", "text");
-                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp29[j] + ") ";
+                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
                                                     conv = 1;
                                                 }
                                                 else
                                                 {
-                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + dp99[j] + "(" + dp29[j] + ") ";
+                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + dp[j] + "(" + dp2[j] + ") ";
                                                     conv = 1;
 
                                                 }
@@ -3186,30 +3186,30 @@ namespace MsSqlToMySql
                                             if (connection_check.constraint_value == 2)
                                             {
                                                 ft = 255;
-                                                fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + dp99[j] + "(" + ft + ") ";
+                                                fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + dp[j] + "(" + ft + ") ";
                                             }
                                             if (connection_check.constraint_value == 3)
                                             {
-                                                if (dp99[j].ToString().ToLower() == "char")
+                                                if (dp[j].ToString().ToLower() == "char")
                                                 {
-                                                    string t = dp99[j].ToString().ToLower();
+                                                    string t = dp[j].ToString().ToLower();
                                                     t = t.Replace("char", "text");
-                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp29[j] + ") ";
+                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
                                                     conv = 1;
 
                                                 }
-                                                else if (dp99[j].ToString().ToLower() == "nchar" && ft >= 256)
+                                                else if (dp[j].ToString().ToLower() == "nchar" && ft >= 256)
                                                 {
-                                                    string t = dp99[j].ToString().ToLower();
+                                                    string t = dp[j].ToString().ToLower();
                                                     t = t.Replace("nchar", "text");
-                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp29[j] + ") ";
+                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
                                                     conv = 1;
                                                 }
                                                 else
                                                 {
-                                                    string t = dp99[j].ToString().ToLower();
+                                                    string t = dp[j].ToString().ToLower();
                                                     t = t.Replace("varchar", "text");
-                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp29[j] + ") ";
+                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
                                                     conv = 1;
 
                                                 }
@@ -3220,7 +3220,7 @@ namespace MsSqlToMySql
                                     }
                                     else
                                     {
-                                        fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + dp99[j] + "(" + dp29[j] + ") ";
+                                        fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + dp[j] + "(" + dp2[j] + ") ";
                                     }
 
                                 }
@@ -3273,79 +3273,79 @@ namespace MsSqlToMySql
                             fin1 = fin1.Replace("892", "");
                         }
 
-                        dp99.Clear();
+                        dp.Clear();
                         fin1 = fin1.TrimEnd(',', '\n') ?? "";
 
-                        if (ms99.State == ConnectionState.Open)
-                            ms99.Close();
-                        if (ms99.State == ConnectionState.Closed)
-                            ms99.Open();
+                        if (ms.State == ConnectionState.Open)
+                            ms.Close();
+                        if (ms.State == ConnectionState.Closed)
+                            ms.Open();
                         if (conv == 1)
                         {
                             conv = 0;
                         }
                         else
                         {
-                            if (dt9.PrimaryKey.Length > 0)
+                            if (dt.PrimaryKey.Length > 0)
                             
                             {
-                                SqlCommand smd21 = new SqlCommand(" EXEC sys.sp_helpindex @objname = @objectName ", ms99);
-                                smd21.Parameters.AddWithValue("@objectName", table_list[xtable]);
+                                SqlCommand smd = new SqlCommand(" EXEC sys.sp_helpindex @objname = @objectName ", ms);
+                                smd.Parameters.AddWithValue("@objectName", table_list[xtable]);
 
-                                SqlDataReader dr1232 = smd21.ExecuteReader();
+                                SqlDataReader dr123 = smd.ExecuteReader();
 
-                                ArrayList temporary12 = new ArrayList();
-                                while (dr1232.Read())
+                                ArrayList temporary = new ArrayList();
+                                while (dr123.Read())
                                 {
 
-                                    temporary12.Add(dr1232[0]);
-                                    temporary12.Add(dr1232[1]);
-                                    temporary12.Add(dr1232[2]);
-                                    string mystring12ss = "";
-                                    mystring12ss = temporary12[2].ToString();
+                                    temporary.Add(dr123[0]);
+                                    temporary.Add(dr123[1]);
+                                    temporary.Add(dr123[2]);
+                                    string mystring1 = "";
+                                    mystring1 = temporary[2].ToString();
                                     try
                                     {
                                         string[] delimiterChars = { "," };
 
-                                        string[] words1 = mystring12ss.Split(delimiterChars, System.StringSplitOptions.RemoveEmptyEntries);
+                                        string[] words = mystring1.Split(delimiterChars, System.StringSplitOptions.RemoveEmptyEntries);
 
 
-                                        string myString121 = string.Empty;
+                                        string myString12 = string.Empty;
 
-                                        for (int i = 0; i < words1.Length; i++)
+                                        for (int i = 0; i < words.Length; i++)
                                         {
 
-                                            myString121 = myString121 + " `" + words1[i].Replace(",", string.Empty).TrimStart(new Char[] { }) + "`,";
+                                            myString12 = myString12 + " `" + words[i].Replace(",", string.Empty).TrimStart(new Char[] { }) + "`,";
 
                                         }
 
 
 
-                                        string ssss4d = myString121;
-                                        ssss4d = ssss4d.TrimEnd(',');
+                                        string sss4 = myString12;
+                                        sss4 = sss4.TrimEnd(',');
 
 
-                                        temporary12[2] = ssss4d;
+                                        temporary[2] = sss4;
                                     }
                                     catch
                                     {
 
                                     }
 
-                                    if (temporary12[1].ToString().ToLower().Contains("nonclustered") == true && temporary12[1].ToString().ToLower().Contains("unique") == true && temporary12[1].ToString().ToLower().Contains("primary key") == true)
+                                    if (temporary[1].ToString().ToLower().Contains("nonclustered") == true && temporary[1].ToString().ToLower().Contains("unique") == true && temporary[1].ToString().ToLower().Contains("primary key") == true)
                                     {
-                                        fin1 = fin1 + " , Primary key (" + temporary12[2] + ")";
+                                        fin1 = fin1 + " , Primary key (" + temporary[2] + ")";
 
                                     }
-                                    else if (temporary12[1].ToString().ToLower().Contains("clustered, unique, primary key located on primary".ToLower()) == true)
+                                    else if (temporary[1].ToString().ToLower().Contains("clustered, unique, primary key located on primary".ToLower()) == true)
                                     {
 
 
-                                        fin1 = fin1 + " , Primary key (" + temporary12[2] + ")";
+                                        fin1 = fin1 + " , Primary key (" + temporary[2] + ")";
 
                                     }
 
-                                    temporary12.Clear();
+                                    temporary.Clear();
 
 
 
@@ -3359,8 +3359,8 @@ namespace MsSqlToMySql
 
                         fin1 = fin1 + " ,";
 
-                        if (ms99.State == ConnectionState.Open)
-                            ms99.Close();
+                        if (ms.State == ConnectionState.Open)
+                            ms.Close();
 
                         fin1 = fin1.TrimEnd(',') + ")";
 
@@ -3400,7 +3400,7 @@ namespace MsSqlToMySql
                         }
                         int vs = 0;
                         string vs7 = "";
-                        MySqlCommand mm = new MySqlCommand("Select Version();", my1);
+                        MySqlCommand mm = new MySqlCommand("Select Version();", my);
                        MySqlDataReader dr = mm.ExecuteReader();
 
                         if ((dr.Read() == true))
@@ -3409,8 +3409,8 @@ namespace MsSqlToMySql
                             vs7 = vs7.Remove(1);
                         }
 
-                        my1.Close();
-                        my1.Open();
+                        my.Close();
+                        my.Open();
                         vs = Convert.ToInt32(vs7);
 
                         if (vs < 5)
@@ -3470,17 +3470,17 @@ namespace MsSqlToMySql
                         lblProg.Refresh();
 
                         lblProg.Text = (table_list[xtable].Replace("[", "").Replace("]", "")) + ":-Table Conversion in progress, Please wait.";
-                        MySqlCommand mmmv = new MySqlCommand(fin1, my1);
+                        MySqlCommand mmm = new MySqlCommand(fin1, my);
 
-                        if (my1.State == ConnectionState.Closed)
-                            my1.Open();
+                        if (my.State == ConnectionState.Closed)
+                            my.Open();
                         try
                         {
 
-                            mmmv.ExecuteNonQuery();
-                            dt9.Dispose();
-                            dp99.Remove(0);
-                            dp29.Remove(0);
+                            mmm.ExecuteNonQuery();
+                            dt.Dispose();
+                            dp.Remove(0);
+                            dp2.Remove(0);
                             string StringReplaceIndex = table_list[xtable].Replace("[", "").Replace("]", "");
                             if (radioButton1.Checked != true)
                             {
@@ -3494,14 +3494,14 @@ namespace MsSqlToMySql
 
 
                             //Create Index
-                            if (ms99.State == ConnectionState.Closed)
-                                ms99.Open();
+                            if (ms.State == ConnectionState.Closed)
+                                ms.Open();
 
                             try
                             {
 
 
-                                SqlCommand cmp = new SqlCommand(" EXEC sys.sp_helpindex @objname = @objectName ", ms99);
+                                SqlCommand cmp = new SqlCommand(" EXEC sys.sp_helpindex @objname = @objectName ", ms);
                                 cmp.Parameters.AddWithValue("@objectName", table_list[xtable]);
 
                                 SqlDataReader dr123 = cmp.ExecuteReader();
@@ -3545,7 +3545,7 @@ namespace MsSqlToMySql
                                         }
 
 
-                                 MySqlCommand nnn = new MySqlCommand(keyname,my1);
+                                 MySqlCommand nnn = new MySqlCommand(keyname,my);
                                         try
                                         {
 
@@ -3565,34 +3565,34 @@ namespace MsSqlToMySql
                             {
 
                             }
-                            if (ms99.State == ConnectionState.Open)
-                                ms99.Close();
+                            if (ms.State == ConnectionState.Open)
+                                ms.Close();
                             //Populating Rows
 
 
                             int fg = 0;
-                            if (ms99.State == ConnectionState.Open)
-                                ms99.Close();
+                            if (ms.State == ConnectionState.Open)
+                                ms.Close();
                           
-                            if (ms99.State == ConnectionState.Closed)
-                                ms99.Open();
-                            SqlCommand sm = new SqlCommand("select count(*) from " + table_list[xtable].TrimEnd(), ms99);
-                            SqlDataReader ssdr = sm.ExecuteReader();
-                            if (ssdr.HasRows)
+                            if (ms.State == ConnectionState.Closed)
+                                ms.Open();
+                            SqlCommand smm = new SqlCommand("select count(*) from " + table_list[xtable].TrimEnd(), ms);
+                            SqlDataReader sdr = smm.ExecuteReader();
+                            if (sdr.HasRows)
                             {
-                                if (ssdr.Read())
+                                if (sdr.Read())
                                 {
-                                    fg = Convert.ToInt32(ssdr[0]);
-                                    ssdr.Close();
+                                    fg = Convert.ToInt32(sdr[0]);
+                                    sdr.Close();
                                 }
                             }
 
 
 
-                            if (ms99.State == ConnectionState.Open)
-                                ms99.Close();
-                            if (ms99.State == ConnectionState.Closed)
-                                ms99.Open();
+                            if (ms.State == ConnectionState.Open)
+                                ms.Close();
+                            if (ms.State == ConnectionState.Closed)
+                                ms.Open();
 
 
                             progressBar2.Minimum = 0;
@@ -3600,7 +3600,7 @@ namespace MsSqlToMySql
 
 
 
-                            for (int qs = 1; qs <= fg; qs++)
+                            for (int q1 = 1; q1 <= fg; q1++)
                                 
                             {
 
@@ -3621,31 +3621,31 @@ namespace MsSqlToMySql
                                 }
 
                                 Application.DoEvents();
-                                progressBar2.Value = qs;
-                                label4.Text = "Table row conversion in progress:" + qs;
+                                progressBar2.Value = q1;
+                                label4.Text = "Table row conversion in progress:" + q1;
 
-                                SqlCommand cmdpss = new SqlCommand("SELECT *FROM (SELECT *, ROW_NUMBER() OVER (ORDER BY @@rowcount) AS RowNum FROM " + table_list[xtable].TrimEnd() + ") AS MyDerivedTable WHERE MyDerivedTable.RowNum=" + qs, ms99);
+                                SqlCommand cmdp = new SqlCommand("SELECT *FROM (SELECT *, ROW_NUMBER() OVER (ORDER BY @@rowcount) AS RowNum FROM " + table_list[xtable].TrimEnd() + ") AS MyDerivedTable WHERE MyDerivedTable.RowNum=" + q1, ms);
 
-                                DataSet sssds3 = new DataSet();
-                                sssds3.EnforceConstraints = true;
-                                DataTable dtp31s = new DataTable();
-                                SqlDataAdapter daaas = new SqlDataAdapter(cmdpss);
+                                DataSet mm9 = new DataSet();
+                                mm9.EnforceConstraints = true;
+                                DataTable dtp31 = new DataTable();
+                                SqlDataAdapter daa = new SqlDataAdapter(cmdp);
 
-                                daaas.FillSchema(sssds3, SchemaType.Mapped);
-                                daaas.Fill(sssds3);
-                                dtp31s = sssds3.Tables[0];
-                                dtp31s.Columns.Remove("RowNum");
-                                daaas.Dispose();
-                                sssds3.Dispose();
+                                daa.FillSchema(mm9, SchemaType.Mapped);
+                                daa.Fill(mm9);
+                                dtp31 = mm9.Tables[0];
+                                dtp31.Columns.Remove("RowNum");
+                                daa.Dispose();
+                                mm9.Dispose();
 
-                                PostProcessData(ref dtp31s);
-                                foreach (DataRow drdp in dtp31s.Rows)
+                                PostProcessData(ref dtp31);
+                                foreach (DataRow drdp in dtp31.Rows)
                                 {
 
-                                    string fin = "Insert Into `" + schematable1.TrimEnd() + "` Values (";
+                                    string fin = "Insert Into `" + schematable.TrimEnd() + "` Values (";
 
 
-                                    foreach (DataColumn dc in dtp31s.Columns)
+                                    foreach (DataColumn dc in dtp31.Columns)
                                     {
 
                                         string g;
@@ -4313,7 +4313,7 @@ namespace MsSqlToMySql
                                     }
 
 
-                                    MySqlCommand exect_empty00 = new MySqlCommand(fin, my1);
+                                    MySqlCommand exect_empty00 = new MySqlCommand(fin, my);
 
                                     try
                                     {
@@ -4343,8 +4343,8 @@ namespace MsSqlToMySql
                                     }
 
                                     fin = "";
-                                    dtp31s.Clear();
-                                    dtp31s.Dispose();
+                                    dtp31.Clear();
+                                    dtp31.Dispose();
 
 
                                     break;
@@ -4400,13 +4400,13 @@ namespace MsSqlToMySql
 
                     if (radioButton1.Checked == true)
                     {
-                        if (ms99.State == ConnectionState.Open)
-                            ms99.Close();
-                        if (ms99.State == ConnectionState.Closed)
-                            ms99.Open();
+                        if (ms.State == ConnectionState.Open)
+                            ms.Close();
+                        if (ms.State == ConnectionState.Closed)
+                            ms.Open();
 
                         string my65x = "SELECT FK = OBJECT_NAME(pt.constraint_object_id),Referencing_table = QUOTENAME(OBJECT_SCHEMA_NAME(pt.parent_object_id)) + '.' + QUOTENAME(OBJECT_NAME(pt.parent_object_id)),Referencing_col = QUOTENAME(pc.name), Referenced_table = QUOTENAME(OBJECT_SCHEMA_NAME(pt.referenced_object_id)) + '.' + QUOTENAME(OBJECT_NAME(pt.referenced_object_id)),Referenced_col = QUOTENAME(rc.name) FROM sys.foreign_key_columns AS pt INNER JOIN sys.columns AS pc ON pt.parent_object_id = pc.[object_id] AND pt.parent_column_id = pc.column_id INNER JOIN sys.columns AS rc ON pt.referenced_column_id = rc.column_id AND pt.referenced_object_id = rc.[object_id]";
-                        SqlCommand cmf23 = new SqlCommand(my65x, ms99);
+                        SqlCommand cmf23 = new SqlCommand(my65x, ms);
                         
                         SqlDataReader drf23 = cmf23.ExecuteReader();
 
@@ -4433,7 +4433,7 @@ namespace MsSqlToMySql
                                 }
 
                             querycons = "Alter table `" + temporaryf[1].ToString().Replace("[", "").Replace("]", "")+ "` ADD FOREIGN KEY " + temporaryf[0] + "(`" + temporaryf[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + temporaryf[3].ToString().Replace("[", "").Replace("]", "") + "`(`" + temporaryf[4].ToString().Replace("[", "").Replace("]", "") + "`) ";
-                            MySqlCommand cmdscd = new MySqlCommand(querycons, my1);
+                            MySqlCommand cmdscd = new MySqlCommand(querycons, my);
                         try
                         {
 
@@ -4458,24 +4458,24 @@ namespace MsSqlToMySql
 
                            }
                     
-                        if (my1.State == ConnectionState.Open)
-                            my1.Close();
-                        if (my1.State == ConnectionState.Closed)
-                            my1.Open();
-                        if (ms99.State == ConnectionState.Open)
-                            ms99.Close();
+                        if (my.State == ConnectionState.Open)
+                            my.Close();
+                        if (my.State == ConnectionState.Closed)
+                            my.Open();
+                        if (ms.State == ConnectionState.Open)
+                            ms.Close();
                       
                         
                     }//schema true
                     else
                     {
-                        if (ms99.State == ConnectionState.Open)
-                            ms99.Close();
-                        if (ms99.State == ConnectionState.Closed)
-                            ms99.Open();
+                        if (ms.State == ConnectionState.Open)
+                            ms.Close();
+                        if (ms.State == ConnectionState.Closed)
+                            ms.Open();
                        
                         string my65 = "SELECT FK = OBJECT_NAME(pt.constraint_object_id),Referencing_table = QUOTENAME(OBJECT_SCHEMA_NAME(pt.parent_object_id)) + '.' + QUOTENAME(OBJECT_NAME(pt.parent_object_id)),Referencing_col = QUOTENAME(pc.name), Referenced_table = QUOTENAME(OBJECT_SCHEMA_NAME(pt.referenced_object_id)) + '.' + QUOTENAME(OBJECT_NAME(pt.referenced_object_id)),Referenced_col = QUOTENAME(rc.name) FROM sys.foreign_key_columns AS pt INNER JOIN sys.columns AS pc ON pt.parent_object_id = pc.[object_id] AND pt.parent_column_id = pc.column_id INNER JOIN sys.columns AS rc ON pt.referenced_column_id = rc.column_id AND pt.referenced_object_id = rc.[object_id]";
-                        SqlCommand cmf = new SqlCommand(my65, ms99);
+                        SqlCommand cmf = new SqlCommand(my65, ms);
                         SqlDataReader drf = cmf.ExecuteReader();
 
                         ArrayList temporaryf = new ArrayList();
@@ -4525,7 +4525,7 @@ namespace MsSqlToMySql
 
                             }
                             querycons = "Alter table `" + temporaryf[1].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "` ADD FOREIGN KEY " + temporaryf[0] + "(`" + temporaryf[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + temporaryf[3].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "`(`" + temporaryf[4].ToString().Replace("[", "").Replace("]", "") + "`) ";
-                            MySqlCommand cmdscd = new MySqlCommand(querycons, my1);
+                            MySqlCommand cmdscd = new MySqlCommand(querycons, my);
                         try
                         {
 
@@ -4549,12 +4549,12 @@ namespace MsSqlToMySql
                             
                         }
 
-                        if (my1.State == ConnectionState.Open)
-                            my1.Close();
-                        if (my1.State == ConnectionState.Closed)
-                            my1.Open();
-                        if (ms99.State == ConnectionState.Open)
-                            ms99.Close();
+                        if (my.State == ConnectionState.Open)
+                            my.Close();
+                        if (my.State == ConnectionState.Closed)
+                            my.Open();
+                        if (ms.State == ConnectionState.Open)
+                            ms.Close();
                         
                     }
 
@@ -4572,21 +4572,21 @@ namespace MsSqlToMySql
 
                     try
                     {
-                        if (my1.State == ConnectionState.Open)
-                            my1.Close();
-                        if (my1.State == ConnectionState.Closed)
-                            my1.Open();
-                        if (ms99.State == ConnectionState.Open)
-                            ms99.Close();
-                        if (ms99.State == ConnectionState.Closed)
-                            ms99.Open();
+                        if (my.State == ConnectionState.Open)
+                            my.Close();
+                        if (my.State == ConnectionState.Closed)
+                            my.Open();
+                        if (ms.State == ConnectionState.Open)
+                            ms.Close();
+                        if (ms.State == ConnectionState.Closed)
+                            ms.Open();
 
        
 
                         ArrayList proced = new ArrayList();
 
                         SqlCommand cmd99 = new SqlCommand("  SELECT name FROM sys.procedures WHERE [type] = 'P' AND name NOT LIKE 'sp_%' AND name NOT LIKE 'dt_%' ORDER BY name ASC;");
-                        cmd99.Connection = ms99;
+                        cmd99.Connection = ms;
 
                     
                         SqlDataReader dr123 = cmd99.ExecuteReader();
@@ -4596,8 +4596,8 @@ namespace MsSqlToMySql
                             proced.Add(dr123[0].ToString());
                         }
 
-                        if (ms99.State == ConnectionState.Open)
-                            ms99.Close();
+                        if (ms.State == ConnectionState.Open)
+                            ms.Close();
                         for (int pr = 0; pr < proced.Count; pr++)
 
                         {
@@ -4613,14 +4613,14 @@ namespace MsSqlToMySql
 
 
 
-                            if (ms99.State == ConnectionState.Closed)
-                                ms99.Open();
+                            if (ms.State == ConnectionState.Closed)
+                                ms.Open();
 
                             string ssx23 = proced[pr].ToString();
 
                             SqlCommand smf23 = new SqlCommand("SELECT definition FROM sys.sql_modules WHERE [object_id] = OBJECT_ID(@procName)");
                             smf23.Parameters.AddWithValue("@procName", "dbo." + ssx23);
-                            smf23.Connection = ms99;
+                            smf23.Connection = ms;
 
                             SqlDataReader sdr523 = smf23.ExecuteReader();
                             string myString919 = "";
@@ -5247,8 +5247,8 @@ namespace MsSqlToMySql
 
                                 readerv2.ReadToEnd();
 
-                                if (ms99.State == ConnectionState.Open)
-                                    ms99.Close();
+                                if (ms.State == ConnectionState.Open)
+                                    ms.Close();
 
                                 try
                                 {
@@ -5313,11 +5313,11 @@ namespace MsSqlToMySql
                             table_list.Clear();
 
 
-                        if (ms99.State == ConnectionState.Open)
-                            ms99.Close();
+                        if (ms.State == ConnectionState.Open)
+                            ms.Close();
 
-                        if (my1.State == ConnectionState.Open)
-                            my1.Close();
+                        if (my.State == ConnectionState.Open)
+                            my.Close();
 
                 }
                 }
