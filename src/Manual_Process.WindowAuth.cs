@@ -138,9 +138,9 @@ namespace MsSqlToMySql
                             }
                             else if (table_list[xtable].Contains("."))
                             {
-                                string stemp = table_list[xtable].Remove((dotindex + 1));
-                                string stemp1 = table_list[xtable].Remove(0, (dotindex + 1));
-                                table_list[xtable] = stemp + "[" + stemp1 + "]";
+                                string schemaPart = table_list[xtable].Remove((dotindex + 1));
+                                string tablePart = table_list[xtable].Remove(0, (dotindex + 1));
+                                table_list[xtable] = schemaPart + "[" + tablePart + "]";
 
                             }
                             else
@@ -150,16 +150,16 @@ namespace MsSqlToMySql
 
 
 
-                            SqlCommand cmdn = new SqlCommand("select * from " + table_list[xtable], ms);
-                            SqlDataAdapter da = new SqlDataAdapter(cmdn);
+                            SqlCommand schemaCmd = new SqlCommand("select * from " + table_list[xtable], ms);
+                            SqlDataAdapter schemaAdapter = new SqlDataAdapter(schemaCmd);
                             DataTable dt = new DataTable();
-                            DataSet sst = new DataSet();
-                            sst.EnforceConstraints = true;
+                            DataSet schemaSet = new DataSet();
+                            schemaSet.EnforceConstraints = true;
 
                             try
                             {
-                                da.FillSchema(sst, SchemaType.Mapped);
-                                dt = sst.Tables[0];
+                                schemaAdapter.FillSchema(schemaSet, SchemaType.Mapped);
+                                dt = schemaSet.Tables[0];
 
                             }
                             catch (Exception ex)
@@ -186,32 +186,32 @@ namespace MsSqlToMySql
                             {
                                 schematable = schematable.Remove(63).ToString();
                             }
-                            string fin1;
-                            fin1 = "";
+                            string createQuery;
+                            createQuery = "";
                             if (radioButton1.Checked == true)
                             {
-                                fin1 = "Create Table  `" + schematable.TrimEnd() + "` (";
+                                createQuery = "Create Table  `" + schematable.TrimEnd() + "` (";
                             }
                             else
                             {
-                                int schematableindex = schematable.IndexOf(".");
-                                if (schematableindex == -1)
+                                int schemaDot = schematable.IndexOf(".");
+                                if (schemaDot == -1)
                                 {
 
-                                    fin1 = "Create Table  `" + schematable.TrimEnd() + "` (";
+                                    createQuery = "Create Table  `" + schematable.TrimEnd() + "` (";
                                 }
                                 else
                                 {
-                                    schematable = schematable.Remove(0, schematableindex + 1);
-                                    fin1 = "Create Table  `" + schematable.TrimEnd() + "` (";
+                                    schematable = schematable.Remove(0, schemaDot + 1);
+                                    createQuery = "Create Table  `" + schematable.TrimEnd() + "` (";
                                 }
 
                             }
 
                            
 
-                            ArrayList dp = new ArrayList();
-                            ArrayList dp2 = new ArrayList();
+                            ArrayList dataTypes = new ArrayList();
+                            ArrayList lengths = new ArrayList();
 
                             string table = table_list[xtable].Replace("[", " ").Replace("]", " ");
                             table = table.Trim();
@@ -225,220 +225,220 @@ namespace MsSqlToMySql
                                 table = table.Remove(0, dotindex + 1);
                             }
                             table = table.Trim();
-                            SqlCommand cmd = new SqlCommand("select data_type,character_maximum_length  from information_schema.columns where  table_name = @tableName  ;");
-                            cmd.Parameters.AddWithValue("@tableName", table);
-                            cmd.Connection = ms;
+                            SqlCommand columnCmd = new SqlCommand("select data_type,character_maximum_length  from information_schema.columns where  table_name = @tableName  ;");
+                            columnCmd.Parameters.AddWithValue("@tableName", table);
+                            columnCmd.Connection = ms;
 
                             ms.Open();
-                            SqlDataReader dr1 = cmd.ExecuteReader();
-                            while (dr1.Read())
+                            SqlDataReader columnReader = columnCmd.ExecuteReader();
+                            while (columnReader.Read())
                             {
 
-                                dp.Add(dr1[0].ToString());
-                                dp2.Add(dr1[1].ToString());
+                                dataTypes.Add(columnReader[0].ToString());
+                                lengths.Add(columnReader[1].ToString());
                             }
-                            while (dp.Contains("tinyint"))
+                            while (dataTypes.Contains("tinyint"))
                             {
-                                int i = dp.IndexOf("tinyint");
-                                dp.RemoveAt(i);
-                                dp.Insert(i, "int");
+                                int i = dataTypes.IndexOf("tinyint");
+                                dataTypes.RemoveAt(i);
+                                dataTypes.Insert(i, "int");
                             }
-                            while (dp.Contains("geography"))
+                            while (dataTypes.Contains("geography"))
                             {
-                                int i = dp.IndexOf("geography");
-                                dp.RemoveAt(i);
-                                dp.Insert(i, "blob");
+                                int i = dataTypes.IndexOf("geography");
+                                dataTypes.RemoveAt(i);
+                                dataTypes.Insert(i, "blob");
                             }
-                            while (dp.Contains("bit"))
+                            while (dataTypes.Contains("bit"))
                             {
-                                int i = dp.IndexOf("bit");
-                                dp.RemoveAt(i);
-                                dp.Insert(i, "tinyint");
+                                int i = dataTypes.IndexOf("bit");
+                                dataTypes.RemoveAt(i);
+                                dataTypes.Insert(i, "tinyint");
                             }
-                            while (dp.Contains("sysname"))
+                            while (dataTypes.Contains("sysname"))
                             {
-                                int i = dp.IndexOf("sysname");
-                                dp.RemoveAt(i);
-                                dp.Insert(i, "varchar(160)");
+                                int i = dataTypes.IndexOf("sysname");
+                                dataTypes.RemoveAt(i);
+                                dataTypes.Insert(i, "varchar(160)");
                             }
-                            while (dp.Contains("numeric"))
+                            while (dataTypes.Contains("numeric"))
                             {
-                                int i = dp.IndexOf("numeric");
-                                dp.RemoveAt(i);
-                                dp.Insert(i, "double");
+                                int i = dataTypes.IndexOf("numeric");
+                                dataTypes.RemoveAt(i);
+                                dataTypes.Insert(i, "double");
                             }
-                            while (dp.Contains("image"))
+                            while (dataTypes.Contains("image"))
                             {
-                                int i = dp.IndexOf("image");
-                                dp.RemoveAt(i);
-                                dp.Insert(i, "longblob");
+                                int i = dataTypes.IndexOf("image");
+                                dataTypes.RemoveAt(i);
+                                dataTypes.Insert(i, "longblob");
                             }
 
-                            while (dp.Contains("binary"))
+                            while (dataTypes.Contains("binary"))
                             {
-                                int i = dp.IndexOf("binary");
-                                dp.RemoveAt(i);
-                                dp.Insert(i, "blob");
+                                int i = dataTypes.IndexOf("binary");
+                                dataTypes.RemoveAt(i);
+                                dataTypes.Insert(i, "blob");
                             }
-                            while (dp.Contains("ntext"))
+                            while (dataTypes.Contains("ntext"))
                             {
-                                int i = dp.IndexOf("ntext");
-                                dp.RemoveAt(i);
-                                dp.Insert(i, "text");
+                                int i = dataTypes.IndexOf("ntext");
+                                dataTypes.RemoveAt(i);
+                                dataTypes.Insert(i, "text");
                             }
-                            while (dp.Contains("smalldecimal"))
+                            while (dataTypes.Contains("smalldecimal"))
                             {
-                                int i = dp.IndexOf("smalldecimal");
-                                dp.RemoveAt(i);
-                                dp.Insert(i, "float");
+                                int i = dataTypes.IndexOf("smalldecimal");
+                                dataTypes.RemoveAt(i);
+                                dataTypes.Insert(i, "float");
                             }
-                            while (dp.Contains("xml"))
+                            while (dataTypes.Contains("xml"))
                             {
-                                int i = dp.IndexOf("xml");
-                                dp.RemoveAt(i);
-                                dp.Insert(i, "longtext");
+                                int i = dataTypes.IndexOf("xml");
+                                dataTypes.RemoveAt(i);
+                                dataTypes.Insert(i, "longtext");
                             }
-                            while (dp.Contains("sql_variant"))
+                            while (dataTypes.Contains("sql_variant"))
                             {
-                                int i = dp.IndexOf("sql_variant");
-                                dp.RemoveAt(i);
-                                dp.Insert(i, "blob");
+                                int i = dataTypes.IndexOf("sql_variant");
+                                dataTypes.RemoveAt(i);
+                                dataTypes.Insert(i, "blob");
                             }
-                            while (dp.Contains("smallmoney"))
+                            while (dataTypes.Contains("smallmoney"))
                             {
-                                int i = dp.IndexOf("smallmoney");
-                                dp.RemoveAt(i);
-                                dp.Insert(i, "double");
+                                int i = dataTypes.IndexOf("smallmoney");
+                                dataTypes.RemoveAt(i);
+                                dataTypes.Insert(i, "double");
                             }
-                            while (dp.Contains("money"))
+                            while (dataTypes.Contains("money"))
                             {
-                                int i = dp.IndexOf("money");
-                                dp.RemoveAt(i);
-                                dp.Insert(i, "double");
+                                int i = dataTypes.IndexOf("money");
+                                dataTypes.RemoveAt(i);
+                                dataTypes.Insert(i, "double");
                             }
-                            while (dp.Contains("timestamp"))
+                            while (dataTypes.Contains("timestamp"))
                             {
-                                int i = dp.IndexOf("timestamp");
-                                dp.RemoveAt(i);
-                                dp.Insert(i, "blob");
+                                int i = dataTypes.IndexOf("timestamp");
+                                dataTypes.RemoveAt(i);
+                                dataTypes.Insert(i, "blob");
                             }
-                            while (dp.Contains("hierarchyid"))
+                            while (dataTypes.Contains("hierarchyid"))
                             {
-                                int i = dp.IndexOf("hierarchyid");
-                                dp.RemoveAt(i);
-                                dp.Insert(i, "varchar(255)");
+                                int i = dataTypes.IndexOf("hierarchyid");
+                                dataTypes.RemoveAt(i);
+                                dataTypes.Insert(i, "varchar(255)");
                             }
-                            while (dp.Contains("numeric"))
+                            while (dataTypes.Contains("numeric"))
                             {
-                                int i = dp.IndexOf("numeric");
-                                dp.RemoveAt(i);
-                                dp.Insert(i, "float");
+                                int i = dataTypes.IndexOf("numeric");
+                                dataTypes.RemoveAt(i);
+                                dataTypes.Insert(i, "float");
 
                             }
-                            while (dp.Contains("decimal"))
+                            while (dataTypes.Contains("decimal"))
                             {
-                                int i = dp.IndexOf("decimal");
-                                dp.RemoveAt(i);
-                                dp.Insert(i, "float");
+                                int i = dataTypes.IndexOf("decimal");
+                                dataTypes.RemoveAt(i);
+                                dataTypes.Insert(i, "float");
                             }
-                            while (dp.Contains("datetime2"))
+                            while (dataTypes.Contains("datetime2"))
                             {
-                                int i = dp.IndexOf("datetime2");
-                                dp.RemoveAt(i);
-                                dp.Insert(i, "datetime");
+                                int i = dataTypes.IndexOf("datetime2");
+                                dataTypes.RemoveAt(i);
+                                dataTypes.Insert(i, "datetime");
 
                             }
-                            while (dp.Contains("smalldatetime"))
+                            while (dataTypes.Contains("smalldatetime"))
                             {
-                                int i = dp.IndexOf("smalldatetime");
-                                dp.RemoveAt(i);
-                                dp.Insert(i, "datetime");
+                                int i = dataTypes.IndexOf("smalldatetime");
+                                dataTypes.RemoveAt(i);
+                                dataTypes.Insert(i, "datetime");
 
                             }
-                            while (dp.Contains("datetimeoffset"))
+                            while (dataTypes.Contains("datetimeoffset"))
                             {
-                                int i = dp.IndexOf("datetimeoffset");
-                                dp.RemoveAt(i);
-                                dp.Insert(i, "datetime");
+                                int i = dataTypes.IndexOf("datetimeoffset");
+                                dataTypes.RemoveAt(i);
+                                dataTypes.Insert(i, "datetime");
                             }
 
-                            int k = dp.Count;
+                            int columnCount = dataTypes.Count;
                             ms.Close();
-                            int j = 0;
-                            int ft = 0;
+                            int columnIndex = 0;
+                            int size = 0;
                             int conv = 0;
-                            string ft2 = "";
+                            string lengthText = "";
 
                             foreach (System.Data.DataColumn dc in dt.Columns)
                             {
-                                while (j < k)
+                                while (columnIndex < columnCount)
                                 {
                                     try
                                     {
-                                        ft2 = dp2[j].ToString();
+                                        lengthText = lengths[columnIndex].ToString();
 
-                                        if (ft2 != "")
+                                        if (lengthText != "")
                                         {
-                                            ft = Convert.ToInt32(ft2);
+                                            size = Convert.ToInt32(lengthText);
                                         }
 
-                                        if ((dp[j].ToString().ToLower() == "varchar" && ft >= 256) || (dp[j].ToString().ToLower() == "nvarchar" && ft >= 256) || (dp[j].ToString().ToLower() == "char" && ft >= 256) | (dp[j].ToString().ToLower() == "nchar" && ft >= 256))
+                                        if ((dataTypes[columnIndex].ToString().ToLower() == "varchar" && size >= 256) || (dataTypes[columnIndex].ToString().ToLower() == "nvarchar" && size >= 256) || (dataTypes[columnIndex].ToString().ToLower() == "char" && size >= 256) | (dataTypes[columnIndex].ToString().ToLower() == "nchar" && size >= 256))
                                         {
                                             if (connection_check.message_value == 4)
                                             {
                                                 if (connection_check.constraint_value == 1)
                                                 {
 
-                                                    if (dp[j].ToString().ToLower() == "char" && ft >= 256)
+                                                    if (dataTypes[columnIndex].ToString().ToLower() == "char" && size >= 256)
                                                     {
-                                                        string t = dp[j].ToString().ToLower();
-                                                        t = t.Replace("char", "text");
-                                                        fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
+                                                        string columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                        columnType = columnType.Replace("char", "text");
+                                                        createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
                                                         conv = 1;
 
 
                                                     }
-                                                    else if (dp[j].ToString().ToLower() == "nchar" && ft >= 256)
+                                                    else if (dataTypes[columnIndex].ToString().ToLower() == "nchar" && size >= 256)
                                                     {
-                                                        string t = dp[j].ToString().ToLower();
-                                                        t = t.Replace("nchar", "text");
-                                                        fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
+                                                        string columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                        columnType = columnType.Replace("nchar", "text");
+                                                        createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
                                                         conv = 1;
                                                     }
                                                     else
                                                     {
-                                                        fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + dp[j] + "(" + dp2[j] + ") ";
+                                                        createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + dataTypes[columnIndex] + "(" + lengths[columnIndex] + ") ";
                                                         conv = 1;
 
                                                     }
                                                 }
                                                 if (connection_check.constraint_value == 2)
                                                 {
-                                                    ft = 255;
-                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + dp[j] + "(" + ft + ") ";
+                                                    size = 255;
+                                                    createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + dataTypes[columnIndex] + "(" + size + ") ";
                                                 }
                                                 if (connection_check.constraint_value == 3)
                                                 {
-                                                    if (dp[j].ToString().ToLower() == "char")
+                                                    if (dataTypes[columnIndex].ToString().ToLower() == "char")
                                                     {
-                                                        string t = dp[j].ToString().ToLower();
-                                                        t = t.Replace("char", "text");
-                                                        fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
+                                                        string columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                        columnType = columnType.Replace("char", "text");
+                                                        createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
                                                         conv = 1;
 
                                                     }
-                                                    else if (dp[j].ToString().ToLower() == "nchar" && ft >= 256)
+                                                    else if (dataTypes[columnIndex].ToString().ToLower() == "nchar" && size >= 256)
                                                     {
-                                                        string t = dp[j].ToString().ToLower();
-                                                        t = t.Replace("nchar", "text");
-                                                        fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
+                                                        string columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                        columnType = columnType.Replace("nchar", "text");
+                                                        createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
                                                         conv = 1;
                                                     }
                                                     else
                                                     {
-                                                        string t = dp[j].ToString().ToLower();
-                                                        t = t.Replace("varchar", "text");
-                                                        fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
+                                                        string columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                        columnType = columnType.Replace("varchar", "text");
+                                                        createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
                                                         conv = 1;
 
                                                     }
@@ -454,56 +454,56 @@ namespace MsSqlToMySql
                                                 if (connection_check.constraint_value == 1)
                                                 {
 
-                                                    if (dp[j].ToString().ToLower() == "char" && ft >= 256)
+                                                    if (dataTypes[columnIndex].ToString().ToLower() == "char" && size >= 256)
                                                     {
-                                                        string t = dp[j].ToString().ToLower();
-                                                        t = t.Replace("char", "text");
-                                                        fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
+                                                        string columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                        columnType = columnType.Replace("char", "text");
+                                                        createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
                                                         conv = 1;
 
                                                       
                                                     }
-                                                    else if (dp[j].ToString().ToLower() == "nchar" && ft >= 256)
+                                                    else if (dataTypes[columnIndex].ToString().ToLower() == "nchar" && size >= 256)
                                                     {
-                                                        string t = dp[j].ToString().ToLower();
-                                                        t = t.Replace("nchar", "text");
-                                                        fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
+                                                        string columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                        columnType = columnType.Replace("nchar", "text");
+                                                        createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
                                                         conv = 1;
                                                     }
                                                     else
                                                     {
-                                                        fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + dp[j] + "(" + dp2[j] + ") ";
+                                                        createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + dataTypes[columnIndex] + "(" + lengths[columnIndex] + ") ";
                                                         conv = 1;
 
                                                     }
                                                 }
                                                 if (connection_check.constraint_value == 2)
                                                 {
-                                                    ft = 255;
-                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + dp[j] + "(" + ft + ") ";
+                                                    size = 255;
+                                                    createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + dataTypes[columnIndex] + "(" + size + ") ";
                                                 }
                                                 if (connection_check.constraint_value == 3)
                                                 {
-                                                    if (dp[j].ToString().ToLower() == "char")
+                                                    if (dataTypes[columnIndex].ToString().ToLower() == "char")
                                                     {
-                                                        string t = dp[j].ToString().ToLower();
-                                                        t = t.Replace("char", "text");
-                                                        fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
+                                                        string columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                        columnType = columnType.Replace("char", "text");
+                                                        createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
                                                         conv = 1;
 
                                                     }
-                                                    else if (dp[j].ToString().ToLower() == "nchar" && ft >= 256)
+                                                    else if (dataTypes[columnIndex].ToString().ToLower() == "nchar" && size >= 256)
                                                     {
-                                                        string t = dp[j].ToString().ToLower();
-                                                        t = t.Replace("nchar", "text");
-                                                        fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
+                                                        string columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                        columnType = columnType.Replace("nchar", "text");
+                                                        createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
                                                         conv = 1;
                                                     }
                                                     else
                                                     {
-                                                        string t = dp[j].ToString().ToLower();
-                                                        t = t.Replace("varchar", "text");
-                                                        fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
+                                                        string columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                        columnType = columnType.Replace("varchar", "text");
+                                                        createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
                                                         conv = 1;
 
                                                     }
@@ -514,7 +514,7 @@ namespace MsSqlToMySql
                                         
                                         else
                                         {
-                                            fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + dp[j] + "(" + dp2[j] + ") ";
+                                            createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + dataTypes[columnIndex] + "(" + lengths[columnIndex] + ") ";
                                         }
 
                                     }
@@ -526,18 +526,18 @@ namespace MsSqlToMySql
 
                                     if (dc.AllowDBNull == false)
                                     {
-                                        fin1 = fin1 + " Not Null,";
+                                        createQuery = createQuery + " Not Null,";
 
                                     }
                                     else if (dc.AllowDBNull == true)
                                     {
-                                        fin1 = fin1 + "Null,";
+                                        createQuery = createQuery + "Null,";
                                     }
                                     else
                                     {
-                                        fin1 = fin1 + " ,";
+                                        createQuery = createQuery + " ,";
                                     }
-                                    j = j + 1;
+                                    columnIndex = columnIndex + 1;
 
                                     break;
                                 }
@@ -545,29 +545,29 @@ namespace MsSqlToMySql
 
                             }
 
-                            if (fin1.Contains("(2147483647)"))
+                            if (createQuery.Contains("(2147483647)"))
                             {
-                                fin1 = fin1.Replace("(2147483647)", "");
+                                createQuery = createQuery.Replace("(2147483647)", "");
                             }
-                            if (fin1.Contains("()"))
+                            if (createQuery.Contains("()"))
                             {
-                                fin1 = fin1.Replace("()", "");
+                                createQuery = createQuery.Replace("()", "");
                             }
-                            if (fin1.Contains("-1"))
+                            if (createQuery.Contains("-1"))
                             {
-                                fin1 = fin1.Replace("-1", "3999");
+                                createQuery = createQuery.Replace("-1", "3999");
                             }
-                            if (fin1.Contains("892"))
+                            if (createQuery.Contains("892"))
                             {
-                                fin1 = fin1.Replace("892", "");
+                                createQuery = createQuery.Replace("892", "");
                             }
-                            if (fin1.Contains("1073741823"))
+                            if (createQuery.Contains("1073741823"))
                             {
-                                fin1 = fin1.Replace("1073741823", "");
+                                createQuery = createQuery.Replace("1073741823", "");
                             }
 
-                            dp.Clear();
-                            fin1 = fin1.TrimEnd(',', '\n') ?? "";
+                            dataTypes.Clear();
+                            createQuery = createQuery.TrimEnd(',', '\n') ?? "";
 
                             if (ms.State == ConnectionState.Open)
                                 ms.Close();
@@ -583,63 +583,63 @@ namespace MsSqlToMySql
                                 if (dt.PrimaryKey.Length > 0)
                                 {
 
-                                    SqlCommand smd = new SqlCommand(" EXEC sys.sp_helpindex @objname = @objectName ", ms);
-                                    smd.Parameters.AddWithValue("@objectName", table_list[xtable]);
+                                    SqlCommand primaryKeyCmd = new SqlCommand(" EXEC sys.sp_helpindex @objname = @objectName ", ms);
+                                    primaryKeyCmd.Parameters.AddWithValue("@objectName", table_list[xtable]);
 
-                                    SqlDataReader dr123 = smd.ExecuteReader();
+                                    SqlDataReader primaryKeyReader = primaryKeyCmd.ExecuteReader();
 
-                                    ArrayList temporary = new ArrayList();
-                                    while (dr123.Read())
+                                    ArrayList indexRow = new ArrayList();
+                                    while (primaryKeyReader.Read())
                                     {
 
-                                        temporary.Add(dr123[0]);
-                                        temporary.Add(dr123[1]);
-                                        temporary.Add(dr123[2]);
-                                        string mystring1 = "";
-                                        mystring1 = temporary[2].ToString();
+                                        indexRow.Add(primaryKeyReader[0]);
+                                        indexRow.Add(primaryKeyReader[1]);
+                                        indexRow.Add(primaryKeyReader[2]);
+                                        string keyColumns = "";
+                                        keyColumns = indexRow[2].ToString();
                                         try
                                         {
                                             string[] delimiterChars = { "," };
 
-                                            string[] words = mystring1.Split(delimiterChars, System.StringSplitOptions.RemoveEmptyEntries);
+                                            string[] words = keyColumns.Split(delimiterChars, System.StringSplitOptions.RemoveEmptyEntries);
 
 
-                                            string myString12 = string.Empty;
+                                            string quotedColumns = string.Empty;
 
                                             for (int i = 0; i < words .Length; i++)
                                             {
 
-                                                myString12 = myString12 + " `" + words[i].Replace(",", string.Empty).TrimStart(new Char[] { }) + "`,";
+                                                quotedColumns = quotedColumns + " `" + words[i].Replace(",", string.Empty).TrimStart(new Char[] { }) + "`,";
 
                                             }
 
 
 
-                                        string sss4 = myString12;
+                                        string sss4 = quotedColumns;
                                             sss4 = sss4.TrimEnd(',');
                                         
 
-                                            temporary[2] = sss4;
+                                            indexRow[2] = sss4;
                                         }
                                         catch
                                         {
 
                                         }
 
-                                        if (temporary[1].ToString().ToLower().Contains("nonclustered") == true && temporary[1].ToString().ToLower().Contains("unique") == true && temporary[1].ToString().ToLower().Contains("primary key") == true)
+                                        if (indexRow[1].ToString().ToLower().Contains("nonclustered") == true && indexRow[1].ToString().ToLower().Contains("unique") == true && indexRow[1].ToString().ToLower().Contains("primary key") == true)
                                         {
 
-                                            fin1 = fin1 + " , Primary key (" + temporary[2] + ")";
+                                            createQuery = createQuery + " , Primary key (" + indexRow[2] + ")";
 
                                         }
-                                        else if (temporary[1].ToString().ToLower().Contains("clustered, unique, primary key located on primary".ToLower()) == true)
+                                        else if (indexRow[1].ToString().ToLower().Contains("clustered, unique, primary key located on primary".ToLower()) == true)
                                         {
 
-                                            fin1 = fin1 + " , Primary key (" + temporary[2] + ")";
+                                            createQuery = createQuery + " , Primary key (" + indexRow[2] + ")";
 
                                         }
 
-                                        temporary.Clear();
+                                        indexRow.Clear();
 
 
 
@@ -648,145 +648,145 @@ namespace MsSqlToMySql
                                     
                                 }
                             }
-                            if(fin1.Contains("(-)" ))
+                            if(createQuery.Contains("(-)" ))
                             {
-                                fin1 = fin1.Replace("(-)", "");
+                                createQuery = createQuery.Replace("(-)", "");
                             }
 
 
 
-                            fin1 = fin1 + " ,";
+                            createQuery = createQuery + " ,";
 
                             if (ms.State == ConnectionState.Open)
                                 ms.Close();
-                            fin1 = fin1.TrimEnd(',') + ")";
+                            createQuery = createQuery.TrimEnd(',') + ")";
 
 
-                            string qq1 = "";
-                            foreach (char ch in fin1)
+                            string lowered = "";
+                            foreach (char ch in createQuery)
 
                             {
-                                qq1 = qq1 + char.ToLower(ch);
+                                lowered = lowered + char.ToLower(ch);
 
                             }
-                            fin1 = qq1;
-                            if (fin1.Contains("()"))
+                            createQuery = lowered;
+                            if (createQuery.Contains("()"))
                             {
-                                fin1 = fin1.Replace("()", "");
+                                createQuery = createQuery.Replace("()", "");
                             }
-                            if (fin1.Contains("(0)"))
+                            if (createQuery.Contains("(0)"))
                             {
-                                fin1 = fin1.Replace("(0)", "");
+                                createQuery = createQuery.Replace("(0)", "");
                             }
-                            if (fin1.Contains("blob(3999)"))
+                            if (createQuery.Contains("blob(3999)"))
                             {
-                                fin1 = fin1.Replace("blob(3999)", "blob");
+                                createQuery = createQuery.Replace("blob(3999)", "blob");
                             }
 
-                            if (fin1.Contains("ntext"))
+                            if (createQuery.Contains("ntext"))
                             {
-                                fin1 = fin1.Replace("ntext", "text");
+                                createQuery = createQuery.Replace("ntext", "text");
                             }
-                            fin1 = fin1.Replace("uniqueidentifier", "varchar(64)");
-                            fin1 = fin1.Replace("varbinary(3999)", "longblob");
-                            fin1 = fin1.Replace("varbinary(-1)", "longblob");
-                            if (fin1.Contains("longtext(3999)"))
+                            createQuery = createQuery.Replace("uniqueidentifier", "varchar(64)");
+                            createQuery = createQuery.Replace("varbinary(3999)", "longblob");
+                            createQuery = createQuery.Replace("varbinary(-1)", "longblob");
+                            if (createQuery.Contains("longtext(3999)"))
                             {
-                                fin1 = fin1.Replace("longtext(3999)", "longtext");
+                                createQuery = createQuery.Replace("longtext(3999)", "longtext");
                             }
-                            int vs = 0;
-                            string vs7 = "";
-                            MySqlCommand mm = new MySqlCommand("Select Version();", my);
-                            MySqlDataReader dr = mm.ExecuteReader();
+                            int version = 0;
+                            string versionText = "";
+                            MySqlCommand versionCmd = new MySqlCommand("Select Version();", my);
+                            MySqlDataReader versionReader = versionCmd.ExecuteReader();
 
-                            if ((dr.Read() == true))
+                            if ((versionReader.Read() == true))
                             {
-                                vs7 = dr[0].ToString();
-                                vs7 = vs7.Remove(1);
+                                versionText = versionReader[0].ToString();
+                                versionText = versionText.Remove(1);
                             }
 
                             my.Close();
                             my.Open();
-                            vs = Convert.ToInt32(vs7);
+                            version = Convert.ToInt32(versionText);
 
-                            if (vs < 5)
+                            if (version < 5)
                             {
-                                if (fin1.Contains("geometry(3999)"))
+                                if (createQuery.Contains("geometry(3999)"))
                                 {
-                                    fin1 = fin1.Replace("geometry(3999)", "text");
+                                    createQuery = createQuery.Replace("geometry(3999)", "text");
                                 }
 
-                                if (fin1.Contains("nvarchar(3999)"))
+                                if (createQuery.Contains("nvarchar(3999)"))
                                 {
-                                    fin1 = fin1.Replace("nvarchar(3999)", "longtext");
+                                    createQuery = createQuery.Replace("nvarchar(3999)", "longtext");
                                 }
-                                if (fin1.Contains("varchar(3999)"))
+                                if (createQuery.Contains("varchar(3999)"))
                                 {
-                                    fin1 = fin1.Replace("varchar(3999)", "longtext");
+                                    createQuery = createQuery.Replace("varchar(3999)", "longtext");
                                 }
-                                if (fin1.Contains("nvarchar"))
+                                if (createQuery.Contains("nvarchar"))
                                 {
-                                    fin1 = fin1.Replace("nvarchar", "varchar");
+                                    createQuery = createQuery.Replace("nvarchar", "varchar");
                                 }
 
                                
                             }
-                            else if (vs > 5)
+                            else if (version > 5)
                             {
-                                if (fin1.Contains("geometry(3999)"))
+                                if (createQuery.Contains("geometry(3999)"))
                                 {
-                                    fin1 = fin1.Replace("geometry(3999)", "geometry");
+                                    createQuery = createQuery.Replace("geometry(3999)", "geometry");
                                 }
-                                if (fin1.Contains("nvarchar(3999)"))
+                                if (createQuery.Contains("nvarchar(3999)"))
                                 {
-                                    fin1 = fin1.Replace("nvarchar(3999)", "longtext");
+                                    createQuery = createQuery.Replace("nvarchar(3999)", "longtext");
                                 }
-                                if (fin1.Contains("varchar(3999)"))
+                                if (createQuery.Contains("varchar(3999)"))
                                 {
-                                    fin1 = fin1.Replace("varchar(3999)", "longtext");
+                                    createQuery = createQuery.Replace("varchar(3999)", "longtext");
                                 }
                               
                             }
                             else
                             {
-                                if (fin1.Contains("geometry(3999)"))
+                                if (createQuery.Contains("geometry(3999)"))
                                 {
-                                    fin1 = fin1.Replace("geometry(3999)", "geometry");
+                                    createQuery = createQuery.Replace("geometry(3999)", "geometry");
                                 }
-                                if (fin1.Contains("nvarchar(3999)"))
+                                if (createQuery.Contains("nvarchar(3999)"))
                                 {
-                                    fin1 = fin1.Replace("nvarchar(3999)", "longtext");
+                                    createQuery = createQuery.Replace("nvarchar(3999)", "longtext");
                                 }
-                                if (fin1.Contains("varchar(3999)"))
+                                if (createQuery.Contains("varchar(3999)"))
                                 {
-                                    fin1 = fin1.Replace("varchar(3999)", "longtext");
+                                    createQuery = createQuery.Replace("varchar(3999)", "longtext");
                                 }
                                
                             }
 
-                            vs7 = "";
-                            vs = 0;
+                            versionText = "";
+                            version = 0;
 
                             lblProg.Text = (table_list[xtable].Replace("[", "").Replace("]", "")) + ":-Table Conversion in progress, Please wait.";
                           
-                            MySqlCommand mmm = new MySqlCommand(fin1, my);
+                            MySqlCommand createCmd = new MySqlCommand(createQuery, my);
 
                             if (my.State == ConnectionState.Closed)
                                 my.Open();
                             try
                             {
 
-                                mmm.ExecuteNonQuery();
+                                createCmd.ExecuteNonQuery();
                                 dt.Dispose();
-                                dp.Remove(0);
-                                dp2.Remove(0);
-                                string StringReplaceIndex = table_list[xtable].Replace("[", "").Replace("]", "");
+                                dataTypes.Remove(0);
+                                lengths.Remove(0);
+                                string indexTable = table_list[xtable].Replace("[", "").Replace("]", "");
                                 if (radioButton1.Checked != true)
                                 {
-                                    int schemaTableindex = StringReplaceIndex.IndexOf(".");
-                                    if (schemaTableindex != -1)
+                                    int schemaDot = indexTable.IndexOf(".");
+                                    if (schemaDot != -1)
                                     {
-                                        StringReplaceIndex = StringReplaceIndex.Remove(0, schemaTableindex + 1);
+                                        indexTable = indexTable.Remove(0, schemaDot + 1);
 
                                     }
                                 }
@@ -804,64 +804,64 @@ namespace MsSqlToMySql
                                 {
 
 
-                                    SqlCommand cmp = new SqlCommand(" EXEC sys.sp_helpindex @objname = @objectName ", ms);
-                                    cmp.Parameters.AddWithValue("@objectName", table_list[xtable]);
+                                    SqlCommand indexCmd = new SqlCommand(" EXEC sys.sp_helpindex @objname = @objectName ", ms);
+                                    indexCmd.Parameters.AddWithValue("@objectName", table_list[xtable]);
 
-                                    SqlDataReader dr123 = cmp.ExecuteReader();
+                                    SqlDataReader indexReader = indexCmd.ExecuteReader();
 
-                                    ArrayList tempor = new ArrayList();
-                                    string keyname = "";
-                                    while (dr123.Read())
+                                    ArrayList indexRow = new ArrayList();
+                                    string createIndexQuery = "";
+                                    while (indexReader.Read())
                                     {
 
-                                        tempor.Add(dr123[0]);
-                                        tempor.Add(dr123[1]);
-                                        tempor.Add(dr123[2]);
-                                        if (dr123[0].ToString().Length > 64)
+                                        indexRow.Add(indexReader[0]);
+                                        indexRow.Add(indexReader[1]);
+                                        indexRow.Add(indexReader[2]);
+                                        if (indexReader[0].ToString().Length > 64)
                                         {
-                                            tempor[0] = tempor[0].ToString().Remove(63);
+                                            indexRow[0] = indexRow[0].ToString().Remove(63);
 
                                         }
 
 
 
 
-                                        if (tempor[0].ToString().ToLower().Contains("pk") != true)
+                                        if (indexRow[0].ToString().ToLower().Contains("pk") != true)
                                         {
-                                            if (tempor[1].ToString().ToLower().Contains("clustered, unique located on primary"))
+                                            if (indexRow[1].ToString().ToLower().Contains("clustered, unique located on primary"))
                                             {
-                                                keyname = "CREATE  unique INDEX " + tempor[0] + " ON `" + StringReplaceIndex.Trim() + "` (" + (tempor[2]) + ");";
-                                                keyname = keyname.Replace("[", "").Replace("]", "");
+                                                createIndexQuery = "CREATE  unique INDEX " + indexRow[0] + " ON `" + indexTable.Trim() + "` (" + (indexRow[2]) + ");";
+                                                createIndexQuery = createIndexQuery.Replace("[", "").Replace("]", "");
 
                                             }
-                                            else if (tempor[1].ToString().ToLower().Contains("nonclustered, unique, unique key located on primary"))
+                                            else if (indexRow[1].ToString().ToLower().Contains("nonclustered, unique, unique key located on primary"))
                                             {
 
-                                                keyname = "CREATE  unique INDEX " + tempor[0] + " ON `" + StringReplaceIndex.Trim() + "` (" + (tempor[2]) + ");";
-                                                keyname = keyname.Replace("[", "").Replace("]", "");
+                                                createIndexQuery = "CREATE  unique INDEX " + indexRow[0] + " ON `" + indexTable.Trim() + "` (" + (indexRow[2]) + ");";
+                                                createIndexQuery = createIndexQuery.Replace("[", "").Replace("]", "");
                                             }
                                             else
                                             {
-                                                keyname = "CREATE  INDEX " + tempor[0] + " ON `" + StringReplaceIndex.Trim() + "` (" + (tempor[2]) + ");";
-                                                keyname = keyname.Replace("[", "").Replace("]", "");
+                                                createIndexQuery = "CREATE  INDEX " + indexRow[0] + " ON `" + indexTable.Trim() + "` (" + (indexRow[2]) + ");";
+                                                createIndexQuery = createIndexQuery.Replace("[", "").Replace("]", "");
                                             }
 
 
-                                            MySqlCommand nnn = new MySqlCommand(keyname, my);
+                                            MySqlCommand createIndexCmd = new MySqlCommand(createIndexQuery, my);
                                             try
                                             {
 
-                                                nnn.ExecuteNonQuery();
+                                                createIndexCmd.ExecuteNonQuery();
 
-                                                tempor.Clear();
+                                                indexRow.Clear();
                                             }
                                             catch
                                             {
-                                                tempor.Clear();
+                                                indexRow.Clear();
                                             }
 
                                         }
-                                        tempor.Clear();
+                                        indexRow.Clear();
                                     }
                                 }
                                 catch
@@ -873,20 +873,20 @@ namespace MsSqlToMySql
                                 //Populating Rows
 
 
-                                int fg = 0;
+                                int rowCount = 0;
                                 if (ms.State == ConnectionState.Open)
                                     ms.Close();
                               
                                 if (ms.State == ConnectionState.Closed)
                                     ms.Open();
-                                SqlCommand smm = new SqlCommand("select count(*) from " + table_list[xtable].TrimEnd(), ms);
-                                SqlDataReader sdr = smm.ExecuteReader();
-                                if (sdr.HasRows)
+                                SqlCommand countCmd = new SqlCommand("select count(*) from " + table_list[xtable].TrimEnd(), ms);
+                                SqlDataReader countReader = countCmd.ExecuteReader();
+                                if (countReader.HasRows)
                                 {
-                                    if (sdr.Read())
+                                    if (countReader.Read())
                                     {
-                                        fg = Convert.ToInt32(sdr[0]);
-                                        sdr.Close();
+                                        rowCount = Convert.ToInt32(countReader[0]);
+                                        countReader.Close();
                                     }
                                 }
 
@@ -898,10 +898,10 @@ namespace MsSqlToMySql
                                     ms.Open();
 
                                 progressBar2.Minimum = 0;
-                                progressBar2.Maximum = fg;
+                                progressBar2.Maximum = rowCount;
 
                   
-                                for (int q1 = 1; q1 <= fg; q1++)
+                                for (int rowNumber = 1; rowNumber <= rowCount; rowNumber++)
                                 {
                                     counter++;
                                     if (counter > 10)
@@ -922,48 +922,48 @@ namespace MsSqlToMySql
 
                                     Application.DoEvents();
 
-                                    progressBar2.Value = q1;
-                                    label4.Text = "Table row conversion in progress:" + q1;
+                                    progressBar2.Value = rowNumber;
+                                    label4.Text = "Table row conversion in progress:" + rowNumber;
 
                                
 
 
-                                    SqlCommand cmdp = new SqlCommand("SELECT *FROM (SELECT *, ROW_NUMBER() OVER (ORDER BY @@rowcount) AS RowNum FROM " + table_list[xtable].TrimEnd() + ") AS MyDerivedTable WHERE MyDerivedTable.RowNum=" + q1, ms);
+                                    SqlCommand rowCmd = new SqlCommand("SELECT *FROM (SELECT *, ROW_NUMBER() OVER (ORDER BY @@rowcount) AS RowNum FROM " + table_list[xtable].TrimEnd() + ") AS MyDerivedTable WHERE MyDerivedTable.RowNum=" + rowNumber, ms);
                                     
                                     
-                                    DataSet mm9 = new DataSet();
-                                  mm9.EnforceConstraints = true;
-                                    DataTable dtp31 = new DataTable();
-                                    SqlDataAdapter daa = new SqlDataAdapter(cmdp);
+                                    DataSet rowSet = new DataSet();
+                                  rowSet.EnforceConstraints = true;
+                                    DataTable rowTable = new DataTable();
+                                    SqlDataAdapter rowAdapter = new SqlDataAdapter(rowCmd);
                                     
 
 
-                                    daa.FillSchema(mm9, SchemaType.Mapped);
-                                    daa.Fill(mm9);
-                                    dtp31 = mm9.Tables[0];
-                                    dtp31.Columns.Remove("RowNum");
-                                    daa.Dispose();
-                                    mm9.Dispose();
-                                    PostProcessData(ref dtp31);
-                                    foreach (DataRow drdp in dtp31.Rows)
+                                    rowAdapter.FillSchema(rowSet, SchemaType.Mapped);
+                                    rowAdapter.Fill(rowSet);
+                                    rowTable = rowSet.Tables[0];
+                                    rowTable.Columns.Remove("RowNum");
+                                    rowAdapter.Dispose();
+                                    rowSet.Dispose();
+                                    PostProcessData(ref rowTable);
+                                    foreach (DataRow dataRow in rowTable.Rows)
                                     {
 
-                                        string fin = "Insert Into `" + schematable.TrimEnd() + "` Values (";
+                                        string insertQuery = "Insert Into `" + schematable.TrimEnd() + "` Values (";
 
 
-                                        foreach (DataColumn dc in dtp31.Columns)
+                                        foreach (DataColumn dc in rowTable.Columns)
                                         {
 
-                                            string g;
+                                            string value;
 
-                                            string tFile = drdp[dc].ToString();
+                                            string tFile = dataRow[dc].ToString();
 
 
 
-                                            g = tFile.TrimEnd();
-                                            if (g.Contains("\'"))
+                                            value = tFile.TrimEnd();
+                                            if (value.Contains("\'"))
                                             {
-                                                g = g.Replace("'", "''");
+                                                value = value.Replace("'", "''");
                                             }
 
 
@@ -972,112 +972,112 @@ namespace MsSqlToMySql
                                                 if (dc.AllowDBNull == true)
                                                 {
 
-                                                    if (g == "")
+                                                    if (value == "")
                                                     {
-                                                        g = "Null";
+                                                        value = "Null";
 
 
-                                                        fin = fin + " " + g + " ,";
-                                                        g = "";
+                                                        insertQuery = insertQuery + " " + value + " ,";
+                                                        value = "";
                                                     }
                                                     else
                                                     {
-                                                        fin = fin + " '" + g + "' , ";
+                                                        insertQuery = insertQuery + " '" + value + "' , ";
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    if (g == "")
+                                                    if (value == "")
                                                     {
-                                                        g = "";
+                                                        value = "";
 
 
-                                                        fin = fin + " '" + g + "' ,";
-                                                        g = "";
+                                                        insertQuery = insertQuery + " '" + value + "' ,";
+                                                        value = "";
                                                     }
                                                     else
                                                     {
-                                                        fin = fin + " '" + g + "' , ";
+                                                        insertQuery = insertQuery + " '" + value + "' , ";
                                                     }
 
                                                 }
 
                                             else if (dc.DataType.Name == "Object")
-                                                if (g == "")
+                                                if (value == "")
                                                 {
 
-                                                    g = "Null";
-                                                    fin = fin + " " + g + " ,";
-                                                    g = "";
+                                                    value = "Null";
+                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                    value = "";
                                                 }
                                                 else
                                                 {
 
-                                                    fin = fin + " " + g + ",";
+                                                    insertQuery = insertQuery + " " + value + ",";
 
                                                 }
                                             else if (dc.DataType.Name == "Guid")
-                                                if (g == "")
+                                                if (value == "")
                                                 {
-                                                    g = "Null";
+                                                    value = "Null";
 
-                                                    fin = fin + " " + g + " ,";
-                                                    g = "";
+                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                    value = "";
                                                 }
                                                 else
                                                 {
-                                                    fin = fin + " '" + g + "' ,";
+                                                    insertQuery = insertQuery + " '" + value + "' ,";
 
                                                 }
                                             else if (dc.DataType.Name == "Boolean")
-                                                if (g == "")
+                                                if (value == "")
                                                 {
-                                                    g = "Null";
+                                                    value = "Null";
 
-                                                    fin = fin + " " + g + " ,";
-                                                    g = "";
+                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                    value = "";
                                                 }
                                                 else
                                                 {
-                                                    fin = fin + " " + g + " ,";
+                                                    insertQuery = insertQuery + " " + value + " ,";
 
                                                 }
                                             else if (dc.DataType.Name == "Byte")
-                                                if (g == "")
+                                                if (value == "")
                                                 {
-                                                    g = "Null";
+                                                    value = "Null";
 
-                                                    fin = fin + " " + g + " ,";
-                                                    g = "";
+                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                    value = "";
                                                 }
                                                 else
                                                 {
-                                                    fin = fin + " '" + g + "' , ";
+                                                    insertQuery = insertQuery + " '" + value + "' , ";
                                                 }
                                             //SByte,UInt16,UInt32,UInt64,Converted as String                 
 
                                             else
                                             {
-                                                if (dc.DataType.Name == "DateTime" && drdp[dc] is DateTime && ((DateTime)drdp[dc]).TimeOfDay == TimeSpan.Zero)
+                                                if (dc.DataType.Name == "DateTime" && dataRow[dc] is DateTime && ((DateTime)dataRow[dc]).TimeOfDay == TimeSpan.Zero)
                                                 {
-                                                    if (g == "")
+                                                    if (value == "")
                                                     {
-                                                        g = "Null";
+                                                        value = "Null";
 
-                                                        fin = fin + " " + g + " ,";
-                                                        g = "";
+                                                        insertQuery = insertQuery + " " + value + " ,";
+                                                        value = "";
                                                     }
-                                                    else if (drdp[dc] is DateTime && ((DateTime)drdp[dc]).TimeOfDay == TimeSpan.Zero)
+                                                    else if (dataRow[dc] is DateTime && ((DateTime)dataRow[dc]).TimeOfDay == TimeSpan.Zero)
                                                     {
 
 
-                                                        DateTime dtm = DateTime.Parse(g);
+                                                        DateTime dtm = DateTime.Parse(value);
 
-                                                        g = dtm.ToString("yyyy-MM-dd");
+                                                        value = dtm.ToString("yyyy-MM-dd");
 
 
-                                                        fin = fin + " '" + g + "' ,";
-                                                        g = "";
+                                                        insertQuery = insertQuery + " '" + value + "' ,";
+                                                        value = "";
 
                                                     }
 
@@ -1087,23 +1087,23 @@ namespace MsSqlToMySql
                                                 {
                                                     if (dc.DataType.Name == "DateTime")
                                                     {
-                                                        if (g == "")
+                                                        if (value == "")
                                                         {
-                                                            g = "Null";
+                                                            value = "Null";
 
-                                                            fin = fin + " " + g + " ,";
-                                                            g = "";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
 
                                                         }
 
                                                         else
                                                         {
-                                                            DateTime dtm = DateTime.Parse(g);
-                                                            g = dtm.ToString("yyyy-MM-dd HH:mm:ss");
-                                                            g = g.Replace("PM", "");
-                                                            g = g.Replace("AM", "");
+                                                            DateTime dtm = DateTime.Parse(value);
+                                                            value = dtm.ToString("yyyy-MM-dd HH:mm:ss");
+                                                            value = value.Replace("PM", "");
+                                                            value = value.Replace("AM", "");
 
-                                                            fin = fin + " '" + g + "' ,";
+                                                            insertQuery = insertQuery + " '" + value + "' ,";
                                                         }
 
      
@@ -1112,44 +1112,44 @@ namespace MsSqlToMySql
                                                     {
                                                         if (dc.DataType.Name == "DateTimeOffset")
                                                         {
-                                                            if (g == "")
+                                                            if (value == "")
                                                             {
-                                                                g = "Null";
+                                                                value = "Null";
 
-                                                                fin = fin + " " + g + " ,";
-                                                                g = "";
+                                                                insertQuery = insertQuery + " " + value + " ,";
+                                                                value = "";
                                                             }
                                                             else
                                                             {
-                                                                DateTime dtm = DateTime.Parse(g);
-                                                                g = dtm.ToString("yyyy-MM-dd HH:mm:ss");
-                                                                g = g.Replace("PM", "");
-                                                                g = g.Replace("AM", "");
+                                                                DateTime dtm = DateTime.Parse(value);
+                                                                value = dtm.ToString("yyyy-MM-dd HH:mm:ss");
+                                                                value = value.Replace("PM", "");
+                                                                value = value.Replace("AM", "");
 
 
-                                                                fin = fin + " '" + g + "' ,";
+                                                                insertQuery = insertQuery + " '" + value + "' ,";
                                                             }
                                                         }
                                                         else
                                                         {
                                                             if (dc.DataType.Name == "TimeSpan")
                                                             {
-                                                                if (g == "")
+                                                                if (value == "")
                                                                 {
-                                                                    g = "Null";
+                                                                    value = "Null";
 
-                                                                    fin = fin + " " + g + " ,";
-                                                                    g = "";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                                    value = "";
                                                                 }
                                                                 else
                                                                 {
-                                                                    DateTime dtm = DateTime.Parse(g);
-                                                                    g = dtm.ToString("HH:mm:ss");
-                                                                    g = g.Replace("PM", "");
-                                                                    g = g.Replace("AM", "");
+                                                                    DateTime dtm = DateTime.Parse(value);
+                                                                    value = dtm.ToString("HH:mm:ss");
+                                                                    value = value.Replace("PM", "");
+                                                                    value = value.Replace("AM", "");
 
 
-                                                                    fin = fin + " '" + g + "' ,";
+                                                                    insertQuery = insertQuery + " '" + value + "' ,";
 
                                                                 }
                                                             }
@@ -1157,296 +1157,296 @@ namespace MsSqlToMySql
                                                             {
                                                                 if (dc.DataType.Name == "SqlGeometry")
                                                                 {
-                                                                    if (g == "")
+                                                                    if (value == "")
                                                                     {
 
-                                                                        g = "Null";
+                                                                        value = "Null";
 
-                                                                        fin = fin + " " + g + " ,";
+                                                                        insertQuery = insertQuery + " " + value + " ,";
 
-                                                                        g = "";
+                                                                        value = "";
                                                                     }
                                                                     else
                                                                     {
 
-                                                                        string st1 = drdp[dc].ToString().ToLower();
-                                                                        if (st1.Contains("multipoint") == true)
+                                                                        string shape = dataRow[dc].ToString().ToLower();
+                                                                        if (shape.Contains("multipoint") == true)
                                                                         {
-                                                                            if (g.Contains("EMPTY") || g.Contains("NULL"))
+                                                                            if (value.Contains("EMPTY") || value.Contains("NULL"))
                                                                             {
-                                                                                g = "Null";
+                                                                                value = "Null";
 
-                                                                                fin = fin + " " + g + " ,";
+                                                                                insertQuery = insertQuery + " " + value + " ,";
 
-                                                                                g = "";
+                                                                                value = "";
                                                                             }
 
-                                                                            else if (g == "")
+                                                                            else if (value == "")
                                                                             {
-                                                                                g = "Null";
+                                                                                value = "Null";
 
-                                                                                fin = fin + " " + g + " ,";
+                                                                                insertQuery = insertQuery + " " + value + " ,";
 
-                                                                                g = "";
+                                                                                value = "";
                                                                             }
                                                                             else
                                                                             {
 
 
-                                                                                st1 = st1.Replace("(", "");
-                                                                                st1 = st1.Replace(")", "");
+                                                                                shape = shape.Replace("(", "");
+                                                                                shape = shape.Replace(")", "");
 
-                                                                                int counttemp = st1.Split(',').Length - 1;
+                                                                                int pointCount = shape.Split(',').Length - 1;
 
 
-                                                                                string[] werardsa = st1.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                                                                                string[] parts = shape.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
 
-                                                                                int i1 = 0;
-                                                                                int ij = 0;
-                                                                                string areaa = "(multipoint(";
-                                                                                ij = 0;
-                                                                                while (ij <= counttemp)
+                                                                                int part = 0;
+                                                                                int pointIndex = 0;
+                                                                                string geometry = "(multipoint(";
+                                                                                pointIndex = 0;
+                                                                                while (pointIndex <= pointCount)
                                                                                 {
 
-                                                                                    areaa = areaa + " point(" + werardsa[i1 + 1] + "," + werardsa[i1 + 2] + ")";
-                                                                                    areaa = areaa.TrimEnd(',');
-                                                                                    areaa = areaa.TrimEnd() + "),";
-                                                                                    areaa = areaa.Replace("))", ")");
-                                                                                    werardsa[i1++].ToCharArray();
-                                                                                    ij++;
-                                                                                    i1++;
+                                                                                    geometry = geometry + " point(" + parts[part + 1] + "," + parts[part + 2] + ")";
+                                                                                    geometry = geometry.TrimEnd(',');
+                                                                                    geometry = geometry.TrimEnd() + "),";
+                                                                                    geometry = geometry.Replace("))", ")");
+                                                                                    parts[part++].ToCharArray();
+                                                                                    pointIndex++;
+                                                                                    part++;
                                                                                 }
-                                                                                areaa = areaa.TrimEnd(',');
-                                                                                areaa = areaa.TrimEnd() + "))";
-                                                                                fin = fin + areaa + ",";
+                                                                                geometry = geometry.TrimEnd(',');
+                                                                                geometry = geometry.TrimEnd() + "))";
+                                                                                insertQuery = insertQuery + geometry + ",";
                                                                             }
                                                                         }
-                                                                        else if (st1.Contains("multilinestring") == true)
+                                                                        else if (shape.Contains("multilinestring") == true)
                                                                         {
-                                                                            if (g.Contains("EMPTY") || g.Contains("NULL"))
+                                                                            if (value.Contains("EMPTY") || value.Contains("NULL"))
                                                                             {
-                                                                                g = "Null";
+                                                                                value = "Null";
 
-                                                                                fin = fin + " " + g + " ,";
+                                                                                insertQuery = insertQuery + " " + value + " ,";
 
-                                                                                g = "";
+                                                                                value = "";
                                                                             }
-                                                                            else if (g == "")
+                                                                            else if (value == "")
                                                                             {
-                                                                                g = "Null";
+                                                                                value = "Null";
 
-                                                                                fin = fin + " " + g + " ,";
+                                                                                insertQuery = insertQuery + " " + value + " ,";
 
-                                                                                g = "";
+                                                                                value = "";
                                                                             }
                                                                             else
                                                                             {
 
 
-                                                                                string area = "GeomFromText('";
-                                                                                string aa = drdp[dc].ToString();
+                                                                                string geometry = "GeomFromText('";
+                                                                                string aa = dataRow[dc].ToString();
 
-                                                                                area = area + aa + "')";
-                                                                                fin = fin + area + ",";
+                                                                                geometry = geometry + aa + "')";
+                                                                                insertQuery = insertQuery + geometry + ",";
                                                                             }
                                                                         }
-                                                                        else if (st1.Contains("multipolygon") == true)
+                                                                        else if (shape.Contains("multipolygon") == true)
                                                                         {
-                                                                            if (g.Contains("EMPTY") || g.Contains("NULL"))
+                                                                            if (value.Contains("EMPTY") || value.Contains("NULL"))
                                                                             {
-                                                                                g = "Null";
+                                                                                value = "Null";
 
-                                                                                fin = fin + " " + g + " ,";
+                                                                                insertQuery = insertQuery + " " + value + " ,";
 
-                                                                                g = "";
+                                                                                value = "";
                                                                             }
-                                                                            else if (g == "")
+                                                                            else if (value == "")
                                                                             {
-                                                                                g = "Null";
+                                                                                value = "Null";
 
-                                                                                fin = fin + " " + g + " ,";
+                                                                                insertQuery = insertQuery + " " + value + " ,";
 
-                                                                                g = "";
+                                                                                value = "";
                                                                             }
                                                                             else
                                                                             {
 
 
-                                                                                string area = "GeomFromText( '";
-                                                                                string aa = drdp[dc].ToString();
+                                                                                string geometry = "GeomFromText( '";
+                                                                                string aa = dataRow[dc].ToString();
 
 
 
-                                                                                area = area + aa + "' )";
-                                                                                fin = fin + area + ",";
+                                                                                geometry = geometry + aa + "' )";
+                                                                                insertQuery = insertQuery + geometry + ",";
                                                                             }
                                                                         }
-                                                                        else if (st1.Contains("linestring") == true)
+                                                                        else if (shape.Contains("linestring") == true)
                                                                         {
-                                                                            if (g.Contains("EMPTY") || g.Contains("NULL"))
+                                                                            if (value.Contains("EMPTY") || value.Contains("NULL"))
                                                                             {
-                                                                                g = "Null";
+                                                                                value = "Null";
 
-                                                                                fin = fin + " " + g + " ,";
+                                                                                insertQuery = insertQuery + " " + value + " ,";
 
-                                                                                g = "";
+                                                                                value = "";
                                                                             }
                                                                             else
                                                                             {
-                                                                                int count = st1.Split(',').Length - 1;
+                                                                                int pointCount = shape.Split(',').Length - 1;
 
 
-                                                                                string[] werards = st1.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                                                                                string[] parts = shape.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
 
-                                                                                int i = 0;
-                                                                                int step = 0;
-                                                                                string area = "linestring(";
-                                                                                step = 0;
-                                                                                while (step <= count)
+                                                                                int part = 0;
+                                                                                int pointIndex = 0;
+                                                                                string geometry = "linestring(";
+                                                                                pointIndex = 0;
+                                                                                while (pointIndex <= pointCount)
                                                                                 {
 
-                                                                                    area = area + " point(" + werards[i + 1] + "," + werards[i + 2] + ")";
-                                                                                    area = area.TrimEnd(',');
-                                                                                    area = area.TrimEnd() + "),";
-                                                                                    area = area.Replace("))", ")");
-                                                                                    werards[i++].ToCharArray();
-                                                                                    step++;
-                                                                                    i++;
+                                                                                    geometry = geometry + " point(" + parts[part + 1] + "," + parts[part + 2] + ")";
+                                                                                    geometry = geometry.TrimEnd(',');
+                                                                                    geometry = geometry.TrimEnd() + "),";
+                                                                                    geometry = geometry.Replace("))", ")");
+                                                                                    parts[part++].ToCharArray();
+                                                                                    pointIndex++;
+                                                                                    part++;
                                                                                 }
-                                                                                area = area.TrimEnd(',');
-                                                                                area = area.Replace("((", "(");
+                                                                                geometry = geometry.TrimEnd(',');
+                                                                                geometry = geometry.Replace("((", "(");
 
 
 
-                                                                                area = area.TrimEnd() + ")";
-                                                                                fin = fin + area + ",";
+                                                                                geometry = geometry.TrimEnd() + ")";
+                                                                                insertQuery = insertQuery + geometry + ",";
                                                                             }
                                                                         }
-                                                                        else if (st1.Contains("point") == true)
+                                                                        else if (shape.Contains("point") == true)
                                                                         {
-                                                                            if (g.Contains("EMPTY") || g.Contains("NULL"))
+                                                                            if (value.Contains("EMPTY") || value.Contains("NULL"))
                                                                             {
-                                                                                g = "Null";
+                                                                                value = "Null";
 
-                                                                                fin = fin + " " + g + " ,";
+                                                                                insertQuery = insertQuery + " " + value + " ,";
 
-                                                                                g = "";
+                                                                                value = "";
                                                                             }
-                                                                            else if (g == "")
+                                                                            else if (value == "")
                                                                             {
-                                                                                g = "Null";
+                                                                                value = "Null";
 
-                                                                                fin = fin + " " + g + " ,";
+                                                                                insertQuery = insertQuery + " " + value + " ,";
 
-                                                                                g = "";
+                                                                                value = "";
                                                                             }
                                                                             else
                                                                             {
 
-                                                                                string[] werards2 = st1.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                                                                                string[] parts = shape.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
 
-                                                                                string temPoint = werards2[0] + werards2[1] + "," + werards2[2];
+                                                                                string point = parts[0] + parts[1] + "," + parts[2];
 
                                                                                 
-                                                                                fin = fin + " " + temPoint + " ,";
+                                                                                insertQuery = insertQuery + " " + point + " ,";
                                                                             }
                                                                         }
 
-                                                                        else if (st1.Contains("polygon") == true)
+                                                                        else if (shape.Contains("polygon") == true)
                                                                         {
-                                                                            if (g.Contains("EMPTY") || g.Contains("NULL"))
+                                                                            if (value.Contains("EMPTY") || value.Contains("NULL"))
                                                                             {
-                                                                                g = "Null";
+                                                                                value = "Null";
 
-                                                                                fin = fin + " " + g + " ,";
+                                                                                insertQuery = insertQuery + " " + value + " ,";
 
-                                                                                g = "";
+                                                                                value = "";
                                                                             }
-                                                                            else if (g == "")
+                                                                            else if (value == "")
                                                                             {
-                                                                                g = "Null";
+                                                                                value = "Null";
 
-                                                                                fin = fin + " " + g + " ,";
+                                                                                insertQuery = insertQuery + " " + value + " ,";
 
-                                                                                g = "";
+                                                                                value = "";
                                                                             }
                                                                             else
                                                                             {
 
 
-                                                                                string area = "GeomFromText( '";
-                                                                                string aa = drdp[dc].ToString();
+                                                                                string geometry = "GeomFromText( '";
+                                                                                string aa = dataRow[dc].ToString();
 
 
-                                                                                area = area + aa + "')";
-                                                                                fin = fin + area + ",";
+                                                                                geometry = geometry + aa + "')";
+                                                                                insertQuery = insertQuery + geometry + ",";
                                                                             }
                                                                         }
-                                                                        else if (st1.Contains("compoundcurve") == true)
+                                                                        else if (shape.Contains("compoundcurve") == true)
                                                                         {
-                                                                            if (g.Contains("EMPTY") || g.Contains("NULL"))
+                                                                            if (value.Contains("EMPTY") || value.Contains("NULL"))
                                                                             {
-                                                                                g = "Null";
+                                                                                value = "Null";
 
-                                                                                fin = fin + " " + g + " ,";
-                                                                                g = "";
+                                                                                insertQuery = insertQuery + " " + value + " ,";
+                                                                                value = "";
                                                                             }
                                                                             else
                                                                             {
-                                                                                g = "Null";
+                                                                                value = "Null";
 
-                                                                                fin = fin + " " + g + " ,";
-                                                                                g = "";
+                                                                                insertQuery = insertQuery + " " + value + " ,";
+                                                                                value = "";
                                                                             }
                                                                         }
 
-                                                                        else if (st1.Contains("curvepolygon") == true)
+                                                                        else if (shape.Contains("curvepolygon") == true)
                                                                         {
-                                                                            if (g.Contains("EMPTY") || g.Contains("NULL"))
+                                                                            if (value.Contains("EMPTY") || value.Contains("NULL"))
                                                                             {
-                                                                                g = "Null";
+                                                                                value = "Null";
 
-                                                                                fin = fin + " " + g + " ,";
+                                                                                insertQuery = insertQuery + " " + value + " ,";
 
-                                                                                g = "";
+                                                                                value = "";
                                                                             }
                                                                             else
                                                                             {
-                                                                                g = "Null";
+                                                                                value = "Null";
 
-                                                                                fin = fin + " " + g + " ,";
+                                                                                insertQuery = insertQuery + " " + value + " ,";
 
-                                                                                g = "";
+                                                                                value = "";
                                                                             }
                                                                         }
 
 
-                                                                        else if (st1.Contains("SqlGeometryCollection") == true)
+                                                                        else if (shape.Contains("SqlGeometryCollection") == true)
                                                                         {
-                                                                            if (g.Contains("EMPTY") || g.Contains("NULL"))
+                                                                            if (value.Contains("EMPTY") || value.Contains("NULL"))
                                                                             {
-                                                                                g = "Null";
+                                                                                value = "Null";
 
-                                                                                fin = fin + " " + g + " ,";
-                                                                                g = "";
+                                                                                insertQuery = insertQuery + " " + value + " ,";
+                                                                                value = "";
                                                                             }
                                                                             else
                                                                             {
-                                                                                g = "Null";
+                                                                                value = "Null";
 
-                                                                                fin = fin + " " + g + " ,";
-                                                                                g = "";
+                                                                                insertQuery = insertQuery + " " + value + " ,";
+                                                                                value = "";
                                                                             }
                                                                         }
 
 
                                                                         else
                                                                         {
-                                                                            g = "Null";
+                                                                            value = "Null";
 
-                                                                            fin = fin + " " + g + " ,";
+                                                                            insertQuery = insertQuery + " " + value + " ,";
 
-                                                                            g = "";
+                                                                            value = "";
 
                                                                         }
 
@@ -1456,41 +1456,41 @@ namespace MsSqlToMySql
                                                                 else if (dc.DataType.Name == "SqlGeography")
                                                                 {
 
-                                                                    if (g == "")
+                                                                    if (value == "")
                                                                     {
 
-                                                                        g = "Null";
+                                                                        value = "Null";
 
-                                                                        fin = fin + " " + g + " ,";
+                                                                        insertQuery = insertQuery + " " + value + " ,";
 
-                                                                        g = "";
+                                                                        value = "";
                                                                     }
                                                                     else
                                                                     {
-                                                                        g = "Null";
+                                                                        value = "Null";
 
-                                                                        fin = fin + " " + g + " ,";
-                                                                        g = "";
+                                                                        insertQuery = insertQuery + " " + value + " ,";
+                                                                        value = "";
                                                                     }
 
 
                                                                 }
                                                                 else if (dc.DataType.Name == "SqlHierarchy")
                                                                 {
-                                                                    if (g == "")
+                                                                    if (value == "")
                                                                     {
 
-                                                                        g = "Null";
+                                                                        value = "Null";
 
-                                                                        fin = fin + " " + g + " ,";
+                                                                        insertQuery = insertQuery + " " + value + " ,";
 
-                                                                        g = "";
+                                                                        value = "";
                                                                     }
                                                                     else
                                                                     {
-                                                                        g = "Null";
-                                                                        fin = fin + " '" + g + "' ,";
-                                                                        g = "";
+                                                                        value = "Null";
+                                                                        insertQuery = insertQuery + " '" + value + "' ,";
+                                                                        value = "";
 
                                                                     }
 
@@ -1499,98 +1499,98 @@ namespace MsSqlToMySql
                                                                 {
                                                                     if (dc.DataType.Name == "Double")
                                                                     {
-                                                                        if (g == "")
+                                                                        if (value == "")
                                                                         {
-                                                                            g = "Null";
+                                                                            value = "Null";
 
-                                                                            fin = fin + " " + g + " ,";
+                                                                            insertQuery = insertQuery + " " + value + " ,";
 
-                                                                            g = "";
+                                                                            value = "";
                                                                         }
                                                                         else
                                                                         {
-                                                                            fin = fin + "  '" + g + "' ,";
+                                                                            insertQuery = insertQuery + "  '" + value + "' ,";
                                                                         }
                                                                     }
                                                                     else if (dc.DataType.Name == "Single")
                                                                     {
-                                                                        if (g == "")
+                                                                        if (value == "")
                                                                         {
 
-                                                                            g = "Null";
+                                                                            value = "Null";
 
-                                                                            fin = fin + " " + g + " ,";
+                                                                            insertQuery = insertQuery + " " + value + " ,";
 
-                                                                            g = "";
+                                                                            value = "";
                                                                         }
                                                                         else
                                                                         {
-                                                                            fin = fin + "  '" + g + "' ,";
+                                                                            insertQuery = insertQuery + "  '" + value + "' ,";
                                                                         }
 
                                                                     }
                                                                     else if (dc.DataType.Name == "Decimal")
                                                                     {
-                                                                        if (g == "")
+                                                                        if (value == "")
                                                                         {
 
-                                                                            g = "Null";
+                                                                            value = "Null";
 
-                                                                            fin = fin + " " + g + " ,";
+                                                                            insertQuery = insertQuery + " " + value + " ,";
 
-                                                                            g = "";
+                                                                            value = "";
                                                                         }
                                                                         else
                                                                         {
-                                                                            fin = fin + "  '" + g + "' ,";
+                                                                            insertQuery = insertQuery + "  '" + value + "' ,";
                                                                         }
                                                                     }
                                                                     else if (dc.DataType.Name == "Xml")
                                                                     {
-                                                                        if (g == "")
+                                                                        if (value == "")
                                                                         {
 
-                                                                            g = "Null";
+                                                                            value = "Null";
 
-                                                                            fin = fin + " " + g + " ,";
+                                                                            insertQuery = insertQuery + " " + value + " ,";
 
-                                                                            g = "";
+                                                                            value = "";
                                                                         }
                                                                         else
                                                                         {
-                                                                            fin = fin + "  '" + g + "' ,";
+                                                                            insertQuery = insertQuery + "  '" + value + "' ,";
                                                                         }
                                                                     }
                                                                     else
                                                                     {
                                                                         if (dc.AllowDBNull == true)
                                                                         {
-                                                                            if (g == "")
+                                                                            if (value == "")
                                                                             {
-                                                                                g = "Null";
+                                                                                value = "Null";
 
-                                                                                fin = fin + " " + g + " ,";
+                                                                                insertQuery = insertQuery + " " + value + " ,";
 
-                                                                                g = "";
+                                                                                value = "";
                                                                             }
                                                                             else
                                                                             {
-                                                                                fin = fin + " '" + g + "' , ";
+                                                                                insertQuery = insertQuery + " '" + value + "' , ";
                                                                             }
                                                                         }
                                                                         else
                                                                         {
-                                                                            if (g == "")
+                                                                            if (value == "")
                                                                             {
-                                                                                g = "";
+                                                                                value = "";
 
 
-                                                                                fin = fin + " '" + g + "' ,";
-                                                                                g = "";
+                                                                                insertQuery = insertQuery + " '" + value + "' ,";
+                                                                                value = "";
                                                                             }
                                                                             else
                                                                             {
-                                                                                fin = fin + " '" + g + "' , ";
+                                                                                insertQuery = insertQuery + " '" + value + "' , ";
                                                                             }
 
                                                                         }
@@ -1610,25 +1610,25 @@ namespace MsSqlToMySql
                                         }
 
 
-                                        fin = fin.TrimEnd(new Char[] { });
-                                        fin = fin.TrimEnd(',');
-                                        fin = fin.TrimEnd(new Char[] { });
-                                        fin = fin.TrimEnd(',');
-                                        fin = fin + ")";
-                                        fin = fin.Replace("'True'", "True");
-                                        fin = fin.Replace("'False'", "False");
-                                        if (fin.Contains("\\"))
+                                        insertQuery = insertQuery.TrimEnd(new Char[] { });
+                                        insertQuery = insertQuery.TrimEnd(',');
+                                        insertQuery = insertQuery.TrimEnd(new Char[] { });
+                                        insertQuery = insertQuery.TrimEnd(',');
+                                        insertQuery = insertQuery + ")";
+                                        insertQuery = insertQuery.Replace("'True'", "True");
+                                        insertQuery = insertQuery.Replace("'False'", "False");
+                                        if (insertQuery.Contains("\\"))
                                         {
-                                            fin = fin.Replace("\\", "\\\\");
+                                            insertQuery = insertQuery.Replace("\\", "\\\\");
                                         }
 
 
 
-                                        MySqlCommand exect_empty00 = new MySqlCommand(fin, my);
+                                        MySqlCommand insertCmd = new MySqlCommand(insertQuery, my);
 
                                         try
                                         {
-                                            exect_empty00.ExecuteNonQuery();
+                                            insertCmd.ExecuteNonQuery();
                                         }
                                         catch (System.Data.SqlClient.SqlException eErr3)
                                         {
@@ -1652,9 +1652,9 @@ namespace MsSqlToMySql
                                             }
                                         
                                         }
-                                        fin = "";
-                                       dtp31.Clear();
-                                        dtp31.Dispose();
+                                        insertQuery = "";
+                                       rowTable.Clear();
+                                        rowTable.Dispose();
 
 
                                         break;
@@ -1718,27 +1718,27 @@ namespace MsSqlToMySql
                             if (ms.State == ConnectionState.Closed)
                                 ms.Open();
 
-                            string my65x = "SELECT FK = OBJECT_NAME(pt.constraint_object_id),Referencing_table = QUOTENAME(OBJECT_SCHEMA_NAME(pt.parent_object_id)) + '.' + QUOTENAME(OBJECT_NAME(pt.parent_object_id)),Referencing_col = QUOTENAME(pc.name), Referenced_table = QUOTENAME(OBJECT_SCHEMA_NAME(pt.referenced_object_id)) + '.' + QUOTENAME(OBJECT_NAME(pt.referenced_object_id)),Referenced_col = QUOTENAME(rc.name) FROM sys.foreign_key_columns AS pt INNER JOIN sys.columns AS pc ON pt.parent_object_id = pc.[object_id] AND pt.parent_column_id = pc.column_id INNER JOIN sys.columns AS rc ON pt.referenced_column_id = rc.column_id AND pt.referenced_object_id = rc.[object_id]";
-                            SqlCommand cmf23 = new SqlCommand(my65x, ms);
+                            string foreignKeyQuery = "SELECT FK = OBJECT_NAME(pt.constraint_object_id),Referencing_table = QUOTENAME(OBJECT_SCHEMA_NAME(pt.parent_object_id)) + '.' + QUOTENAME(OBJECT_NAME(pt.parent_object_id)),Referencing_col = QUOTENAME(pc.name), Referenced_table = QUOTENAME(OBJECT_SCHEMA_NAME(pt.referenced_object_id)) + '.' + QUOTENAME(OBJECT_NAME(pt.referenced_object_id)),Referenced_col = QUOTENAME(rc.name) FROM sys.foreign_key_columns AS pt INNER JOIN sys.columns AS pc ON pt.parent_object_id = pc.[object_id] AND pt.parent_column_id = pc.column_id INNER JOIN sys.columns AS rc ON pt.referenced_column_id = rc.column_id AND pt.referenced_object_id = rc.[object_id]";
+                            SqlCommand foreignKeyCmd = new SqlCommand(foreignKeyQuery, ms);
                             
-                            SqlDataReader drf23 = cmf23.ExecuteReader();
+                            SqlDataReader foreignKeyReader = foreignKeyCmd.ExecuteReader();
 
-                            ArrayList temporaryf = new ArrayList();
-                            string querycons = "";
-                            while (drf23.Read())
+                            ArrayList foreignKey = new ArrayList();
+                            string alterQuery = "";
+                            while (foreignKeyReader.Read())
                             {
 
-                                temporaryf.Add(drf23[0]);
-                                temporaryf.Add(drf23[1]);
-                                temporaryf.Add(drf23[2]);
-                                temporaryf.Add(drf23[3]);
-                                temporaryf.Add(drf23[4]);
+                                foreignKey.Add(foreignKeyReader[0]);
+                                foreignKey.Add(foreignKeyReader[1]);
+                                foreignKey.Add(foreignKeyReader[2]);
+                                foreignKey.Add(foreignKeyReader[3]);
+                                foreignKey.Add(foreignKeyReader[4]);
 
-                                if (temporaryf[0].ToString().Length > 64)
+                                if (foreignKey[0].ToString().Length > 64)
                                 {
                                     try
                                     {
-                                        temporaryf[0] = temporaryf[0].ToString().Remove(63);
+                                        foreignKey[0] = foreignKey[0].ToString().Remove(63);
                                     }
                                     catch
                                     {
@@ -1749,20 +1749,20 @@ namespace MsSqlToMySql
 
 
 
-                                querycons = "Alter table `" + temporaryf[1].ToString().Replace("[", "").Replace("]", "")+ "` ADD FOREIGN KEY " + temporaryf[0] + "(`" + temporaryf[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + temporaryf[3].ToString().Replace("[", "").Replace("]", "") + "`(`" + temporaryf[4].ToString().Replace("[", "").Replace("]", "") + "`) ON DELETE CASCADE ON UPDATE CASCADE;";
+                                alterQuery = "Alter table `" + foreignKey[1].ToString().Replace("[", "").Replace("]", "")+ "` ADD FOREIGN KEY " + foreignKey[0] + "(`" + foreignKey[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + foreignKey[3].ToString().Replace("[", "").Replace("]", "") + "`(`" + foreignKey[4].ToString().Replace("[", "").Replace("]", "") + "`) ON DELETE CASCADE ON UPDATE CASCADE;";
 
-                                MySqlCommand cmdscd = new MySqlCommand(querycons, my);
+                                MySqlCommand alterCmd = new MySqlCommand(alterQuery, my);
                             try
                             {
 
-                                cmdscd.ExecuteNonQuery();
+                                alterCmd.ExecuteNonQuery();
                             }
                             catch
                             {
                                 Application.UseWaitCursor = false;
                             }
-                                querycons = "";
-                                temporaryf.Clear();
+                                alterQuery = "";
+                                foreignKey.Clear();
                                 Application.DoEvents();
 
 
@@ -1794,79 +1794,79 @@ namespace MsSqlToMySql
                                 ms.Open();
                             
                            
-                            string my65 = "SELECT FK = OBJECT_NAME(pt.constraint_object_id),Referencing_table = QUOTENAME(OBJECT_SCHEMA_NAME(pt.parent_object_id)) + '.' + QUOTENAME(OBJECT_NAME(pt.parent_object_id)),Referencing_col = QUOTENAME(pc.name), Referenced_table = QUOTENAME(OBJECT_SCHEMA_NAME(pt.referenced_object_id)) + '.' + QUOTENAME(OBJECT_NAME(pt.referenced_object_id)),Referenced_col = QUOTENAME(rc.name) FROM sys.foreign_key_columns AS pt INNER JOIN sys.columns AS pc ON pt.parent_object_id = pc.[object_id] AND pt.parent_column_id = pc.column_id INNER JOIN sys.columns AS rc ON pt.referenced_column_id = rc.column_id AND pt.referenced_object_id = rc.[object_id]";
-                            SqlCommand cmf = new SqlCommand(my65, ms);
-                            SqlDataReader drf = cmf.ExecuteReader();
+                            string foreignKeyQuery = "SELECT FK = OBJECT_NAME(pt.constraint_object_id),Referencing_table = QUOTENAME(OBJECT_SCHEMA_NAME(pt.parent_object_id)) + '.' + QUOTENAME(OBJECT_NAME(pt.parent_object_id)),Referencing_col = QUOTENAME(pc.name), Referenced_table = QUOTENAME(OBJECT_SCHEMA_NAME(pt.referenced_object_id)) + '.' + QUOTENAME(OBJECT_NAME(pt.referenced_object_id)),Referenced_col = QUOTENAME(rc.name) FROM sys.foreign_key_columns AS pt INNER JOIN sys.columns AS pc ON pt.parent_object_id = pc.[object_id] AND pt.parent_column_id = pc.column_id INNER JOIN sys.columns AS rc ON pt.referenced_column_id = rc.column_id AND pt.referenced_object_id = rc.[object_id]";
+                            SqlCommand foreignKeyCmd = new SqlCommand(foreignKeyQuery, ms);
+                            SqlDataReader foreignKeyReader = foreignKeyCmd.ExecuteReader();
 
-                            ArrayList temporaryf = new ArrayList();
-                            string querycons = "";
-                            while (drf.Read())
+                            ArrayList foreignKey = new ArrayList();
+                            string alterQuery = "";
+                            while (foreignKeyReader.Read())
                             {
 
-                                temporaryf.Add(drf[0]);
-                                temporaryf.Add(drf[1]);
-                                temporaryf.Add(drf[2]);
-                                temporaryf.Add(drf[3]);
-                                temporaryf.Add(drf[4]);
+                                foreignKey.Add(foreignKeyReader[0]);
+                                foreignKey.Add(foreignKeyReader[1]);
+                                foreignKey.Add(foreignKeyReader[2]);
+                                foreignKey.Add(foreignKeyReader[3]);
+                                foreignKey.Add(foreignKeyReader[4]);
 
 
-                                if (temporaryf[1].ToString().Contains(".") == true)
+                                if (foreignKey[1].ToString().Contains(".") == true)
                                 {
 
-                                    int posTable = temporaryf[1].ToString().IndexOf(".");
+                                    int posTable = foreignKey[1].ToString().IndexOf(".");
                                     if (posTable == -1)
                                     {
 
-                                        temporaryf[1] = temporaryf[1];
+                                        foreignKey[1] = foreignKey[1];
 
                                     }
                                     else
                                     {
 
-                                        temporaryf[1] = temporaryf[1].ToString().Remove(0, posTable + 1);
+                                        foreignKey[1] = foreignKey[1].ToString().Remove(0, posTable + 1);
                                     }
                                 }
-                                if (temporaryf[3].ToString().Contains(".") == true)
+                                if (foreignKey[3].ToString().Contains(".") == true)
                                 {
 
-                                    int posRefTable =  temporaryf[3].ToString().IndexOf(".");
+                                    int posRefTable =  foreignKey[3].ToString().IndexOf(".");
                                     if (posRefTable == -1)
                                     {
 
-                                        temporaryf[3] = temporaryf[3];
+                                        foreignKey[3] = foreignKey[3];
 
                                     }
                                     else
                                     {
 
-                                        temporaryf[3] = temporaryf[3].ToString().Remove(0, posRefTable + 1);
+                                        foreignKey[3] = foreignKey[3].ToString().Remove(0, posRefTable + 1);
                                     }
                                 
                                 
                                 }
-                                if (temporaryf[0].ToString().Length > 64)
+                                if (foreignKey[0].ToString().Length > 64)
                                 {
                                     try
                                     {
-                                        temporaryf[0] = temporaryf[0].ToString().Remove(63);
+                                        foreignKey[0] = foreignKey[0].ToString().Remove(63);
                                     }
                                     catch
                                     {
                                     }
                                 }
-                                querycons = "Alter table `" + temporaryf[1].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "` ADD FOREIGN KEY " + temporaryf[0] + "(`" + temporaryf[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + temporaryf[3].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "`(`" + temporaryf[4].ToString().Replace("[", "").Replace("]", "") + "`) ON DELETE CASCADE ON UPDATE CASCADE;";
-                                MySqlCommand cmdscd = new MySqlCommand(querycons, my);
+                                alterQuery = "Alter table `" + foreignKey[1].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "` ADD FOREIGN KEY " + foreignKey[0] + "(`" + foreignKey[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + foreignKey[3].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "`(`" + foreignKey[4].ToString().Replace("[", "").Replace("]", "") + "`) ON DELETE CASCADE ON UPDATE CASCADE;";
+                                MySqlCommand alterCmd = new MySqlCommand(alterQuery, my);
                             try
                             {
 
-                                cmdscd.ExecuteNonQuery();
+                                alterCmd.ExecuteNonQuery();
                             }
                             catch
                             {
                                 Application.UseWaitCursor = false;
                             }
-                                querycons = "";
-                                temporaryf.Clear();
+                                alterQuery = "";
+                                foreignKey.Clear();
                                 Application.DoEvents();
 
 
@@ -1920,21 +1920,21 @@ namespace MsSqlToMySql
                                 value_verify_stop = 0;
                                 break;
                             }
-                            SqlCommand cmdda = new SqlCommand("SELECT VIEW_DEFINITION FROM   INFORMATION_SCHEMA.VIEWS where TABLE_NAME=@viewName", ms);
-                            cmdda.Parameters.AddWithValue("@viewName", Convert.ToString(connection_check.View_ArrayList[p1]));
-                            SqlDataReader drr = cmdda.ExecuteReader();
+                            SqlCommand viewCmd = new SqlCommand("SELECT VIEW_DEFINITION FROM   INFORMATION_SCHEMA.VIEWS where TABLE_NAME=@viewName", ms);
+                            viewCmd.Parameters.AddWithValue("@viewName", Convert.ToString(connection_check.View_ArrayList[p1]));
+                            SqlDataReader viewReader = viewCmd.ExecuteReader();
 
-                            ArrayList listingg = new ArrayList();
-                            if (drr.Read() == true)
+                            ArrayList definitions = new ArrayList();
+                            if (viewReader.Read() == true)
                             {
-                                listingg.Add(drr[0]);
+                                definitions.Add(viewReader[0]);
                             }
-                            drr.Close();
-                            string fin2 = "";
+                            viewReader.Close();
+                            string viewDefinition = "";
                             try
                             {
-                                fin2 = listingg[0].ToString().Replace("dbo.", "").Replace("[", "`").Replace("]", "`").ToLower();
-                                fin2 = fin2.Replace("`dbo`.", string.Empty);
+                                viewDefinition = definitions[0].ToString().Replace("dbo.", "").Replace("[", "`").Replace("]", "`").ToLower();
+                                viewDefinition = viewDefinition.Replace("`dbo`.", string.Empty);
 
                             }
                             catch
@@ -1944,11 +1944,11 @@ namespace MsSqlToMySql
 
 
 
-                            MySqlCommand mmmm = new MySqlCommand(fin2, my);
+                            MySqlCommand createViewCmd = new MySqlCommand(viewDefinition, my);
                             try
                             {
 
-                                mmmm.ExecuteNonQuery();
+                                createViewCmd.ExecuteNonQuery();
                             }
                             catch
                             {
@@ -1993,43 +1993,43 @@ namespace MsSqlToMySql
                             if (ms.State == ConnectionState.Closed)
                                 ms.Open();
 
-                            ArrayList proced = new ArrayList();
+                            ArrayList procedures = new ArrayList();
 
-                            SqlCommand cmd99 = new SqlCommand("  SELECT name FROM sys.procedures WHERE [type] = 'P' AND name NOT LIKE 'sp_%' AND name NOT LIKE 'dt_%' ORDER BY name ASC;");
-                            cmd99.Connection = ms;
+                            SqlCommand procListCmd = new SqlCommand("  SELECT name FROM sys.procedures WHERE [type] = 'P' AND name NOT LIKE 'sp_%' AND name NOT LIKE 'dt_%' ORDER BY name ASC;");
+                            procListCmd.Connection = ms;
 
-                            SqlDataReader dr123 = cmd99.ExecuteReader();
-                            while (dr123.Read())
+                            SqlDataReader procListReader = procListCmd.ExecuteReader();
+                            while (procListReader.Read())
                             {
 
-                                proced.Add(dr123[0].ToString());
+                                procedures.Add(procListReader[0].ToString());
                             }
 
                             if (ms.State == ConnectionState.Open)
                                 ms.Close();
-                            for (int pr = 0; pr < proced.Count; pr++)
+                            for (int procIndex = 0; procIndex < procedures.Count; procIndex++)
                             {
                                 try
                                 {
                                 progressBar1.Minimum = window_auth_value;
-                                progressBar1.Minimum = proced.Count;
+                                progressBar1.Minimum = procedures.Count;
 
                                 if (ms.State == ConnectionState.Closed)
                                     ms.Open();
 
-                                string ssx23 = proced[pr].ToString();
+                                string procName = procedures[procIndex].ToString();
 
-                                SqlCommand smf23 = new SqlCommand("SELECT definition FROM sys.sql_modules WHERE [object_id] = OBJECT_ID(@procName)");
-                                smf23.Parameters.AddWithValue("@procName", "dbo." + ssx23);
-                                smf23.Connection = ms;
+                                SqlCommand definitionCmd = new SqlCommand("SELECT definition FROM sys.sql_modules WHERE [object_id] = OBJECT_ID(@procName)");
+                                definitionCmd.Parameters.AddWithValue("@procName", "dbo." + procName);
+                                definitionCmd.Connection = ms;
 
-                                SqlDataReader sdr523 = smf23.ExecuteReader();
-                                string myString919 = "";
-                                if (sdr523.Read())
+                                SqlDataReader definitionReader = definitionCmd.ExecuteReader();
+                                string procText = "";
+                                if (definitionReader.Read())
                                 {
-                                    myString919 = myString919 + "\n";
-                                    myString919 = myString919 + sdr523[0].ToString();
-                                    sdr523.Close();
+                                    procText = procText + "\n";
+                                    procText = procText + definitionReader[0].ToString();
+                                    definitionReader.Close();
                                 }
 
 
@@ -2039,56 +2039,56 @@ namespace MsSqlToMySql
 
 
                                 //avoid keywords of mysql and mssql.
-                                char[] stvar1122 = myString919.ToCharArray();
-                                myString919 = "";
-                                foreach (char ch in stvar1122)
+                                char[] chars = procText.ToCharArray();
+                                procText = "";
+                                foreach (char ch in chars)
 
                                 {
-                                    myString919 = myString919 + char.ToLower(ch);
+                                    procText = procText + char.ToLower(ch);
 
                                 }
 
 
 
-                                string pvarroutine = "";
-                                if (myString919.Contains("set nocount on;") == true)
+                                string nocountOnText = "";
+                                if (procText.Contains("set nocount on;") == true)
                                 {
-                                    string sline1 = "";
-                                    System.IO.StringReader reader121 = new System.IO.StringReader(myString919);
-                                    while ((sline1 = reader121.ReadLine()) != null)
+                                    string line = "";
+                                    System.IO.StringReader reader = new System.IO.StringReader(procText);
+                                    while ((line = reader.ReadLine()) != null)
                                     {
-                                        if (sline1.Contains("set nocount on;") == true)
+                                        if (line.Contains("set nocount on;") == true)
                                         {
-                                            sline1 = "# " + sline1 + "\n";
+                                            line = "# " + line + "\n";
 
                                         }
-                                        pvarroutine = pvarroutine + sline1 + Environment.NewLine;
+                                        nocountOnText = nocountOnText + line + Environment.NewLine;
 
                                     }
-                                    pvarroutine = pvarroutine + Environment.NewLine;
+                                    nocountOnText = nocountOnText + Environment.NewLine;
 
-                                    myString919 = pvarroutine;
+                                    procText = nocountOnText;
 
                                 }
 
-                                string pvarroutine1 = "";
-                                if (myString919.Contains("set nocount off;") == true)
+                                string nocountOffText = "";
+                                if (procText.Contains("set nocount off;") == true)
                                 {
-                                    string sline12 = "";
-                                    System.IO.StringReader reader1212 = new System.IO.StringReader(myString919);
-                                    while ((sline12 = reader1212.ReadLine()) != null)
+                                    string line = "";
+                                    System.IO.StringReader reader = new System.IO.StringReader(procText);
+                                    while ((line = reader.ReadLine()) != null)
                                     {
-                                        if (sline12.Contains("set nocount off;") == true)
+                                        if (line.Contains("set nocount off;") == true)
                                         {
-                                            sline12 = "# " + sline12 + "\n";
+                                            line = "# " + line + "\n";
 
                                         }
-                                        pvarroutine1 = pvarroutine1 + sline12 + Environment.NewLine;
+                                        nocountOffText = nocountOffText + line + Environment.NewLine;
 
                                     }
-                                    pvarroutine1 = pvarroutine1 + Environment.NewLine;
+                                    nocountOffText = nocountOffText + Environment.NewLine;
 
-                                    myString919 = pvarroutine1;
+                                    procText = nocountOffText;
 
                                 }
 
@@ -2099,33 +2099,33 @@ namespace MsSqlToMySql
 
                                 //Chekcing begin present in not.
 
-                                int lengthLove1 = myString919.IndexOf("begin");
-                                if (lengthLove1 == -1)
+                                int beginIndex = procText.IndexOf("begin");
+                                if (beginIndex == -1)
                                 {
                               
-                                    int pos_of_as = myString919.IndexOf("as");
-                                        myString919 = myString919.Insert(pos_of_as + 3, "begin");
-                                        myString919 = myString919.Replace("dbo", " ");
-                                        myString919 = myString919.Replace("@", " ");
-                                        myString919 = myString919.Replace(".", " ");
-                                        myString919 = myString919.Replace("[", " ");
-                                        myString919 = myString919.Replace("]", " ");
-                                        myString919 = myString919.Replace("with", "");
-                                        myString919 = myString919.Replace("caller", "");
+                                    int asIndex = procText.IndexOf("as");
+                                        procText = procText.Insert(asIndex + 3, "begin");
+                                        procText = procText.Replace("dbo", " ");
+                                        procText = procText.Replace("@", " ");
+                                        procText = procText.Replace(".", " ");
+                                        procText = procText.Replace("[", " ");
+                                        procText = procText.Replace("]", " ");
+                                        procText = procText.Replace("with", "");
+                                        procText = procText.Replace("caller", "");
                                 }
                                 else
                                 {
-                                    string result47 = myString919;
-                                    result47 = result47.Remove(0, lengthLove1);
-                                    myString919 = myString919.Remove(lengthLove1);
-                                    myString919 = myString919.Replace("dbo", " ");
-                                    myString919 = myString919.Replace("@", " ");
-                                    myString919 = myString919.Replace(".", " ");
-                                    myString919 = myString919.Replace("[", " ");
-                                    myString919 = myString919.Replace("]", " ");
-                                    myString919 = myString919.Replace("with", "");
-                                    myString919 = myString919.Replace("caller", "");
-                                    myString919 = myString919 + Environment.NewLine + result47;
+                                    string body = procText;
+                                    body = body.Remove(0, beginIndex);
+                                    procText = procText.Remove(beginIndex);
+                                    procText = procText.Replace("dbo", " ");
+                                    procText = procText.Replace("@", " ");
+                                    procText = procText.Replace(".", " ");
+                                    procText = procText.Replace("[", " ");
+                                    procText = procText.Replace("]", " ");
+                                    procText = procText.Replace("with", "");
+                                    procText = procText.Replace("caller", "");
+                                    procText = procText + Environment.NewLine + body;
                                 }
 
                                
@@ -2136,66 +2136,66 @@ namespace MsSqlToMySql
 
 
 
-                                if (myString919.Contains("execute") == true)
+                                if (procText.Contains("execute") == true)
                                 {
-                                    string sline = "";
+                                    string line = "";
                                     string calls = "";
-                                    System.IO.StringReader reader1 = new System.IO.StringReader(myString919);
-                                    while ((sline = reader1.ReadLine()) != null)
+                                    System.IO.StringReader reader = new System.IO.StringReader(procText);
+                                    while ((line = reader.ReadLine()) != null)
                                     {
-                                        if (sline.Contains("execute") == true)
+                                        if (line.Contains("execute") == true)
                                         {
-                                            string[] ssss1;
-                                            string[] delimiterChars12s = { " " };
+                                            string[] words;
+                                            string[] delimiters = { " " };
 
 
-                                            ssss1 = sline.Split(delimiterChars12s, System.StringSplitOptions.RemoveEmptyEntries);
+                                            words = line.Split(delimiters, System.StringSplitOptions.RemoveEmptyEntries);
 
-                                            sline = ssss1[0].Replace("execute", "call");
-                                            sline = sline + " " + ssss1[1] + " ";
-                                            sline = sline + "(" + ssss1[2] + " ";
-                                            sline = sline + ")";
+                                            line = words[0].Replace("execute", "call");
+                                            line = line + " " + words[1] + " ";
+                                            line = line + "(" + words[2] + " ";
+                                            line = line + ")";
 
                                         }
 
 
 
-                                        calls = calls + sline + Environment.NewLine;
+                                        calls = calls + line + Environment.NewLine;
                                     }
 
-                                    myString919 = calls;
+                                    procText = calls;
 
 
 
                                 }
-                                if (myString919.Contains("exec") == true)
+                                if (procText.Contains("exec") == true)
                                 {
-                                    string sline = "";
+                                    string line = "";
                                     string calls = "";
-                                    System.IO.StringReader reader1 = new System.IO.StringReader(myString919);
-                                    while ((sline = reader1.ReadLine()) != null)
+                                    System.IO.StringReader reader = new System.IO.StringReader(procText);
+                                    while ((line = reader.ReadLine()) != null)
                                     {
-                                        if (sline.Contains("exec") == true)
+                                        if (line.Contains("exec") == true)
                                         {
-                                            string[] ssss1;
-                                            string[] delimiterChars12s = { " " };
+                                            string[] words;
+                                            string[] delimiters = { " " };
 
 
-                                            ssss1 = sline.Split(delimiterChars12s, System.StringSplitOptions.RemoveEmptyEntries);
+                                            words = line.Split(delimiters, System.StringSplitOptions.RemoveEmptyEntries);
 
-                                            sline = ssss1[0].Replace("exec", "call");
-                                            sline = sline + " " + ssss1[1] + " ";
-                                            sline = sline + "(" + ssss1[2] + " ";
-                                            sline = sline + ")";
+                                            line = words[0].Replace("exec", "call");
+                                            line = line + " " + words[1] + " ";
+                                            line = line + "(" + words[2] + " ";
+                                            line = line + ")";
 
                                         }
 
 
 
-                                        calls = calls + sline + Environment.NewLine;
+                                        calls = calls + line + Environment.NewLine;
                                     }
 
-                                    myString919 = calls;
+                                    procText = calls;
 
 
 
@@ -2207,81 +2207,81 @@ namespace MsSqlToMySql
 
                                 //Change from MSSQL to mysql syntax like @,datetime
 
-                                myString919 = myString919.Replace("@", " ");
-                                myString919 = myString919.Replace(".", "");
+                                procText = procText.Replace("@", " ");
+                                procText = procText.Replace(".", "");
 
 
-                                myString919 = myString919.Replace("[", "`");
-                                myString919 = myString919.Replace("]", "`");
+                                procText = procText.Replace("[", "`");
+                                procText = procText.Replace("]", "`");
 
-                                myString919 = myString919.Replace("bit", "tinyint");
-                                myString919 = myString919.Replace("datetime", "datetime(3)");
-                                myString919 = myString919.Replace("float", "double");
-                                myString919 = myString919.Replace("image", "longblog");
-                                myString919 = myString919.Replace("money", "decimal(15,4)");
-                                myString919 = myString919.Replace("ntext", "longtext");
-                                myString919 = myString919.Replace("nvarchar(max)", "longtext");
-                                myString919 = myString919.Replace("rowversion", "binary(8)");
-                                myString919 = myString919.Replace("smalldatetime", "datetime");
+                                procText = procText.Replace("bit", "tinyint");
+                                procText = procText.Replace("datetime", "datetime(3)");
+                                procText = procText.Replace("float", "double");
+                                procText = procText.Replace("image", "longblog");
+                                procText = procText.Replace("money", "decimal(15,4)");
+                                procText = procText.Replace("ntext", "longtext");
+                                procText = procText.Replace("nvarchar(max)", "longtext");
+                                procText = procText.Replace("rowversion", "binary(8)");
+                                procText = procText.Replace("smalldatetime", "datetime");
 
-                                myString919 = myString919.Replace("smallmoney", "decimal(6,4)");
-                                myString919 = Regex.Replace(myString919, @"\btext\b", "longtext");
-                                myString919 = myString919.Replace("timestamp", "binary(8)");
-                                myString919 = myString919.Replace("tinyint", "tinyint unsigned");
-                                myString919 = myString919.Replace("uniqueidentifier", "char(16)");
-                                myString919 = myString919.Replace("varbinary(max)", "longblob");
-                                myString919 = myString919.Replace("varchar(max)", "longtext");
-                                myString919 = myString919.Replace("xml", "longtext");
-                                myString919 = myString919.Replace("datediff", "timestampdiff");
-                                myString919 = myString919.Replace("getutcdate()", "utc_timestamp()");
-                                myString919 = myString919.Replace("isnull", "ifnull");
-                                myString919 = Regex.Replace(myString919, @"\blen\b", "length");
-                                myString919 = Regex.Replace(myString919, @"\bstuff\b", "insert");
+                                procText = procText.Replace("smallmoney", "decimal(6,4)");
+                                procText = Regex.Replace(procText, @"\btext\b", "longtext");
+                                procText = procText.Replace("timestamp", "binary(8)");
+                                procText = procText.Replace("tinyint", "tinyint unsigned");
+                                procText = procText.Replace("uniqueidentifier", "char(16)");
+                                procText = procText.Replace("varbinary(max)", "longblob");
+                                procText = procText.Replace("varchar(max)", "longtext");
+                                procText = procText.Replace("xml", "longtext");
+                                procText = procText.Replace("datediff", "timestampdiff");
+                                procText = procText.Replace("getutcdate()", "utc_timestamp()");
+                                procText = procText.Replace("isnull", "ifnull");
+                                procText = Regex.Replace(procText, @"\blen\b", "length");
+                                procText = Regex.Replace(procText, @"\bstuff\b", "insert");
 
-                                myString919 = myString919.Replace("indentity", "auto_increment");
+                                procText = procText.Replace("indentity", "auto_increment");
 
-                                myString919 = myString919.Replace("primary key clustered", "primary key");
+                                procText = procText.Replace("primary key clustered", "primary key");
 
-                                if (myString919.Contains("else if") == true)
+                                if (procText.Contains("else if") == true)
                                 {
-                                    myString919 = myString919.Replace("else if", "elseif");
+                                    procText = procText.Replace("else if", "elseif");
                                 }
 
-                                myString919 = Regex.Replace(myString919, @"\bgo\b", string.Empty);
-                                myString919 = myString919.Replace("identity", "auto_increment");
+                                procText = Regex.Replace(procText, @"\bgo\b", string.Empty);
+                                procText = procText.Replace("identity", "auto_increment");
 
-                                myString919 = myString919.Replace("break", "");
+                                procText = procText.Replace("break", "");
 
-                                myString919 = myString919.Replace("break;", "");
-                                myString919 = myString919.Replace("continue", "");
-                                myString919 = myString919.Replace("continue;", "");
-                                myString919 = myString919.Replace("return", "# return");
-                                myString919 = myString919.Replace("return;", "# return");
+                                procText = procText.Replace("break;", "");
+                                procText = procText.Replace("continue", "");
+                                procText = procText.Replace("continue;", "");
+                                procText = procText.Replace("return", "# return");
+                                procText = procText.Replace("return;", "# return");
 
                                 //### End Try
 
-                                if (myString919.Contains("begin try") && myString919.Contains("end catch"))
+                                if (procText.Contains("begin try") && procText.Contains("end catch"))
                                 {
 
-                                    int firstOccur = myString919.LastIndexOf("begin try");
-                                    int secondOccur = myString919.IndexOf("end catch");
+                                    int tryIndex = procText.LastIndexOf("begin try");
+                                    int catchIndex = procText.IndexOf("end catch");
                                     try
                                     {
-                                        myString919 = myString919.Remove(firstOccur, secondOccur - firstOccur);
+                                        procText = procText.Remove(tryIndex, catchIndex - tryIndex);
                                     }
                                     catch (Exception ex)
                                     {
-                                        conversion_error(ssx23, ex);
+                                        conversion_error(procName, ex);
                                         continue;
                                     }
-                                    myString919 = myString919.Replace("end catch", string.Empty);
+                                    procText = procText.Replace("end catch", string.Empty);
                                 }
 
 
                                 // check for @@error atttribute
 
 
-                                if (myString919.Contains("@@error") || myString919.Contains("rowcount"))
+                                if (procText.Contains("@@error") || procText.Contains("rowcount"))
                                 {
                                     continue;
                                 }
@@ -2293,73 +2293,73 @@ namespace MsSqlToMySql
 
 
 
-                                if (myString919.Contains("transaction") == true)
+                                if (procText.Contains("transaction") == true)
                                 {
                                    
 
-                                    myString919 = myString919.Replace("print", " select");
+                                    procText = procText.Replace("print", " select");
 
-                                    System.IO.StringReader readertrans = new System.IO.StringReader(myString919);
-                                    int counttrans = 0;
-                                    string rescounttemp = "";
-                                    string linetrans;
+                                    System.IO.StringReader reader = new System.IO.StringReader(procText);
+                                    int beginCount = 0;
+                                    string transactionText = "";
+                                    string line;
 
-                                    while ((linetrans = readertrans.ReadLine()) != null)
+                                    while ((line = reader.ReadLine()) != null)
                                     {
-                                        int countinsi = 0;
-                                        foreach (char v4 in linetrans)
+                                        int count = 0;
+                                        foreach (char c in line)
                                         {
-                                            if (!Char.IsWhiteSpace(v4))
+                                            if (!Char.IsWhiteSpace(c))
                                             {
-                                                countinsi++;
+                                                count++;
                                             }
                                         }
 
-                                        if (linetrans.Contains("create") == false && countinsi != 0)
+                                        if (line.Contains("create") == false && count != 0)
                                         {
-                                            if (linetrans.Contains("begin") == false)
+                                            if (line.Contains("begin") == false)
                                             {
-                                                while ((linetrans = readertrans.ReadLine()) != null)
+                                                while ((line = reader.ReadLine()) != null)
                                                 {
-                                                    int counti = 0;
-                                                    foreach (char space in linetrans)
+                                                    int count1 = 0;
+                                                    foreach (char c in line)
                                                     {
-                                                        if (!Char.IsWhiteSpace(space))
+                                                        if (!Char.IsWhiteSpace(c))
                                                         {
-                                                            counti++;
+                                                            count1++;
                                                         }
 
 
                                                     }
-                                                    if (counti != 0)
+                                                    if (count1 != 0)
                                                     {
 
-                                                        if (counttrans == 0 && linetrans.Contains("begin") == true)
+                                                        if (beginCount == 0 && line.Contains("begin") == true)
                                                         {
-                                                            counttrans = counttrans + 1;
+                                                            beginCount = beginCount + 1;
                                                         }
 
-                                                        else if (linetrans.Contains("begin transaction") || linetrans.Contains("begin tran"))
+                                                        else if (line.Contains("begin transaction") || line.Contains("begin tran"))
                                                         {
-                                                            linetrans = linetrans.Remove(0);
-                                                            linetrans = linetrans + "start transaction;";
+                                                            line = line.Remove(0);
+                                                            line = line + "start transaction;";
                                                         }
-                                                        else if (linetrans.Contains("inserted") || linetrans.Contains("deleted"))
+                                                        else if (line.Contains("inserted") || line.Contains("deleted"))
                                                         {
 
-                                                            linetrans = "#" + linetrans;
+                                                            line = "#" + line;
                                                         }
-                                                        else if (linetrans.Contains("commit transaction") || linetrans.Contains("commit tran") || linetrans.Contains("commit"))
+                                                        else if (line.Contains("commit transaction") || line.Contains("commit tran") || line.Contains("commit"))
                                                         {
-                                                            linetrans = linetrans.Remove(0);
-                                                            linetrans = linetrans + "commit;";
+                                                            line = line.Remove(0);
+                                                            line = line + "commit;";
                                                         }
-                                                        else if (linetrans.Contains("rollback"))
+                                                        else if (line.Contains("rollback"))
                                                         {
-                                                            linetrans = linetrans.Remove(0);
-                                                            linetrans = linetrans + "rollback;";
+                                                            line = line.Remove(0);
+                                                            line = line + "rollback;";
                                                         }
-                                                        rescounttemp = rescounttemp + linetrans + Environment.NewLine;
+                                                        transactionText = transactionText + line + Environment.NewLine;
 
                                                     }
                                                 }
@@ -2369,54 +2369,54 @@ namespace MsSqlToMySql
 
 
                                         }
-                                    rescounttemp = rescounttemp + linetrans + Environment.NewLine;
+                                    transactionText = transactionText + line + Environment.NewLine;
 
                                 }
 
 
-                                    rescounttemp = rescounttemp + "" + Environment.NewLine;
+                                    transactionText = transactionText + "" + Environment.NewLine;
 
 
-                                    myString919 = rescounttemp;
+                                    procText = transactionText;
 
                                 }//transaction end
-                                myString919 = myString919.Replace("small money", "decimal(10,4)");
-                                myString919 = myString919.Replace("uniqueidentifier", "binary(16)");
+                                procText = procText.Replace("small money", "decimal(10,4)");
+                                procText = procText.Replace("uniqueidentifier", "binary(16)");
 
-                                myString919 = myString919.Replace("sysname", "char(256)");
-                                myString919 = myString919.Replace("money", "decimal(19,4)");
-
-
-                                myString919 = myString919.Replace("smalldatetime", "datetime");
+                                procText = procText.Replace("sysname", "char(256)");
+                                procText = procText.Replace("money", "decimal(19,4)");
 
 
-
-                                myString919 = Regex.Replace(myString919, @"\binput\b", "");
-
-
-                                myString919 = Regex.Replace(myString919, @"\boutput\b", "");
-                                myString919 = Regex.Replace(myString919, @"\bout\b", "");
+                                procText = procText.Replace("smalldatetime", "datetime");
 
 
 
-                                System.IO.StringReader reader = new System.IO.StringReader(myString919);
-                                string result = "";
-                                string line;
+                                procText = Regex.Replace(procText, @"\binput\b", "");
 
-                                while ((line = reader.ReadLine()) != null)
+
+                                procText = Regex.Replace(procText, @"\boutput\b", "");
+                                procText = Regex.Replace(procText, @"\bout\b", "");
+
+
+
+                                System.IO.StringReader conditionReader = new System.IO.StringReader(procText);
+                                string condition_result = "";
+                                string conditionLine;
+
+                                while ((conditionLine = conditionReader.ReadLine()) != null)
                                 {
-                                    result = result + line + Environment.NewLine;
+                                    condition_result = condition_result + conditionLine + Environment.NewLine;
 
                                 }
 
-                                if (result.Contains("cursor") == true)
+                                if (condition_result.Contains("cursor") == true)
                                 {
-                                    result = result.Replace("next from", " ");
+                                    condition_result = condition_result.Replace("next from", " ");
                                 }
-                                myString919 = result;
+                                procText = condition_result;
 
 
-                                myString919 = myString919.Replace("print", "select ");
+                                procText = procText.Replace("print", "select ");
 
 
 
@@ -2428,98 +2428,98 @@ namespace MsSqlToMySql
 
 
 
-                                Stack sresult112 = new Stack();
+                                Stack sStack = new Stack();
 
 
-                                System.IO.StringReader readerv2 = new System.IO.StringReader(myString919);
-                                string resultresultvar2 = "";
-                                string liner2;
-                                string montemp = "";
-                                while ((liner2 = readerv2.ReadLine()) != null)
+                                System.IO.StringReader procReader = new System.IO.StringReader(procText);
+                                string convert = "";
+                                string procLine;
+                                string nextBlock = "";
+                                while ((procLine = procReader.ReadLine()) != null)
                                 {
-                                    int counti = 0;
-                                    foreach (char space in liner2)
+                                    int count = 0;
+                                    foreach (char c in procLine)
                                     {
-                                        if (!Char.IsWhiteSpace(space))
+                                        if (!Char.IsWhiteSpace(c))
                                         {
-                                            counti++;
+                                            count++;
                                         }
                                     }
 
                                     
-                                         if (liner2.Contains("create") == false && counti != 0)
+                                         if (procLine.Contains("create") == false && count != 0)
                                     {
 
                                         //checking if block
-                                        if (((liner2.Contains("if") == true) && (liner2.Contains("else") == false)) || montemp == "if")
+                                        if (((procLine.Contains("if") == true) && (procLine.Contains("else") == false)) || nextBlock == "if")
                                         {
-                                            resultresultvar2 = resultresultvar2 + liner2;
-                                            while ((liner2 = readerv2.ReadLine()) != null)
+                                            convert = convert + procLine;
+                                            while ((procLine = procReader.ReadLine()) != null)
                                             {
-                                                if (liner2.Contains("begin") == true)
+                                                if (procLine.Contains("begin") == true)
                                                 {
-                                                    liner2 = liner2.Replace("begin", "then");
+                                                    procLine = procLine.Replace("begin", "then");
                                                     string sn = "end if;";
-                                                    sresult112.Push(sn);
+                                                    sStack.Push(sn);
                                                 }
-                                                else if (liner2.Contains("end") == true)
+                                                else if (procLine.Contains("end") == true)
                                                 {
-                                                    liner2 = liner2.Replace("end", "");
+                                                    procLine = procLine.Replace("end", "");
 
                                                     break;
                                                 }
-                                                else if (liner2.Contains("else") == true || liner2.Contains("if") == true || liner2.Contains("elseif") == true)
+                                                else if (procLine.Contains("else") == true || procLine.Contains("if") == true || procLine.Contains("elseif") == true)
                                                 {
 
                                                     break;
                                                 }
-                                                else if ((liner2.Contains(";") == false))
+                                                else if ((procLine.Contains(";") == false))
                                                 {
-                                                    if (liner2.Contains("while") == true)
+                                                    if (procLine.Contains("while") == true)
                                                     {
                                                         break;
                                                     }
                                                 }
 
-                                                resultresultvar2 = resultresultvar2 + liner2 + Environment.NewLine;
+                                                convert = convert + procLine + Environment.NewLine;
                                             }
 
 
                                         }
-                                        else if (liner2.Contains("elseif") == true)
+                                        else if (procLine.Contains("elseif") == true)
                                         {
 
-                                            resultresultvar2 = resultresultvar2 + liner2;
-                                            while ((liner2 = readerv2.ReadLine()) != null)
+                                            convert = convert + procLine;
+                                            while ((procLine = procReader.ReadLine()) != null)
                                             {
-                                                int i2 = 0;
-                                                foreach (char space in liner2)
+                                                int count1 = 0;
+                                                foreach (char c in procLine)
                                                 {
-                                                    if (!Char.IsWhiteSpace(space))
+                                                    if (!Char.IsWhiteSpace(c))
                                                     {
-                                                        i2++;
+                                                        count1++;
                                                     }
                                                 }
 
-                                                if (i2 != 0 && liner2.Contains("begin") == true)
+                                                if (count1 != 0 && procLine.Contains("begin") == true)
                                                 {
 
-                                                    liner2 = liner2.Replace("begin", "then");
+                                                    procLine = procLine.Replace("begin", "then");
 
                                                 }
-                                                else if (i2 != 0 && liner2.Contains("end") == true)
+                                                else if (count1 != 0 && procLine.Contains("end") == true)
                                                 {
-                                                    liner2 = liner2.Replace("end", "");
+                                                    procLine = procLine.Replace("end", "");
                                                     break;
                                                 }
-                                                else if (i2 != 0 && ((liner2.Contains(";") == false)))
+                                                else if (count1 != 0 && ((procLine.Contains(";") == false)))
                                                 {
-                                                    if (liner2.Contains("if") == true)
+                                                    if (procLine.Contains("if") == true)
                                                     {
                                                         break;
                                                     }
                                                 }
-                                                resultresultvar2 = resultresultvar2 + liner2 + Environment.NewLine;
+                                                convert = convert + procLine + Environment.NewLine;
                                             }
 
 
@@ -2528,42 +2528,42 @@ namespace MsSqlToMySql
 
 
                                         //checking while block
-                                        if (liner2 != null && liner2.Contains("while") == true)
+                                        if (procLine != null && procLine.Contains("while") == true)
                                         {
-                                            resultresultvar2 = resultresultvar2 + liner2;
-                                            while ((liner2 = readerv2.ReadLine()) != null)
+                                            convert = convert + procLine;
+                                            while ((procLine = procReader.ReadLine()) != null)
                                             {
 
-                                                int i2 = 0;
-                                                foreach (char space in liner2)
+                                                int count1 = 0;
+                                                foreach (char c in procLine)
                                                 {
-                                                    if (!Char.IsWhiteSpace(space))
+                                                    if (!Char.IsWhiteSpace(c))
                                                     {
-                                                        i2++;
+                                                        count1++;
                                                     }
                                                 }
 
-                                                if (i2 != 0 && liner2.Contains("begin") == true)
+                                                if (count1 != 0 && procLine.Contains("begin") == true)
                                                 {
-                                                    liner2 = liner2.Replace("begin", "do");
+                                                    procLine = procLine.Replace("begin", "do");
                                                     string somecharacter = "end while;";
-                                                    sresult112.Push(somecharacter);
+                                                    sStack.Push(somecharacter);
                                                 }
-                                                if (i2 != 0 && liner2.Contains("end") == true)
+                                                if (count1 != 0 && procLine.Contains("end") == true)
                                                 {
-                                                    liner2 = liner2.Replace("end", "");
-                                                    liner2 = liner2 + sresult112.Pop();
+                                                    procLine = procLine.Replace("end", "");
+                                                    procLine = procLine + sStack.Pop();
                                                     break;
                                                 }
-                                                else if (i2 != 0 && liner2.Contains("if") == true)
+                                                else if (count1 != 0 && procLine.Contains("if") == true)
                                                 {
-                                                    montemp = "if";
-                                                    liner2 = liner2 + Environment.NewLine;
+                                                    nextBlock = "if";
+                                                    procLine = procLine + Environment.NewLine;
                                                     break;
                                                 }
-                                                if (i2 != 0)
+                                                if (count1 != 0)
                                                 {
-                                                    resultresultvar2 = resultresultvar2 + liner2 + Environment.NewLine;
+                                                    convert = convert + procLine + Environment.NewLine;
                                                 }
                                             }
                                             
@@ -2572,76 +2572,76 @@ namespace MsSqlToMySql
                                         }
                                         //checking else block
 
-                                        if (liner2 != null && ((liner2.Contains("else") == true)) && (liner2.Contains("if") == false))
+                                        if (procLine != null && ((procLine.Contains("else") == true)) && (procLine.Contains("if") == false))
                                         {
-                                            resultresultvar2 = resultresultvar2 + "else";
-                                            while ((liner2 = readerv2.ReadLine()) != null)
+                                            convert = convert + "else";
+                                            while ((procLine = procReader.ReadLine()) != null)
                                             {
-                                                int i2 = 0;
-                                                foreach (char space in liner2)
+                                                int count1 = 0;
+                                                foreach (char c in procLine)
                                                 {
-                                                    if (!Char.IsWhiteSpace(space))
+                                                    if (!Char.IsWhiteSpace(c))
                                                     {
-                                                        i2++;
+                                                        count1++;
                                                     }
                                                 }
 
-                                                if (i2 != 0 && liner2.Contains("begin") == true)
+                                                if (count1 != 0 && procLine.Contains("begin") == true)
                                                 {
-                                                    liner2 = liner2.Replace("begin", "");
+                                                    procLine = procLine.Replace("begin", "");
 
                                                 }
-                                                else if (i2 != 0 && liner2.Contains("end") == true)
+                                                else if (count1 != 0 && procLine.Contains("end") == true)
                                                 {
-                                                    liner2 = liner2.Replace("end", "");
-                                                    liner2 = liner2 + sresult112.Pop();
+                                                    procLine = procLine.Replace("end", "");
+                                                    procLine = procLine + sStack.Pop();
                                                     break;
                                                 }
-                                                else if (i2 != 0 && liner2.Contains("if") == true)
+                                                else if (count1 != 0 && procLine.Contains("if") == true)
                                                 {
                                                     break;
                                                 }
-                                                resultresultvar2 = resultresultvar2 + liner2 + Environment.NewLine;
+                                                convert = convert + procLine + Environment.NewLine;
                                             }
 
 
                                         }
 
                                     }
-                                        resultresultvar2 = resultresultvar2 + liner2 + Environment.NewLine;
+                                        convert = convert + procLine + Environment.NewLine;
                                 }
 
-                                int lengthprint = resultresultvar2.IndexOf("begin");
-                                string res = resultresultvar2;
-                                res = res.Remove(0, lengthprint);
+                                int bodyIndex = convert.IndexOf("begin");
+                                string procBody = convert;
+                                procBody = procBody.Remove(0, bodyIndex);
 
-                                if (res.Contains("return") == true)
+                                if (procBody.Contains("return") == true)
                                 {
-                                    res = res.Replace("return", "# return");
+                                    procBody = procBody.Replace("return", "# return");
                                 }
-                                if (res.Contains("return;") == true)
+                                if (procBody.Contains("return;") == true)
                                 {
-                                    res = res.Replace("return;", "# return;");
+                                    procBody = procBody.Replace("return;", "# return;");
 
                                 }
-                                resultresultvar2 = resultresultvar2.Remove(lengthprint);
-                                if (resultresultvar2.Contains("as;") == true)
+                                convert = convert.Remove(bodyIndex);
+                                if (convert.Contains("as;") == true)
                                 {
-                                    resultresultvar2 = resultresultvar2.Replace("as;", "");
+                                    convert = convert.Replace("as;", "");
 
                                 }
                                 else
                                 {
-                                    resultresultvar2 = resultresultvar2.Replace("as", "");
+                                    convert = convert.Replace("as", "");
                                 }
-                                resultresultvar2 = resultresultvar2.Replace(";", "");
+                                convert = convert.Replace(";", "");
 
 
-                                resultresultvar2 = resultresultvar2 + Environment.NewLine + res;
+                                convert = convert + Environment.NewLine + procBody;
 
 
 
-                                readerv2.ReadToEnd();
+                                procReader.ReadToEnd();
 
                                 if (ms.State == ConnectionState.Open)
                                     ms.Close();
@@ -2649,23 +2649,23 @@ namespace MsSqlToMySql
                                 try
                                 {
 
-                                    string mys1 = " server='" + host + "'; database='" + destdb_name.Text.TrimEnd() + "';Port='" + connection_check.mysqlport + "'; uid='" + user +"'; pwd='" + pwd + "';";
-                                    MySqlConnection myConn = new MySqlConnection(mys1);
-                                    myConn.Open();
-                                    MySqlCommand cmdtrigger = new MySqlCommand();
-                                    cmdtrigger.Connection = myConn;
-                                    cmdtrigger.CommandText = resultresultvar2;
-                                    cmdtrigger.ExecuteNonQuery();
-                                    myConn.Close();
+                                    string connstr = " server='" + host + "'; database='" + destdb_name.Text.TrimEnd() + "';Port='" + connection_check.mysqlport + "'; uid='" + user +"'; pwd='" + pwd + "';";
+                                    MySqlConnection procConn = new MySqlConnection(connstr);
+                                    procConn.Open();
+                                    MySqlCommand createProcCmd = new MySqlCommand();
+                                    createProcCmd.Connection = procConn;
+                                    createProcCmd.CommandText = convert;
+                                    createProcCmd.ExecuteNonQuery();
+                                    procConn.Close();
 
                                 }
                                 catch (MySql.Data.MySqlClient.MySqlException ex)
                                 {
-                                    conversion_error(ssx23, ex);
+                                    conversion_error(procName, ex);
                                 }
 
 
-                                resultresultvar2 = "";
+                                convert = "";
                        
 
 
@@ -2673,7 +2673,7 @@ namespace MsSqlToMySql
                                 }
                                 catch (Exception ex)
                                 {
-                                    conversion_error(proced[pr].ToString(), ex);
+                                    conversion_error(procedures[procIndex].ToString(), ex);
                                 }
                             }
 
@@ -2841,9 +2841,9 @@ namespace MsSqlToMySql
                         }
                         else if (table_list[xtable].Contains(".") == true)
                         {
-                            string stemp = table_list[xtable].Remove((dotindex + 1));
-                            string stemp1 = table_list[xtable].Remove(0, (dotindex + 1));
-                            table_list[xtable] = stemp + "[" + stemp1 + "]";
+                            string schemaPart = table_list[xtable].Remove((dotindex + 1));
+                            string tablePart = table_list[xtable].Remove(0, (dotindex + 1));
+                            table_list[xtable] = schemaPart + "[" + tablePart + "]";
                         
                         }
                         else
@@ -2851,16 +2851,16 @@ namespace MsSqlToMySql
                             table_list[xtable] = "[" + table_list[xtable] + "]";
 
                         }
-                        SqlCommand cmdn = new SqlCommand("select * from " + table_list[xtable].ToString(), ms);
-                        SqlDataAdapter da = new SqlDataAdapter(cmdn);
+                        SqlCommand schemaCmd = new SqlCommand("select * from " + table_list[xtable].ToString(), ms);
+                        SqlDataAdapter schemaAdapter = new SqlDataAdapter(schemaCmd);
                         DataTable dt = new DataTable();
-                        DataSet sst = new DataSet();
-                        sst.EnforceConstraints =true         ;
+                        DataSet schemaSet = new DataSet();
+                        schemaSet.EnforceConstraints =true         ;
 
                         try
                         {
-                            da.FillSchema(sst, SchemaType.Mapped);
-                            dt = sst.Tables[0];
+                            schemaAdapter.FillSchema(schemaSet, SchemaType.Mapped);
+                            dt = schemaSet.Tables[0];
                         }
                         catch (Exception ex)
                         {
@@ -2886,24 +2886,24 @@ namespace MsSqlToMySql
                         {
                             schematable = schematable.Remove(63).ToString();
                         }
-                        string fin1 = "";
+                        string createQuery = "";
 
                         if (radioButton1.Checked == true)
                         {
-                            fin1 = "Create Table  `" + schematable.TrimEnd() + "` (";
+                            createQuery = "Create Table  `" + schematable.TrimEnd() + "` (";
                         }
                         else
                         {
-                            int schematableindex = schematable.IndexOf(".");
-                            if (schematableindex == -1)
+                            int schemaDot = schematable.IndexOf(".");
+                            if (schemaDot == -1)
                             {
 
-                                fin1 = "Create Table  `" + schematable.TrimEnd() + "` (";
+                                createQuery = "Create Table  `" + schematable.TrimEnd() + "` (";
                             }
                             else
                             {
-                                schematable = schematable.Remove(0, schematableindex + 1);
-                                fin1 = "Create Table  `" + schematable.TrimEnd() + "` (";
+                                schematable = schematable.Remove(0, schemaDot + 1);
+                                createQuery = "Create Table  `" + schematable.TrimEnd() + "` (";
 
                             }
 
@@ -2911,8 +2911,8 @@ namespace MsSqlToMySql
 
                        
 
-                        ArrayList dp = new ArrayList();
-                        ArrayList dp2 = new ArrayList();
+                        ArrayList dataTypes = new ArrayList();
+                        ArrayList lengths = new ArrayList();
 
                         string table = table_list[xtable].Replace("[", " ").Replace("]", " ");
                         table = table.Trim();
@@ -2927,226 +2927,226 @@ namespace MsSqlToMySql
                             table = table.Remove(0, index + 1);
                         }
                         table = table.Trim();
-                        SqlCommand cmd = new SqlCommand("select data_type,character_maximum_length  from information_schema.columns where  table_name = @tableName  ;");
-                        cmd.Parameters.AddWithValue("@tableName", table);
-                        cmd.Connection = ms;
+                        SqlCommand columnCmd = new SqlCommand("select data_type,character_maximum_length  from information_schema.columns where  table_name = @tableName  ;");
+                        columnCmd.Parameters.AddWithValue("@tableName", table);
+                        columnCmd.Connection = ms;
 
                         ms.Open();
-                        SqlDataReader dr1 = cmd.ExecuteReader();
-                        while (dr1.Read())
+                        SqlDataReader columnReader = columnCmd.ExecuteReader();
+                        while (columnReader.Read())
                         {
 
-                            dp.Add(dr1[0].ToString());
-                            dp2.Add(dr1[1].ToString());
+                            dataTypes.Add(columnReader[0].ToString());
+                            lengths.Add(columnReader[1].ToString());
 
 
 
                         }
 
-                        while (dp.Contains("tinyint"))
+                        while (dataTypes.Contains("tinyint"))
                         {
-                            int i = dp.IndexOf("tinyint");
-                            dp.RemoveAt(i);
-                            dp.Insert(i, "int");
+                            int i = dataTypes.IndexOf("tinyint");
+                            dataTypes.RemoveAt(i);
+                            dataTypes.Insert(i, "int");
                         }
-                        while (dp.Contains("geography"))
+                        while (dataTypes.Contains("geography"))
                         {
-                            int i = dp.IndexOf("geography");
-                            dp.RemoveAt(i);
-                            dp.Insert(i, "blob");
+                            int i = dataTypes.IndexOf("geography");
+                            dataTypes.RemoveAt(i);
+                            dataTypes.Insert(i, "blob");
                         }
-                        while (dp.Contains("bit"))
+                        while (dataTypes.Contains("bit"))
                         {
-                            int i = dp.IndexOf("bit");
-                            dp.RemoveAt(i);
-                            dp.Insert(i, "tinyint");
+                            int i = dataTypes.IndexOf("bit");
+                            dataTypes.RemoveAt(i);
+                            dataTypes.Insert(i, "tinyint");
                         }
-                        while (dp.Contains("sysname"))
+                        while (dataTypes.Contains("sysname"))
                         {
-                            int i = dp.IndexOf("sysname");
-                            dp.RemoveAt(i);
-                            dp.Insert(i, "varchar(160)");
+                            int i = dataTypes.IndexOf("sysname");
+                            dataTypes.RemoveAt(i);
+                            dataTypes.Insert(i, "varchar(160)");
                         }
-                        while (dp.Contains("numeric"))
+                        while (dataTypes.Contains("numeric"))
                         {
-                            int i = dp.IndexOf("numeric");
-                            dp.RemoveAt(i);
-                            dp.Insert(i, "double");
+                            int i = dataTypes.IndexOf("numeric");
+                            dataTypes.RemoveAt(i);
+                            dataTypes.Insert(i, "double");
                         }
-                        while (dp.Contains("image"))
+                        while (dataTypes.Contains("image"))
                         {
-                            int i = dp.IndexOf("image");
-                            dp.RemoveAt(i);
-                            dp.Insert(i, "longblob");
+                            int i = dataTypes.IndexOf("image");
+                            dataTypes.RemoveAt(i);
+                            dataTypes.Insert(i, "longblob");
                         }
 
-                        while (dp.Contains("binary"))
+                        while (dataTypes.Contains("binary"))
                         {
-                            int i = dp.IndexOf("binary");
-                            dp.RemoveAt(i);
-                            dp.Insert(i, "blob");
+                            int i = dataTypes.IndexOf("binary");
+                            dataTypes.RemoveAt(i);
+                            dataTypes.Insert(i, "blob");
 
                         }
-                        while (dp.Contains("ntext"))
+                        while (dataTypes.Contains("ntext"))
                         {
-                            int i = dp.IndexOf("ntext");
-                            dp.RemoveAt(i);
-                            dp.Insert(i, "text");
+                            int i = dataTypes.IndexOf("ntext");
+                            dataTypes.RemoveAt(i);
+                            dataTypes.Insert(i, "text");
                         }
-                        while (dp.Contains("smalldecimal"))
+                        while (dataTypes.Contains("smalldecimal"))
                         {
-                            int i = dp.IndexOf("smalldecimal");
-                            dp.RemoveAt(i);
-                            dp.Insert(i, "float");
+                            int i = dataTypes.IndexOf("smalldecimal");
+                            dataTypes.RemoveAt(i);
+                            dataTypes.Insert(i, "float");
                         }
-                        while (dp.Contains("xml"))
+                        while (dataTypes.Contains("xml"))
                         {
-                            int i = dp.IndexOf("xml");
-                            dp.RemoveAt(i);
-                            dp.Insert(i, "longtext");
+                            int i = dataTypes.IndexOf("xml");
+                            dataTypes.RemoveAt(i);
+                            dataTypes.Insert(i, "longtext");
                         }
-                        while (dp.Contains("sql_variant"))
+                        while (dataTypes.Contains("sql_variant"))
                         {
-                            int i = dp.IndexOf("sql_variant");
-                            dp.RemoveAt(i);
-                            dp.Insert(i, "blob");
+                            int i = dataTypes.IndexOf("sql_variant");
+                            dataTypes.RemoveAt(i);
+                            dataTypes.Insert(i, "blob");
                         }
-                        while (dp.Contains("smallmoney"))
+                        while (dataTypes.Contains("smallmoney"))
                         {
-                            int i = dp.IndexOf("smallmoney");
-                            dp.RemoveAt(i);
-                            dp.Insert(i, "double");
+                            int i = dataTypes.IndexOf("smallmoney");
+                            dataTypes.RemoveAt(i);
+                            dataTypes.Insert(i, "double");
                         }
-                        while (dp.Contains("money"))
+                        while (dataTypes.Contains("money"))
                         {
-                            int i = dp.IndexOf("money");
-                            dp.RemoveAt(i);
-                            dp.Insert(i, "double");
+                            int i = dataTypes.IndexOf("money");
+                            dataTypes.RemoveAt(i);
+                            dataTypes.Insert(i, "double");
                         }
-                        while (dp.Contains("timestamp"))
+                        while (dataTypes.Contains("timestamp"))
                         {
-                            int i = dp.IndexOf("timestamp");
-                            dp.RemoveAt(i);
-                            dp.Insert(i, "blob");
+                            int i = dataTypes.IndexOf("timestamp");
+                            dataTypes.RemoveAt(i);
+                            dataTypes.Insert(i, "blob");
                         }
-                        while (dp.Contains("hierarchyid"))
+                        while (dataTypes.Contains("hierarchyid"))
                         {
-                            int i = dp.IndexOf("hierarchyid");
-                            dp.RemoveAt(i);
-                            dp.Insert(i, "varchar(255)");
+                            int i = dataTypes.IndexOf("hierarchyid");
+                            dataTypes.RemoveAt(i);
+                            dataTypes.Insert(i, "varchar(255)");
                         }
-                        while (dp.Contains("numeric"))
+                        while (dataTypes.Contains("numeric"))
                         {
-                            int i = dp.IndexOf("numeric");
-                            dp.RemoveAt(i);
-                            dp.Insert(i, "float");
+                            int i = dataTypes.IndexOf("numeric");
+                            dataTypes.RemoveAt(i);
+                            dataTypes.Insert(i, "float");
 
                         }
-                        while (dp.Contains("decimal"))
+                        while (dataTypes.Contains("decimal"))
                         {
-                            int i = dp.IndexOf("decimal");
-                            dp.RemoveAt(i);
-                            dp.Insert(i, "float");
+                            int i = dataTypes.IndexOf("decimal");
+                            dataTypes.RemoveAt(i);
+                            dataTypes.Insert(i, "float");
                         }
-                        while (dp.Contains("datetime2"))
+                        while (dataTypes.Contains("datetime2"))
                         {
-                            int i = dp.IndexOf("datetime2");
-                            dp.RemoveAt(i);
-                            dp.Insert(i, "datetime");
+                            int i = dataTypes.IndexOf("datetime2");
+                            dataTypes.RemoveAt(i);
+                            dataTypes.Insert(i, "datetime");
 
                         }
-                        while (dp.Contains("smalldatetime"))
+                        while (dataTypes.Contains("smalldatetime"))
                         {
-                            int i = dp.IndexOf("smalldatetime");
-                            dp.RemoveAt(i);
-                            dp.Insert(i, "datetime");
+                            int i = dataTypes.IndexOf("smalldatetime");
+                            dataTypes.RemoveAt(i);
+                            dataTypes.Insert(i, "datetime");
 
                         }
-                        while (dp.Contains("datetimeoffset"))
+                        while (dataTypes.Contains("datetimeoffset"))
                         {
-                            int i = dp.IndexOf("datetimeoffset");
-                            dp.RemoveAt(i);
-                            dp.Insert(i, "datetime");
+                            int i = dataTypes.IndexOf("datetimeoffset");
+                            dataTypes.RemoveAt(i);
+                            dataTypes.Insert(i, "datetime");
                         }
 
                         if (ms.State == ConnectionState.Open)
                             ms.Close();
 
-                        int k = dp.Count;
-                        int j = 0;
-                        int ft = 0;
+                        int columnCount = dataTypes.Count;
+                        int columnIndex = 0;
+                        int size = 0;
                         int conv = 0;
-                        string ft2 = "";
+                        string lengthText = "";
 
                         foreach (System.Data.DataColumn dc in dt.Columns)
                         {
-                            while (j < k)
+                            while (columnIndex < columnCount)
                             {
                                 try
                                 {
-                                    ft2 = dp2[j].ToString();
-                                    if (ft2 != "")
+                                    lengthText = lengths[columnIndex].ToString();
+                                    if (lengthText != "")
                                     {
-                                        ft = Convert.ToInt32(ft2);
+                                        size = Convert.ToInt32(lengthText);
                                     }
 
-                                    if ((dp[j].ToString().ToLower() == "varchar" && ft >= 256) || (dp[j].ToString().ToLower() == "nvarchar" && ft >= 256) || (dp[j].ToString().ToLower() == "char" && ft >= 256) | (dp[j].ToString().ToLower() == "nchar" && ft >= 256))
+                                    if ((dataTypes[columnIndex].ToString().ToLower() == "varchar" && size >= 256) || (dataTypes[columnIndex].ToString().ToLower() == "nvarchar" && size >= 256) || (dataTypes[columnIndex].ToString().ToLower() == "char" && size >= 256) | (dataTypes[columnIndex].ToString().ToLower() == "nchar" && size >= 256))
                                     {
                                         if (connection_check.message_value == 4)
                                         {
                                             if (connection_check.constraint_value == 1)
                                             {
 
-                                                if (dp[j].ToString().ToLower() == "char" && ft >= 256)
+                                                if (dataTypes[columnIndex].ToString().ToLower() == "char" && size >= 256)
                                                 {
-                                                    string t = dp[j].ToString().ToLower();
-                                                    t = t.Replace("char", "text");
-                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
+                                                    string columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                    columnType = columnType.Replace("char", "text");
+                                                    createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
                                                     conv = 1;
 
 
                                                 }
-                                                else if (dp[j].ToString().ToLower() == "nchar" && ft >= 256)
+                                                else if (dataTypes[columnIndex].ToString().ToLower() == "nchar" && size >= 256)
                                                 {
-                                                    string t = dp[j].ToString().ToLower();
-                                                    t = t.Replace("nchar", "text");
-                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
+                                                    string columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                    columnType = columnType.Replace("nchar", "text");
+                                                    createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
                                                     conv = 1;
                                                 }
                                                 else
                                                 {
-                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + dp[j] + "(" + dp2[j] + ") ";
+                                                    createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + dataTypes[columnIndex] + "(" + lengths[columnIndex] + ") ";
                                                     conv = 1;
 
                                                 }
                                             }
                                             if (connection_check.constraint_value == 2)
                                             {
-                                                ft = 255;
-                                                fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + dp[j] + "(" + ft + ") ";
+                                                size = 255;
+                                                createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + dataTypes[columnIndex] + "(" + size + ") ";
                                             }
                                             if (connection_check.constraint_value == 3)
                                             {
-                                                if (dp[j].ToString().ToLower() == "char")
+                                                if (dataTypes[columnIndex].ToString().ToLower() == "char")
                                                 {
-                                                    string t = dp[j].ToString().ToLower();
-                                                    t = t.Replace("char", "text");
-                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
+                                                    string columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                    columnType = columnType.Replace("char", "text");
+                                                    createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
                                                     conv = 1;
 
                                                 }
-                                                else if (dp[j].ToString().ToLower() == "nchar" && ft >= 256)
+                                                else if (dataTypes[columnIndex].ToString().ToLower() == "nchar" && size >= 256)
                                                 {
-                                                    string t = dp[j].ToString().ToLower();
-                                                    t = t.Replace("nchar", "text");
-                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
+                                                    string columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                    columnType = columnType.Replace("nchar", "text");
+                                                    createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
                                                     conv = 1;
                                                 }
                                                 else
                                                 {
-                                                    string t = dp[j].ToString().ToLower();
-                                                    t = t.Replace("varchar", "text");
-                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
+                                                    string columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                    columnType = columnType.Replace("varchar", "text");
+                                                    createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
                                                     conv = 1;
 
                                                 }
@@ -3160,56 +3160,56 @@ namespace MsSqlToMySql
                                             if (connection_check.constraint_value == 1)
                                             {
 
-                                                if (dp[j].ToString().ToLower() == "char" && ft >= 256)
+                                                if (dataTypes[columnIndex].ToString().ToLower() == "char" && size >= 256)
                                                 {
-                                                    string t = dp[j].ToString().ToLower();
-                                                    t = t.Replace("char", "text");
-                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
+                                                    string columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                    columnType = columnType.Replace("char", "text");
+                                                    createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
                                                     conv = 1;
 
 
                                                 }
-                                                else if (dp[j].ToString().ToLower() == "nchar" && ft >= 256)
+                                                else if (dataTypes[columnIndex].ToString().ToLower() == "nchar" && size >= 256)
                                                 {
-                                                    string t = dp[j].ToString().ToLower();
-                                                    t = t.Replace("nchar", "text");
-                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
+                                                    string columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                    columnType = columnType.Replace("nchar", "text");
+                                                    createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
                                                     conv = 1;
                                                 }
                                                 else
                                                 {
-                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + dp[j] + "(" + dp2[j] + ") ";
+                                                    createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + dataTypes[columnIndex] + "(" + lengths[columnIndex] + ") ";
                                                     conv = 1;
 
                                                 }
                                             }
                                             if (connection_check.constraint_value == 2)
                                             {
-                                                ft = 255;
-                                                fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + dp[j] + "(" + ft + ") ";
+                                                size = 255;
+                                                createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + dataTypes[columnIndex] + "(" + size + ") ";
                                             }
                                             if (connection_check.constraint_value == 3)
                                             {
-                                                if (dp[j].ToString().ToLower() == "char")
+                                                if (dataTypes[columnIndex].ToString().ToLower() == "char")
                                                 {
-                                                    string t = dp[j].ToString().ToLower();
-                                                    t = t.Replace("char", "text");
-                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
+                                                    string columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                    columnType = columnType.Replace("char", "text");
+                                                    createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
                                                     conv = 1;
 
                                                 }
-                                                else if (dp[j].ToString().ToLower() == "nchar" && ft >= 256)
+                                                else if (dataTypes[columnIndex].ToString().ToLower() == "nchar" && size >= 256)
                                                 {
-                                                    string t = dp[j].ToString().ToLower();
-                                                    t = t.Replace("nchar", "text");
-                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
+                                                    string columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                    columnType = columnType.Replace("nchar", "text");
+                                                    createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
                                                     conv = 1;
                                                 }
                                                 else
                                                 {
-                                                    string t = dp[j].ToString().ToLower();
-                                                    t = t.Replace("varchar", "text");
-                                                    fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + t + "(" + dp2[j] + ") ";
+                                                    string columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                    columnType = columnType.Replace("varchar", "text");
+                                                    createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
                                                     conv = 1;
 
                                                 }
@@ -3220,7 +3220,7 @@ namespace MsSqlToMySql
                                     }
                                     else
                                     {
-                                        fin1 = fin1 + " `" + dc.ColumnName.ToLower().Trim() + "` " + dp[j] + "(" + dp2[j] + ") ";
+                                        createQuery = createQuery + " `" + dc.ColumnName.ToLower().Trim() + "` " + dataTypes[columnIndex] + "(" + lengths[columnIndex] + ") ";
                                     }
 
                                 }
@@ -3232,18 +3232,18 @@ namespace MsSqlToMySql
 
                                 if (dc.AllowDBNull == false)
                                 {
-                                    fin1 = fin1 + " Not Null,";
+                                    createQuery = createQuery + " Not Null,";
 
                                 }
                                 else if (dc.AllowDBNull == true)
                                 {
-                                    fin1 = fin1 + "Null,";
+                                    createQuery = createQuery + "Null,";
                                 }
                                 else
                                 {
-                                    fin1 = fin1 + " ,";
+                                    createQuery = createQuery + " ,";
                                 }
-                                j = j + 1;
+                                columnIndex = columnIndex + 1;
 
                                 break;
                             }
@@ -3251,30 +3251,30 @@ namespace MsSqlToMySql
 
                         }
 
-                        if (fin1.Contains("(2147483647)"))
+                        if (createQuery.Contains("(2147483647)"))
                         {
-                            fin1 = fin1.Replace("(2147483647)", "");
+                            createQuery = createQuery.Replace("(2147483647)", "");
                         }
-                        if (fin1.Contains("()"))
+                        if (createQuery.Contains("()"))
                         {
-                            fin1 = fin1.Replace("()", "");
+                            createQuery = createQuery.Replace("()", "");
                         }
-                        if (fin1.Contains("1073741823"))
+                        if (createQuery.Contains("1073741823"))
                         {
-                            fin1 = fin1.Replace("1073741823", "");
-                        }
-
-                        if (fin1.Contains("-1"))
-                        {
-                            fin1 = fin1.Replace("-1", "3999");
-                        }
-                        if (fin1.Contains("892"))
-                        {
-                            fin1 = fin1.Replace("892", "");
+                            createQuery = createQuery.Replace("1073741823", "");
                         }
 
-                        dp.Clear();
-                        fin1 = fin1.TrimEnd(',', '\n') ?? "";
+                        if (createQuery.Contains("-1"))
+                        {
+                            createQuery = createQuery.Replace("-1", "3999");
+                        }
+                        if (createQuery.Contains("892"))
+                        {
+                            createQuery = createQuery.Replace("892", "");
+                        }
+
+                        dataTypes.Clear();
+                        createQuery = createQuery.TrimEnd(',', '\n') ?? "";
 
                         if (ms.State == ConnectionState.Open)
                             ms.Close();
@@ -3289,205 +3289,205 @@ namespace MsSqlToMySql
                             if (dt.PrimaryKey.Length > 0)
                             
                             {
-                                SqlCommand smd = new SqlCommand(" EXEC sys.sp_helpindex @objname = @objectName ", ms);
-                                smd.Parameters.AddWithValue("@objectName", table_list[xtable]);
+                                SqlCommand primaryKeyCmd = new SqlCommand(" EXEC sys.sp_helpindex @objname = @objectName ", ms);
+                                primaryKeyCmd.Parameters.AddWithValue("@objectName", table_list[xtable]);
 
-                                SqlDataReader dr123 = smd.ExecuteReader();
+                                SqlDataReader primaryKeyReader = primaryKeyCmd.ExecuteReader();
 
-                                ArrayList temporary = new ArrayList();
-                                while (dr123.Read())
+                                ArrayList indexRow = new ArrayList();
+                                while (primaryKeyReader.Read())
                                 {
 
-                                    temporary.Add(dr123[0]);
-                                    temporary.Add(dr123[1]);
-                                    temporary.Add(dr123[2]);
-                                    string mystring1 = "";
-                                    mystring1 = temporary[2].ToString();
+                                    indexRow.Add(primaryKeyReader[0]);
+                                    indexRow.Add(primaryKeyReader[1]);
+                                    indexRow.Add(primaryKeyReader[2]);
+                                    string keyColumns = "";
+                                    keyColumns = indexRow[2].ToString();
                                     try
                                     {
                                         string[] delimiterChars = { "," };
 
-                                        string[] words = mystring1.Split(delimiterChars, System.StringSplitOptions.RemoveEmptyEntries);
+                                        string[] words = keyColumns.Split(delimiterChars, System.StringSplitOptions.RemoveEmptyEntries);
 
 
-                                        string myString12 = string.Empty;
+                                        string quotedColumns = string.Empty;
 
                                         for (int i = 0; i < words.Length; i++)
                                         {
 
-                                            myString12 = myString12 + " `" + words[i].Replace(",", string.Empty).TrimStart(new Char[] { }) + "`,";
+                                            quotedColumns = quotedColumns + " `" + words[i].Replace(",", string.Empty).TrimStart(new Char[] { }) + "`,";
 
                                         }
 
 
 
-                                        string sss4 = myString12;
+                                        string sss4 = quotedColumns;
                                         sss4 = sss4.TrimEnd(',');
 
 
-                                        temporary[2] = sss4;
+                                        indexRow[2] = sss4;
                                     }
                                     catch
                                     {
 
                                     }
 
-                                    if (temporary[1].ToString().ToLower().Contains("nonclustered") == true && temporary[1].ToString().ToLower().Contains("unique") == true && temporary[1].ToString().ToLower().Contains("primary key") == true)
+                                    if (indexRow[1].ToString().ToLower().Contains("nonclustered") == true && indexRow[1].ToString().ToLower().Contains("unique") == true && indexRow[1].ToString().ToLower().Contains("primary key") == true)
                                     {
-                                        fin1 = fin1 + " , Primary key (" + temporary[2] + ")";
+                                        createQuery = createQuery + " , Primary key (" + indexRow[2] + ")";
 
                                     }
-                                    else if (temporary[1].ToString().ToLower().Contains("clustered, unique, primary key located on primary".ToLower()) == true)
+                                    else if (indexRow[1].ToString().ToLower().Contains("clustered, unique, primary key located on primary".ToLower()) == true)
                                     {
 
 
-                                        fin1 = fin1 + " , Primary key (" + temporary[2] + ")";
+                                        createQuery = createQuery + " , Primary key (" + indexRow[2] + ")";
 
                                     }
 
-                                    temporary.Clear();
+                                    indexRow.Clear();
 
 
 
                                 }
                             }
                         }
-                        if (fin1.Contains("(-)" ))
+                        if (createQuery.Contains("(-)" ))
                         {
-                            fin1 = fin1.Replace("(-)", "");
+                            createQuery = createQuery.Replace("(-)", "");
                         }
 
-                        fin1 = fin1 + " ,";
+                        createQuery = createQuery + " ,";
 
                         if (ms.State == ConnectionState.Open)
                             ms.Close();
 
-                        fin1 = fin1.TrimEnd(',') + ")";
+                        createQuery = createQuery.TrimEnd(',') + ")";
 
 
 
-                        string qq1 = "";
-                        foreach (char ch in fin1)
+                        string lowered = "";
+                        foreach (char ch in createQuery)
 
                         {
-                            qq1 = qq1 + char.ToLower(ch);
+                            lowered = lowered + char.ToLower(ch);
 
                         }
-                        fin1 = qq1;
-                        if (fin1.Contains("()"))
+                        createQuery = lowered;
+                        if (createQuery.Contains("()"))
                         {
-                            fin1 = fin1.Replace("()", "");
+                            createQuery = createQuery.Replace("()", "");
                         }
-                        if (fin1.Contains("(0)"))
+                        if (createQuery.Contains("(0)"))
                         {
-                            fin1 = fin1.Replace("(0)", "");
+                            createQuery = createQuery.Replace("(0)", "");
                         }
-                        if (fin1.Contains("blob(3999)"))
+                        if (createQuery.Contains("blob(3999)"))
                         {
-                            fin1 = fin1.Replace("blob(3999)", "blob");
+                            createQuery = createQuery.Replace("blob(3999)", "blob");
                         }
 
-                        if (fin1.Contains("ntext"))
+                        if (createQuery.Contains("ntext"))
                         {
-                            fin1 = fin1.Replace("ntext", "text");
+                            createQuery = createQuery.Replace("ntext", "text");
                         }
-                        fin1 = fin1.Replace("uniqueidentifier", "varchar(64)");
-                        fin1 = fin1.Replace("varbinary(3999)", "longblob");
-                        fin1 = fin1.Replace("varbinary(-1)", "longblob");
-                        if (fin1.Contains("longtext(3999)"))
+                        createQuery = createQuery.Replace("uniqueidentifier", "varchar(64)");
+                        createQuery = createQuery.Replace("varbinary(3999)", "longblob");
+                        createQuery = createQuery.Replace("varbinary(-1)", "longblob");
+                        if (createQuery.Contains("longtext(3999)"))
                         {
-                            fin1 = fin1.Replace("longtext(3999)", "longtext");
+                            createQuery = createQuery.Replace("longtext(3999)", "longtext");
                         }
-                        int vs = 0;
-                        string vs7 = "";
-                        MySqlCommand mm = new MySqlCommand("Select Version();", my);
-                       MySqlDataReader dr = mm.ExecuteReader();
+                        int version = 0;
+                        string versionText = "";
+                        MySqlCommand versionCmd = new MySqlCommand("Select Version();", my);
+                       MySqlDataReader versionReader = versionCmd.ExecuteReader();
 
-                        if ((dr.Read() == true))
+                        if ((versionReader.Read() == true))
                         {
-                            vs7 = dr[0].ToString();
-                            vs7 = vs7.Remove(1);
+                            versionText = versionReader[0].ToString();
+                            versionText = versionText.Remove(1);
                         }
 
                         my.Close();
                         my.Open();
-                        vs = Convert.ToInt32(vs7);
+                        version = Convert.ToInt32(versionText);
 
-                        if (vs < 5)
+                        if (version < 5)
                         {
-                            if (fin1.Contains("geometry(3999)"))
+                            if (createQuery.Contains("geometry(3999)"))
                             {
-                                fin1 = fin1.Replace("geometry(3999)", "text");
+                                createQuery = createQuery.Replace("geometry(3999)", "text");
                             }
 
-                            if (fin1.Contains("nvarchar(3999)"))
+                            if (createQuery.Contains("nvarchar(3999)"))
                             {
-                                fin1 = fin1.Replace("nvarchar(3999)", "longtext");
+                                createQuery = createQuery.Replace("nvarchar(3999)", "longtext");
                             }
-                            if (fin1.Contains("varchar(3999)"))
+                            if (createQuery.Contains("varchar(3999)"))
                             {
-                                fin1 = fin1.Replace("varchar(3999)", "longtext");
+                                createQuery = createQuery.Replace("varchar(3999)", "longtext");
                             }
-                            if (fin1.Contains("nvarchar"))
+                            if (createQuery.Contains("nvarchar"))
                             {
-                                fin1 = fin1.Replace("nvarchar", "varchar");
+                                createQuery = createQuery.Replace("nvarchar", "varchar");
                             }
                         }
-                        else if (vs > 5)
+                        else if (version > 5)
                         {
-                            if (fin1.Contains("geometry(3999)"))
+                            if (createQuery.Contains("geometry(3999)"))
                             {
-                                fin1 = fin1.Replace("geometry(3999)", "geometry");
+                                createQuery = createQuery.Replace("geometry(3999)", "geometry");
                             }
-                            if (fin1.Contains("nvarchar(3999)"))
+                            if (createQuery.Contains("nvarchar(3999)"))
                             {
-                                fin1 = fin1.Replace("nvarchar(3999)", "longtext");
+                                createQuery = createQuery.Replace("nvarchar(3999)", "longtext");
                             }
-                            if (fin1.Contains("varchar(3999)"))
+                            if (createQuery.Contains("varchar(3999)"))
                             {
-                                fin1 = fin1.Replace("varchar(3999)", "longtext");
+                                createQuery = createQuery.Replace("varchar(3999)", "longtext");
                             }
 
                         }
                         else
                         {
-                            if (fin1.Contains("geometry(3999)"))
+                            if (createQuery.Contains("geometry(3999)"))
                             {
-                                fin1 = fin1.Replace("geometry(3999)", "geometry");
+                                createQuery = createQuery.Replace("geometry(3999)", "geometry");
                             }
-                            if (fin1.Contains("nvarchar(3999)"))
+                            if (createQuery.Contains("nvarchar(3999)"))
                             {
-                                fin1 = fin1.Replace("nvarchar(3999)", "longtext");
+                                createQuery = createQuery.Replace("nvarchar(3999)", "longtext");
                             }
-                            if (fin1.Contains("varchar(3999)"))
+                            if (createQuery.Contains("varchar(3999)"))
                             {
-                                fin1 = fin1.Replace("varchar(3999)", "longtext");
+                                createQuery = createQuery.Replace("varchar(3999)", "longtext");
                             }
                         }
 
-                        vs7 = "";
-                        vs = 0;
+                        versionText = "";
+                        version = 0;
                         lblProg.Refresh();
 
                         lblProg.Text = (table_list[xtable].Replace("[", "").Replace("]", "")) + ":-Table Conversion in progress, Please wait.";
-                        MySqlCommand mmm = new MySqlCommand(fin1, my);
+                        MySqlCommand createCmd = new MySqlCommand(createQuery, my);
 
                         if (my.State == ConnectionState.Closed)
                             my.Open();
                         try
                         {
 
-                            mmm.ExecuteNonQuery();
+                            createCmd.ExecuteNonQuery();
                             dt.Dispose();
-                            dp.Remove(0);
-                            dp2.Remove(0);
-                            string StringReplaceIndex = table_list[xtable].Replace("[", "").Replace("]", "");
+                            dataTypes.Remove(0);
+                            lengths.Remove(0);
+                            string indexTable = table_list[xtable].Replace("[", "").Replace("]", "");
                             if (radioButton1.Checked != true)
                             {
-                                int schemaTableindex = StringReplaceIndex.IndexOf(".");
-                                if (schemaTableindex != -1)
+                                int schemaDot = indexTable.IndexOf(".");
+                                if (schemaDot != -1)
                                 {
-                                    StringReplaceIndex = StringReplaceIndex.Remove(0, schemaTableindex + 1);
+                                    indexTable = indexTable.Remove(0, schemaDot + 1);
 
                                 }
                             }
@@ -3501,22 +3501,22 @@ namespace MsSqlToMySql
                             {
 
 
-                                SqlCommand cmp = new SqlCommand(" EXEC sys.sp_helpindex @objname = @objectName ", ms);
-                                cmp.Parameters.AddWithValue("@objectName", table_list[xtable]);
+                                SqlCommand indexCmd = new SqlCommand(" EXEC sys.sp_helpindex @objname = @objectName ", ms);
+                                indexCmd.Parameters.AddWithValue("@objectName", table_list[xtable]);
 
-                                SqlDataReader dr123 = cmp.ExecuteReader();
+                                SqlDataReader indexReader = indexCmd.ExecuteReader();
 
-                                ArrayList tempor = new ArrayList();
-                                string keyname = "";
-                                while (dr123.Read())
+                                ArrayList indexRow = new ArrayList();
+                                string createIndexQuery = "";
+                                while (indexReader.Read())
                                 {
 
-                                    tempor.Add(dr123[0]);
-                                    tempor.Add(dr123[1]);
-                                    tempor.Add(dr123[2]);
-                                        if (dr123[0].ToString().Length > 64)
+                                    indexRow.Add(indexReader[0]);
+                                    indexRow.Add(indexReader[1]);
+                                    indexRow.Add(indexReader[2]);
+                                        if (indexReader[0].ToString().Length > 64)
                                         {
-                                            tempor[0] = tempor[0].ToString().Remove(63);
+                                            indexRow[0] = indexRow[0].ToString().Remove(63);
 
                                         }
 
@@ -3524,41 +3524,41 @@ namespace MsSqlToMySql
 
 
 
-                                    if (tempor[0].ToString().ToLower().Contains("pk") != true)
+                                    if (indexRow[0].ToString().ToLower().Contains("pk") != true)
                                     {
-                                        if (tempor[1].ToString().ToLower().Contains("clustered, unique located on primary"))
+                                        if (indexRow[1].ToString().ToLower().Contains("clustered, unique located on primary"))
                                         {
-                                            keyname = "CREATE  unique INDEX " + tempor[0] + " ON `" + StringReplaceIndex.Trim() + "` (" + (tempor[2]) + ");";
-                                            keyname = keyname.Replace("[", "").Replace("]", "");
+                                            createIndexQuery = "CREATE  unique INDEX " + indexRow[0] + " ON `" + indexTable.Trim() + "` (" + (indexRow[2]) + ");";
+                                            createIndexQuery = createIndexQuery.Replace("[", "").Replace("]", "");
 
                                         }
-                                        else if (tempor[1].ToString().ToLower().Contains("nonclustered, unique, unique key located on primary"))
+                                        else if (indexRow[1].ToString().ToLower().Contains("nonclustered, unique, unique key located on primary"))
                                         {
 
-                                            keyname = "CREATE  unique INDEX " + tempor[0] + " ON `" + StringReplaceIndex.Trim() + "` (" + (tempor[2]) + ");";
-                                            keyname = keyname.Replace("[", "").Replace("]", "");
+                                            createIndexQuery = "CREATE  unique INDEX " + indexRow[0] + " ON `" + indexTable.Trim() + "` (" + (indexRow[2]) + ");";
+                                            createIndexQuery = createIndexQuery.Replace("[", "").Replace("]", "");
                                         }
                                         else
                                         {
-                                            keyname = "CREATE  INDEX " + tempor[0] + " ON `" + StringReplaceIndex.Trim() + "` (" + (tempor[2]) + ");";
-                                            keyname = keyname.Replace("[", "").Replace("]", "");
+                                            createIndexQuery = "CREATE  INDEX " + indexRow[0] + " ON `" + indexTable.Trim() + "` (" + (indexRow[2]) + ");";
+                                            createIndexQuery = createIndexQuery.Replace("[", "").Replace("]", "");
                                         }
 
 
-                                 MySqlCommand nnn = new MySqlCommand(keyname,my);
+                                 MySqlCommand createIndexCmd = new MySqlCommand(createIndexQuery,my);
                                         try
                                         {
 
-                                            nnn.ExecuteNonQuery();
-                                            tempor.Clear();
+                                            createIndexCmd.ExecuteNonQuery();
+                                            indexRow.Clear();
                                         }
                                             catch
                                         {
-                                            tempor.Clear();
+                                            indexRow.Clear();
                                         }
                                       
                                     }
-                                    tempor.Clear();
+                                    indexRow.Clear();
                                 }
                             }
                             catch
@@ -3570,20 +3570,20 @@ namespace MsSqlToMySql
                             //Populating Rows
 
 
-                            int fg = 0;
+                            int rowCount = 0;
                             if (ms.State == ConnectionState.Open)
                                 ms.Close();
                           
                             if (ms.State == ConnectionState.Closed)
                                 ms.Open();
-                            SqlCommand smm = new SqlCommand("select count(*) from " + table_list[xtable].TrimEnd(), ms);
-                            SqlDataReader sdr = smm.ExecuteReader();
-                            if (sdr.HasRows)
+                            SqlCommand countCmd = new SqlCommand("select count(*) from " + table_list[xtable].TrimEnd(), ms);
+                            SqlDataReader countReader = countCmd.ExecuteReader();
+                            if (countReader.HasRows)
                             {
-                                if (sdr.Read())
+                                if (countReader.Read())
                                 {
-                                    fg = Convert.ToInt32(sdr[0]);
-                                    sdr.Close();
+                                    rowCount = Convert.ToInt32(countReader[0]);
+                                    countReader.Close();
                                 }
                             }
 
@@ -3596,11 +3596,11 @@ namespace MsSqlToMySql
 
 
                             progressBar2.Minimum = 0;
-                            progressBar2.Maximum = fg;
+                            progressBar2.Maximum = rowCount;
 
 
 
-                            for (int q1 = 1; q1 <= fg; q1++)
+                            for (int rowNumber = 1; rowNumber <= rowCount; rowNumber++)
                                 
                             {
 
@@ -3621,43 +3621,43 @@ namespace MsSqlToMySql
                                 }
 
                                 Application.DoEvents();
-                                progressBar2.Value = q1;
-                                label4.Text = "Table row conversion in progress:" + q1;
+                                progressBar2.Value = rowNumber;
+                                label4.Text = "Table row conversion in progress:" + rowNumber;
 
-                                SqlCommand cmdp = new SqlCommand("SELECT *FROM (SELECT *, ROW_NUMBER() OVER (ORDER BY @@rowcount) AS RowNum FROM " + table_list[xtable].TrimEnd() + ") AS MyDerivedTable WHERE MyDerivedTable.RowNum=" + q1, ms);
+                                SqlCommand rowCmd = new SqlCommand("SELECT *FROM (SELECT *, ROW_NUMBER() OVER (ORDER BY @@rowcount) AS RowNum FROM " + table_list[xtable].TrimEnd() + ") AS MyDerivedTable WHERE MyDerivedTable.RowNum=" + rowNumber, ms);
 
-                                DataSet mm9 = new DataSet();
-                                mm9.EnforceConstraints = true;
-                                DataTable dtp31 = new DataTable();
-                                SqlDataAdapter daa = new SqlDataAdapter(cmdp);
+                                DataSet rowSet = new DataSet();
+                                rowSet.EnforceConstraints = true;
+                                DataTable rowTable = new DataTable();
+                                SqlDataAdapter rowAdapter = new SqlDataAdapter(rowCmd);
 
-                                daa.FillSchema(mm9, SchemaType.Mapped);
-                                daa.Fill(mm9);
-                                dtp31 = mm9.Tables[0];
-                                dtp31.Columns.Remove("RowNum");
-                                daa.Dispose();
-                                mm9.Dispose();
+                                rowAdapter.FillSchema(rowSet, SchemaType.Mapped);
+                                rowAdapter.Fill(rowSet);
+                                rowTable = rowSet.Tables[0];
+                                rowTable.Columns.Remove("RowNum");
+                                rowAdapter.Dispose();
+                                rowSet.Dispose();
 
-                                PostProcessData(ref dtp31);
-                                foreach (DataRow drdp in dtp31.Rows)
+                                PostProcessData(ref rowTable);
+                                foreach (DataRow dataRow in rowTable.Rows)
                                 {
 
-                                    string fin = "Insert Into `" + schematable.TrimEnd() + "` Values (";
+                                    string insertQuery = "Insert Into `" + schematable.TrimEnd() + "` Values (";
 
 
-                                    foreach (DataColumn dc in dtp31.Columns)
+                                    foreach (DataColumn dc in rowTable.Columns)
                                     {
 
-                                        string g;
+                                        string value;
 
-                                        string tFile = drdp[dc].ToString();
+                                        string tFile = dataRow[dc].ToString();
 
 
 
-                                        g = tFile.TrimEnd();
-                                        if (g.Contains("\'"))
+                                        value = tFile.TrimEnd();
+                                        if (value.Contains("\'"))
                                         {
-                                            g = g.Replace("'", "''");
+                                            value = value.Replace("'", "''");
                                         }
 
 
@@ -3666,113 +3666,113 @@ namespace MsSqlToMySql
                                             if (dc.AllowDBNull == true)
                                             {
 
-                                                if (g == "")
+                                                if (value == "")
                                                 {
-                                                    g = "Null";
+                                                    value = "Null";
 
 
-                                                    fin = fin + " " + g + " ,";
-                                                    g = "";
+                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                    value = "";
                                                 }
                                                 else
                                                 {
-                                                    fin = fin + " '" + g + "' , ";
+                                                    insertQuery = insertQuery + " '" + value + "' , ";
                                                 }
                                             }
                                             else
                                             {
-                                                if (g == "")
+                                                if (value == "")
                                                 {
-                                                    g = "";
+                                                    value = "";
 
 
-                                                    fin = fin + " '" + g + "' ,";
-                                                    g = "";
+                                                    insertQuery = insertQuery + " '" + value + "' ,";
+                                                    value = "";
                                                 }
                                                 else
                                                 {
-                                                    fin = fin + " '" + g + "' , ";
+                                                    insertQuery = insertQuery + " '" + value + "' , ";
                                                 }
 
                                             }
 
                                         else if (dc.DataType.Name == "Object")
-                                            if (g == "")
+                                            if (value == "")
                                             {
-                                                g = "Null";
+                                                value = "Null";
 
 
-                                                fin = fin + " " + g + " ,";
-                                                g = "";
+                                                insertQuery = insertQuery + " " + value + " ,";
+                                                value = "";
                                             }
                                             else
                                             {
 
-                                                fin = fin + " " + g + ",";
+                                                insertQuery = insertQuery + " " + value + ",";
 
                                             }
                                         else if (dc.DataType.Name == "Guid")
-                                            if (g == "")
+                                            if (value == "")
                                             {
-                                                g = "Null";
+                                                value = "Null";
 
-                                                fin = fin + " " + g + " ,";
-                                                g = "";
+                                                insertQuery = insertQuery + " " + value + " ,";
+                                                value = "";
                                             }
                                             else
                                             {
-                                                fin = fin + " '" + g + "' ,";
+                                                insertQuery = insertQuery + " '" + value + "' ,";
 
                                             }
                                         else if (dc.DataType.Name == "Boolean")
-                                            if (g == "")
+                                            if (value == "")
                                             {
-                                                g = "Null";
+                                                value = "Null";
 
-                                                fin = fin + " " + g + " ,";
-                                                g = "";
+                                                insertQuery = insertQuery + " " + value + " ,";
+                                                value = "";
                                             }
                                             else
                                             {
-                                                fin = fin + " " + g + " ,";
+                                                insertQuery = insertQuery + " " + value + " ,";
 
                                             }
                                         else if (dc.DataType.Name == "Byte")
-                                            if (g == "")
+                                            if (value == "")
                                             {
-                                                g = "Null";
+                                                value = "Null";
 
-                                                fin = fin + " " + g + " ,";
-                                                g = "";
+                                                insertQuery = insertQuery + " " + value + " ,";
+                                                value = "";
                                             }
                                             else
                                             {
-                                                fin = fin + " '" + g + "' , ";
+                                                insertQuery = insertQuery + " '" + value + "' , ";
                                             }
                                         //SByte,UInt16,UInt32,UInt64,Converted as String                 
 
                                         else
                                         {
-                                            if (dc.DataType.Name == "DateTime" && drdp[dc] is DateTime && ((DateTime)drdp[dc]).TimeOfDay == TimeSpan.Zero)
+                                            if (dc.DataType.Name == "DateTime" && dataRow[dc] is DateTime && ((DateTime)dataRow[dc]).TimeOfDay == TimeSpan.Zero)
                                             {
-                                                if (g == "")
+                                                if (value == "")
                                                 {
-                                                    g = "Null";
+                                                    value = "Null";
 
-                                                    fin = fin + " " + g + " ,";
-                                                    g = "";
+                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                    value = "";
                                                 }
-                                                else if (drdp[dc] is DateTime && ((DateTime)drdp[dc]).TimeOfDay == TimeSpan.Zero)
+                                                else if (dataRow[dc] is DateTime && ((DateTime)dataRow[dc]).TimeOfDay == TimeSpan.Zero)
                                                 {
 
 
-                                                    DateTime dtm = DateTime.Parse(g);
+                                                    DateTime dtm = DateTime.Parse(value);
 
-                                                    g = dtm.ToString("yyyy-MM-dd");
+                                                    value = dtm.ToString("yyyy-MM-dd");
 
 
-                                                    fin = fin + " '" + g + "' ,";
-                                                    g = "";
+                                                    insertQuery = insertQuery + " '" + value + "' ,";
+                                                    value = "";
 
                                                 }
 
@@ -3782,23 +3782,23 @@ namespace MsSqlToMySql
                                             {
                                                 if (dc.DataType.Name == "DateTime")
                                                 {
-                                                    if (g == "")
+                                                    if (value == "")
                                                     {
-                                                        g = "Null";
+                                                        value = "Null";
 
-                                                        fin = fin + " " + g + " ,";
-                                                        g = "";
+                                                        insertQuery = insertQuery + " " + value + " ,";
+                                                        value = "";
 
                                                     }
 
                                                     else
                                                     {
-                                                        DateTime dtm = DateTime.Parse(g);
-                                                        g = dtm.ToString("yyyy-MM-dd HH:mm:ss");
-                                                        g = g.Replace("PM", "");
-                                                        g = g.Replace("AM", "");
+                                                        DateTime dtm = DateTime.Parse(value);
+                                                        value = dtm.ToString("yyyy-MM-dd HH:mm:ss");
+                                                        value = value.Replace("PM", "");
+                                                        value = value.Replace("AM", "");
 
-                                                        fin = fin + " '" + g + "' ,";
+                                                        insertQuery = insertQuery + " '" + value + "' ,";
                                                     }
 
 
@@ -3807,44 +3807,44 @@ namespace MsSqlToMySql
                                                 {
                                                     if (dc.DataType.Name == "DateTimeOffset")
                                                     {
-                                                        if (g == "")
+                                                        if (value == "")
                                                         {
-                                                            g = "Null";
+                                                            value = "Null";
 
-                                                            fin = fin + " " + g + " ,";
-                                                            g = "";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            DateTime dtm = DateTime.Parse(g);
-                                                            g = dtm.ToString("yyyy-MM-dd HH:mm:ss");
-                                                            g = g.Replace("PM", "");
-                                                            g = g.Replace("AM", "");
+                                                            DateTime dtm = DateTime.Parse(value);
+                                                            value = dtm.ToString("yyyy-MM-dd HH:mm:ss");
+                                                            value = value.Replace("PM", "");
+                                                            value = value.Replace("AM", "");
 
 
-                                                            fin = fin + " '" + g + "' ,";
+                                                            insertQuery = insertQuery + " '" + value + "' ,";
                                                         }
                                                     }
                                                     else
                                                     {
                                                         if (dc.DataType.Name == "TimeSpan")
                                                         {
-                                                            if (g == "")
+                                                            if (value == "")
                                                             {
-                                                                g = "Null";
+                                                                value = "Null";
 
-                                                                fin = fin + " " + g + " ,";
-                                                                g = "";
+                                                                insertQuery = insertQuery + " " + value + " ,";
+                                                                value = "";
                                                             }
                                                             else
                                                             {
-                                                                DateTime dtm = DateTime.Parse(g);
-                                                                g = dtm.ToString("HH:mm:ss");
-                                                                g = g.Replace("PM", "");
-                                                                g = g.Replace("AM", "");
+                                                                DateTime dtm = DateTime.Parse(value);
+                                                                value = dtm.ToString("HH:mm:ss");
+                                                                value = value.Replace("PM", "");
+                                                                value = value.Replace("AM", "");
 
 
-                                                                fin = fin + " '" + g + "' ,";
+                                                                insertQuery = insertQuery + " '" + value + "' ,";
 
                                                             }
                                                         }
@@ -3852,292 +3852,292 @@ namespace MsSqlToMySql
                                                         {
                                                             if (dc.DataType.Name == "SqlGeometry")
                                                             {
-                                                                if (g == "")
+                                                                if (value == "")
                                                                 {
 
-                                                                    g = "Null";
+                                                                    value = "Null";
 
-                                                                    fin = fin + " " + g + " ,";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
 
-                                                                    g = "";
+                                                                    value = "";
                                                                 }
                                                                 else
                                                                 {
 
-                                                                    string st1 = drdp[dc].ToString().ToLower();
-                                                                    if (st1.Contains("multipoint") == true)
+                                                                    string shape = dataRow[dc].ToString().ToLower();
+                                                                    if (shape.Contains("multipoint") == true)
                                                                     {
-                                                                        if (g.Contains("EMPTY") || g.Contains("NULL"))
+                                                                        if (value.Contains("EMPTY") || value.Contains("NULL"))
                                                                         {
-                                                                            g = "Null";
+                                                                            value = "Null";
 
-                                                                            fin = fin + " " + g + " ,";
+                                                                            insertQuery = insertQuery + " " + value + " ,";
 
-                                                                            g = "";
+                                                                            value = "";
                                                                         }
 
-                                                                        else if (g == "")
+                                                                        else if (value == "")
                                                                         {
-                                                                            g = "Null";
+                                                                            value = "Null";
 
-                                                                            fin = fin + " " + g + " ,";
+                                                                            insertQuery = insertQuery + " " + value + " ,";
 
-                                                                            g = "";
+                                                                            value = "";
                                                                         }
                                                                         else
                                                                         {
 
 
-                                                                            st1 = st1.Replace("(", "");
-                                                                            st1 = st1.Replace(")", "");
+                                                                            shape = shape.Replace("(", "");
+                                                                            shape = shape.Replace(")", "");
 
-                                                                            int counttemp = st1.Split(',').Length - 1;
+                                                                            int pointCount = shape.Split(',').Length - 1;
 
 
-                                                                            string[] werardsa = st1.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                                                                            string[] parts = shape.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
 
-                                                                            int i1 = 0;
-                                                                            int ij = 0;
-                                                                            string areaa = "(multipoint(";
-                                                                            ij = 0;
-                                                                            while (ij <= counttemp)
+                                                                            int part = 0;
+                                                                            int pointIndex = 0;
+                                                                            string geometry = "(multipoint(";
+                                                                            pointIndex = 0;
+                                                                            while (pointIndex <= pointCount)
                                                                             {
 
-                                                                                areaa = areaa + " point(" + werardsa[i1 + 1] + "," + werardsa[i1 + 2] + ")";
-                                                                                areaa = areaa.TrimEnd(',');
-                                                                                areaa = areaa.TrimEnd() + "),";
-                                                                                areaa = areaa.Replace("))", ")");
-                                                                                werardsa[i1++].ToCharArray();
-                                                                                ij++;
-                                                                                i1++;
+                                                                                geometry = geometry + " point(" + parts[part + 1] + "," + parts[part + 2] + ")";
+                                                                                geometry = geometry.TrimEnd(',');
+                                                                                geometry = geometry.TrimEnd() + "),";
+                                                                                geometry = geometry.Replace("))", ")");
+                                                                                parts[part++].ToCharArray();
+                                                                                pointIndex++;
+                                                                                part++;
                                                                             }
-                                                                            areaa = areaa.TrimEnd(',');
-                                                                            areaa = areaa.TrimEnd() + "))";
-                                                                            fin = fin + areaa + ",";
+                                                                            geometry = geometry.TrimEnd(',');
+                                                                            geometry = geometry.TrimEnd() + "))";
+                                                                            insertQuery = insertQuery + geometry + ",";
                                                                         }
                                                                     }
-                                                                    else if (st1.Contains("multilinestring") == true)
+                                                                    else if (shape.Contains("multilinestring") == true)
                                                                     {
-                                                                        if (g.Contains("EMPTY") || g.Contains("NULL"))
+                                                                        if (value.Contains("EMPTY") || value.Contains("NULL"))
                                                                         {
-                                                                            g = "Null";
+                                                                            value = "Null";
 
-                                                                            fin = fin + " " + g + " ,";
+                                                                            insertQuery = insertQuery + " " + value + " ,";
 
-                                                                            g = "";
+                                                                            value = "";
                                                                         }
-                                                                        else if (g == "")
+                                                                        else if (value == "")
                                                                         {
-                                                                            g = "Null";
+                                                                            value = "Null";
 
-                                                                            fin = fin + " " + g + " ,";
+                                                                            insertQuery = insertQuery + " " + value + " ,";
 
-                                                                            g = "";
+                                                                            value = "";
                                                                         }
                                                                         else
                                                                         {
 
 
-                                                                            string area = "GeomFromText('";
-                                                                            string aa = drdp[dc].ToString();
+                                                                            string geometry = "GeomFromText('";
+                                                                            string aa = dataRow[dc].ToString();
 
-                                                                            area = area + aa + "')";
-                                                                            fin = fin + area + ",";
+                                                                            geometry = geometry + aa + "')";
+                                                                            insertQuery = insertQuery + geometry + ",";
                                                                         }
                                                                     }
-                                                                    else if (st1.Contains("multipolygon") == true)
+                                                                    else if (shape.Contains("multipolygon") == true)
                                                                     {
-                                                                        if (g.Contains("EMPTY") || g.Contains("NULL"))
+                                                                        if (value.Contains("EMPTY") || value.Contains("NULL"))
                                                                         {
-                                                                            g = "Null";
+                                                                            value = "Null";
 
-                                                                            fin = fin + " " + g + " ,";
+                                                                            insertQuery = insertQuery + " " + value + " ,";
 
-                                                                            g = "";
+                                                                            value = "";
                                                                         }
-                                                                        else if (g == "")
+                                                                        else if (value == "")
                                                                         {
-                                                                            g = "Null";
+                                                                            value = "Null";
 
-                                                                            fin = fin + " " + g + " ,";
+                                                                            insertQuery = insertQuery + " " + value + " ,";
 
-                                                                            g = "";
+                                                                            value = "";
                                                                         }
                                                                         else
                                                                         {
 
 
-                                                                            string area = "GeomFromText( '";
-                                                                            string aa = drdp[dc].ToString();
+                                                                            string geometry = "GeomFromText( '";
+                                                                            string aa = dataRow[dc].ToString();
 
-                                                                            area = area + aa + "' )";
-                                                                            fin = fin + area + ",";
+                                                                            geometry = geometry + aa + "' )";
+                                                                            insertQuery = insertQuery + geometry + ",";
                                                                         }
                                                                     }
-                                                                    else if (st1.Contains("linestring") == true)
+                                                                    else if (shape.Contains("linestring") == true)
                                                                     {
-                                                                        if (g.Contains("EMPTY") || g.Contains("NULL"))
+                                                                        if (value.Contains("EMPTY") || value.Contains("NULL"))
                                                                         {
-                                                                            g = "Null";
+                                                                            value = "Null";
 
-                                                                            fin = fin + " " + g + " ,";
+                                                                            insertQuery = insertQuery + " " + value + " ,";
 
-                                                                            g = "";
+                                                                            value = "";
                                                                         }
                                                                         else
                                                                         {
-                                                                            int count = st1.Split(',').Length - 1;
+                                                                            int pointCount = shape.Split(',').Length - 1;
 
 
-                                                                            string[] werards = st1.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                                                                            string[] parts = shape.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
 
-                                                                            int i = 0;
-                                                                            int step = 0;
-                                                                            string area = "linestring(";
-                                                                            step = 0;
-                                                                            while (step <= count)
+                                                                            int part = 0;
+                                                                            int pointIndex = 0;
+                                                                            string geometry = "linestring(";
+                                                                            pointIndex = 0;
+                                                                            while (pointIndex <= pointCount)
                                                                             {
 
-                                                                                area = area + " point(" + werards[i + 1] + "," + werards[i + 2] + ")";
-                                                                                area = area.TrimEnd(',');
-                                                                                area = area.TrimEnd() + "),";
-                                                                                area = area.Replace("))", ")");
-                                                                                werards[i++].ToCharArray();
-                                                                                step++;
-                                                                                i++;
+                                                                                geometry = geometry + " point(" + parts[part + 1] + "," + parts[part + 2] + ")";
+                                                                                geometry = geometry.TrimEnd(',');
+                                                                                geometry = geometry.TrimEnd() + "),";
+                                                                                geometry = geometry.Replace("))", ")");
+                                                                                parts[part++].ToCharArray();
+                                                                                pointIndex++;
+                                                                                part++;
                                                                             }
-                                                                            area = area.TrimEnd(',');
-                                                                            area = area.Replace("((", "(");
+                                                                            geometry = geometry.TrimEnd(',');
+                                                                            geometry = geometry.Replace("((", "(");
 
 
 
-                                                                            area = area.TrimEnd() + ")";
-                                                                            fin = fin + area + ",";
+                                                                            geometry = geometry.TrimEnd() + ")";
+                                                                            insertQuery = insertQuery + geometry + ",";
                                                                         }
                                                                     }
-                                                                    else if (st1.Contains("point") == true)
+                                                                    else if (shape.Contains("point") == true)
                                                                     {
-                                                                        if (g.Contains("EMPTY") || g.Contains("NULL"))
+                                                                        if (value.Contains("EMPTY") || value.Contains("NULL"))
                                                                         {
-                                                                            g = "Null";
+                                                                            value = "Null";
 
-                                                                            fin = fin + " " + g + " ,";
+                                                                            insertQuery = insertQuery + " " + value + " ,";
 
-                                                                            g = "";
+                                                                            value = "";
                                                                         }
-                                                                        else if (g == "")
+                                                                        else if (value == "")
                                                                         {
-                                                                            g = "Null";
+                                                                            value = "Null";
 
-                                                                            fin = fin + " " + g + " ,";
+                                                                            insertQuery = insertQuery + " " + value + " ,";
 
-                                                                            g = "";
+                                                                            value = "";
                                                                         }
                                                                         else
                                                                         {
 
-                                                                            string[] werards2 = st1.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                                                                            string[] parts = shape.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
 
-                                                                            string temPoint = werards2[0] + werards2[1] + "," + werards2[2];
+                                                                            string point = parts[0] + parts[1] + "," + parts[2];
 
-                                                                            fin = fin + " " + temPoint + " ,";
+                                                                            insertQuery = insertQuery + " " + point + " ,";
                                                                         }
                                                                     }
 
-                                                                    else if (st1.Contains("polygon") == true)
+                                                                    else if (shape.Contains("polygon") == true)
                                                                     {
-                                                                        if (g.Contains("EMPTY") || g.Contains("NULL"))
+                                                                        if (value.Contains("EMPTY") || value.Contains("NULL"))
                                                                         {
-                                                                            g = "Null";
+                                                                            value = "Null";
 
-                                                                            fin = fin + " " + g + " ,";
+                                                                            insertQuery = insertQuery + " " + value + " ,";
 
-                                                                            g = "";
+                                                                            value = "";
                                                                         }
-                                                                        else if (g == "")
+                                                                        else if (value == "")
                                                                         {
-                                                                            g = "Null";
+                                                                            value = "Null";
 
-                                                                            fin = fin + " " + g + " ,";
+                                                                            insertQuery = insertQuery + " " + value + " ,";
 
-                                                                            g = "";
+                                                                            value = "";
                                                                         }
                                                                         else
                                                                         {
 
 
-                                                                            string area = "GeomFromText( '";
-                                                                            string aa = drdp[dc].ToString();
+                                                                            string geometry = "GeomFromText( '";
+                                                                            string aa = dataRow[dc].ToString();
 
-                                                                            area = area + aa + "')";
-                                                                            fin = fin + area + ",";
+                                                                            geometry = geometry + aa + "')";
+                                                                            insertQuery = insertQuery + geometry + ",";
                                                                         }
                                                                     }
-                                                                    else if (st1.Contains("compoundcurve") == true)
+                                                                    else if (shape.Contains("compoundcurve") == true)
                                                                     {
-                                                                        if (g.Contains("EMPTY") || g.Contains("NULL"))
+                                                                        if (value.Contains("EMPTY") || value.Contains("NULL"))
                                                                         {
-                                                                            g = "Null";
+                                                                            value = "Null";
 
-                                                                            fin = fin + " " + g + " ,";
-                                                                            g = "";
+                                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                                            value = "";
                                                                         }
                                                                         else
                                                                         {
-                                                                            g = "Null";
+                                                                            value = "Null";
 
-                                                                            fin = fin + " " + g + " ,";
-                                                                            g = "";
+                                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                                            value = "";
                                                                         }
                                                                     }
 
-                                                                    else if (st1.Contains("curvepolygon") == true)
+                                                                    else if (shape.Contains("curvepolygon") == true)
                                                                     {
-                                                                        if (g.Contains("EMPTY") || g.Contains("NULL"))
+                                                                        if (value.Contains("EMPTY") || value.Contains("NULL"))
                                                                         {
-                                                                            g = "Null";
+                                                                            value = "Null";
 
-                                                                            fin = fin + " " + g + " ,";
+                                                                            insertQuery = insertQuery + " " + value + " ,";
 
-                                                                            g = "";
+                                                                            value = "";
                                                                         }
                                                                         else
                                                                         {
-                                                                            g = "Null";
+                                                                            value = "Null";
 
-                                                                            fin = fin + " " + g + " ,";
+                                                                            insertQuery = insertQuery + " " + value + " ,";
 
-                                                                            g = "";
+                                                                            value = "";
                                                                         }
                                                                     }
 
 
-                                                                    else if (st1.Contains("SqlGeometryCollection") == true)
+                                                                    else if (shape.Contains("SqlGeometryCollection") == true)
                                                                     {
-                                                                        if (g.Contains("EMPTY") || g.Contains("NULL"))
+                                                                        if (value.Contains("EMPTY") || value.Contains("NULL"))
                                                                         {
-                                                                            g = "Null";
+                                                                            value = "Null";
 
-                                                                            fin = fin + " " + g + " ,";
-                                                                            g = "";
+                                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                                            value = "";
                                                                         }
                                                                         else
                                                                         {
-                                                                            g = "Null";
+                                                                            value = "Null";
 
-                                                                            fin = fin + " " + g + " ,";
-                                                                            g = "";
+                                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                                            value = "";
                                                                         }
                                                                     }
 
 
                                                                     else
                                                                     {
-                                                                        g = "Null";
+                                                                        value = "Null";
 
-                                                                        fin = fin + " " + g + " ,";
+                                                                        insertQuery = insertQuery + " " + value + " ,";
 
-                                                                        g = "";
+                                                                        value = "";
 
                                                                     }
 
@@ -4147,41 +4147,41 @@ namespace MsSqlToMySql
                                                             else if (dc.DataType.Name == "SqlGeography")
                                                             {
 
-                                                                if (g == "")
+                                                                if (value == "")
                                                                 {
 
-                                                                    g = "Null";
+                                                                    value = "Null";
 
-                                                                    fin = fin + " " + g + " ,";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
 
-                                                                    g = "";
+                                                                    value = "";
                                                                 }
                                                                 else
                                                                 {
-                                                                    g = "Null";
+                                                                    value = "Null";
 
-                                                                    fin = fin + " " + g + " ,";
-                                                                    g = "";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                                    value = "";
                                                                 }
 
 
                                                             }
                                                             else if (dc.DataType.Name == "SqlHierarchy")
                                                             {
-                                                                if (g == "")
+                                                                if (value == "")
                                                                 {
 
-                                                                    g = "Null";
+                                                                    value = "Null";
 
-                                                                    fin = fin + " " + g + " ,";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
 
-                                                                    g = "";
+                                                                    value = "";
                                                                 }
                                                                 else
                                                                 {
-                                                                    g = "Null";
-                                                                    fin = fin + " '" + g + "' ,";
-                                                                    g = "";
+                                                                    value = "Null";
+                                                                    insertQuery = insertQuery + " '" + value + "' ,";
+                                                                    value = "";
 
                                                                 }
 
@@ -4190,98 +4190,98 @@ namespace MsSqlToMySql
                                                             {
                                                                 if (dc.DataType.Name == "Double")
                                                                 {
-                                                                    if (g == "")
+                                                                    if (value == "")
                                                                     {
-                                                                        g = "Null";
+                                                                        value = "Null";
 
-                                                                        fin = fin + " " + g + " ,";
+                                                                        insertQuery = insertQuery + " " + value + " ,";
 
-                                                                        g = "";
+                                                                        value = "";
                                                                     }
                                                                     else
                                                                     {
-                                                                        fin = fin + "  '" + g + "' ,";
+                                                                        insertQuery = insertQuery + "  '" + value + "' ,";
                                                                     }
                                                                 }
                                                                 else if (dc.DataType.Name == "Single")
                                                                 {
-                                                                    if (g == "")
+                                                                    if (value == "")
                                                                     {
 
-                                                                        g = "Null";
+                                                                        value = "Null";
 
-                                                                        fin = fin + " " + g + " ,";
+                                                                        insertQuery = insertQuery + " " + value + " ,";
 
-                                                                        g = "";
+                                                                        value = "";
                                                                     }
                                                                     else
                                                                     {
-                                                                        fin = fin + "  '" + g + "' ,";
+                                                                        insertQuery = insertQuery + "  '" + value + "' ,";
                                                                     }
 
                                                                 }
                                                                 else if (dc.DataType.Name == "Decimal")
                                                                 {
-                                                                    if (g == "")
+                                                                    if (value == "")
                                                                     {
 
-                                                                        g = "Null";
+                                                                        value = "Null";
 
-                                                                        fin = fin + " " + g + " ,";
+                                                                        insertQuery = insertQuery + " " + value + " ,";
 
-                                                                        g = "";
+                                                                        value = "";
                                                                     }
                                                                     else
                                                                     {
-                                                                        fin = fin + "  '" + g + "' ,";
+                                                                        insertQuery = insertQuery + "  '" + value + "' ,";
                                                                     }
                                                                 }
                                                                 else if (dc.DataType.Name == "Xml")
                                                                 {
-                                                                    if (g == "")
+                                                                    if (value == "")
                                                                     {
 
-                                                                        g = "Null";
+                                                                        value = "Null";
 
-                                                                        fin = fin + " " + g + " ,";
+                                                                        insertQuery = insertQuery + " " + value + " ,";
 
-                                                                        g = "";
+                                                                        value = "";
                                                                     }
                                                                     else
                                                                     {
-                                                                        fin = fin + "  '" + g + "' ,";
+                                                                        insertQuery = insertQuery + "  '" + value + "' ,";
                                                                     }
                                                                 }
                                                                 else
                                                                 {
                                                                     if (dc.AllowDBNull == true)
                                                                     {
-                                                                        if (g == "")
+                                                                        if (value == "")
                                                                         {
-                                                                            g = "Null";
+                                                                            value = "Null";
 
-                                                                            fin = fin + " " + g + " ,";
+                                                                            insertQuery = insertQuery + " " + value + " ,";
 
-                                                                            g = "";
+                                                                            value = "";
                                                                         }
                                                                         else
                                                                         {
-                                                                            fin = fin + " '" + g + "' , ";
+                                                                            insertQuery = insertQuery + " '" + value + "' , ";
                                                                         }
                                                                     }
                                                                     else
                                                                     {
-                                                                        if (g == "")
+                                                                        if (value == "")
                                                                         {
-                                                                            g = "";
+                                                                            value = "";
 
 
-                                                                            fin = fin + " '" + g + "' ,";
-                                                                            g = "";
+                                                                            insertQuery = insertQuery + " '" + value + "' ,";
+                                                                            value = "";
                                                                         }
                                                                         else
                                                                         {
-                                                                            fin = fin + " '" + g + "' , ";
+                                                                            insertQuery = insertQuery + " '" + value + "' , ";
                                                                         }
 
                                                                     }
@@ -4300,25 +4300,25 @@ namespace MsSqlToMySql
 
                                     }
 
-                                    fin = fin.TrimEnd(new Char[] { });
-                                    fin = fin.TrimEnd(',');
-                                    fin = fin.TrimEnd(new Char[] { });
-                                    fin = fin.TrimEnd(',');
-                                    fin = fin + ")";
-                                    fin = fin.Replace("'True'", "True");
-                                    fin = fin.Replace("'False'", "False");
-                                    if (fin.Contains("\\"))
+                                    insertQuery = insertQuery.TrimEnd(new Char[] { });
+                                    insertQuery = insertQuery.TrimEnd(',');
+                                    insertQuery = insertQuery.TrimEnd(new Char[] { });
+                                    insertQuery = insertQuery.TrimEnd(',');
+                                    insertQuery = insertQuery + ")";
+                                    insertQuery = insertQuery.Replace("'True'", "True");
+                                    insertQuery = insertQuery.Replace("'False'", "False");
+                                    if (insertQuery.Contains("\\"))
                                     {
-                                        fin = fin.Replace("\\","\\\\");
+                                        insertQuery = insertQuery.Replace("\\","\\\\");
                                     }
 
 
-                                    MySqlCommand exect_empty00 = new MySqlCommand(fin, my);
+                                    MySqlCommand insertCmd = new MySqlCommand(insertQuery, my);
 
                                     try
                                     {
 
-                                        exect_empty00.ExecuteNonQuery();
+                                        insertCmd.ExecuteNonQuery();
                                     }
                                     catch (System.Data.SqlClient.SqlException eErrss)
                                     {
@@ -4342,9 +4342,9 @@ namespace MsSqlToMySql
                                         }
                                     }
 
-                                    fin = "";
-                                    dtp31.Clear();
-                                    dtp31.Dispose();
+                                    insertQuery = "";
+                                    rowTable.Clear();
+                                    rowTable.Dispose();
 
 
                                     break;
@@ -4405,46 +4405,46 @@ namespace MsSqlToMySql
                         if (ms.State == ConnectionState.Closed)
                             ms.Open();
 
-                        string my65x = "SELECT FK = OBJECT_NAME(pt.constraint_object_id),Referencing_table = QUOTENAME(OBJECT_SCHEMA_NAME(pt.parent_object_id)) + '.' + QUOTENAME(OBJECT_NAME(pt.parent_object_id)),Referencing_col = QUOTENAME(pc.name), Referenced_table = QUOTENAME(OBJECT_SCHEMA_NAME(pt.referenced_object_id)) + '.' + QUOTENAME(OBJECT_NAME(pt.referenced_object_id)),Referenced_col = QUOTENAME(rc.name) FROM sys.foreign_key_columns AS pt INNER JOIN sys.columns AS pc ON pt.parent_object_id = pc.[object_id] AND pt.parent_column_id = pc.column_id INNER JOIN sys.columns AS rc ON pt.referenced_column_id = rc.column_id AND pt.referenced_object_id = rc.[object_id]";
-                        SqlCommand cmf23 = new SqlCommand(my65x, ms);
+                        string foreignKeyQuery = "SELECT FK = OBJECT_NAME(pt.constraint_object_id),Referencing_table = QUOTENAME(OBJECT_SCHEMA_NAME(pt.parent_object_id)) + '.' + QUOTENAME(OBJECT_NAME(pt.parent_object_id)),Referencing_col = QUOTENAME(pc.name), Referenced_table = QUOTENAME(OBJECT_SCHEMA_NAME(pt.referenced_object_id)) + '.' + QUOTENAME(OBJECT_NAME(pt.referenced_object_id)),Referenced_col = QUOTENAME(rc.name) FROM sys.foreign_key_columns AS pt INNER JOIN sys.columns AS pc ON pt.parent_object_id = pc.[object_id] AND pt.parent_column_id = pc.column_id INNER JOIN sys.columns AS rc ON pt.referenced_column_id = rc.column_id AND pt.referenced_object_id = rc.[object_id]";
+                        SqlCommand foreignKeyCmd = new SqlCommand(foreignKeyQuery, ms);
                         
-                        SqlDataReader drf23 = cmf23.ExecuteReader();
+                        SqlDataReader foreignKeyReader = foreignKeyCmd.ExecuteReader();
 
-                        ArrayList temporaryf = new ArrayList();
-                        string querycons = "";
-                        while (drf23.Read())
+                        ArrayList foreignKey = new ArrayList();
+                        string alterQuery = "";
+                        while (foreignKeyReader.Read())
                         {
 
-                            temporaryf.Add(drf23[0]);
-                            temporaryf.Add(drf23[1]);
-                            temporaryf.Add(drf23[2]);
-                            temporaryf.Add(drf23[3]);
-                            temporaryf.Add(drf23[4]);
+                            foreignKey.Add(foreignKeyReader[0]);
+                            foreignKey.Add(foreignKeyReader[1]);
+                            foreignKey.Add(foreignKeyReader[2]);
+                            foreignKey.Add(foreignKeyReader[3]);
+                            foreignKey.Add(foreignKeyReader[4]);
 
-                                if (temporaryf[0].ToString().Length > 64)
+                                if (foreignKey[0].ToString().Length > 64)
                                 {
                                     try
                                     {
-                                        temporaryf[0] = temporaryf[0].ToString().Remove(63);
+                                        foreignKey[0] = foreignKey[0].ToString().Remove(63);
                                     }
                                     catch
                                     {
                                     }
                                 }
 
-                            querycons = "Alter table `" + temporaryf[1].ToString().Replace("[", "").Replace("]", "")+ "` ADD FOREIGN KEY " + temporaryf[0] + "(`" + temporaryf[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + temporaryf[3].ToString().Replace("[", "").Replace("]", "") + "`(`" + temporaryf[4].ToString().Replace("[", "").Replace("]", "") + "`) ";
-                            MySqlCommand cmdscd = new MySqlCommand(querycons, my);
+                            alterQuery = "Alter table `" + foreignKey[1].ToString().Replace("[", "").Replace("]", "")+ "` ADD FOREIGN KEY " + foreignKey[0] + "(`" + foreignKey[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + foreignKey[3].ToString().Replace("[", "").Replace("]", "") + "`(`" + foreignKey[4].ToString().Replace("[", "").Replace("]", "") + "`) ";
+                            MySqlCommand alterCmd = new MySqlCommand(alterQuery, my);
                         try
                         {
 
-                            cmdscd.ExecuteNonQuery();
+                            alterCmd.ExecuteNonQuery();
                         }
                         catch
                         {
                             Application.UseWaitCursor = false;
                         }
-                            querycons = "";
-                            temporaryf.Clear();
+                            alterQuery = "";
+                            foreignKey.Clear();
                             Application.DoEvents();
 
 
@@ -4474,69 +4474,69 @@ namespace MsSqlToMySql
                         if (ms.State == ConnectionState.Closed)
                             ms.Open();
                        
-                        string my65 = "SELECT FK = OBJECT_NAME(pt.constraint_object_id),Referencing_table = QUOTENAME(OBJECT_SCHEMA_NAME(pt.parent_object_id)) + '.' + QUOTENAME(OBJECT_NAME(pt.parent_object_id)),Referencing_col = QUOTENAME(pc.name), Referenced_table = QUOTENAME(OBJECT_SCHEMA_NAME(pt.referenced_object_id)) + '.' + QUOTENAME(OBJECT_NAME(pt.referenced_object_id)),Referenced_col = QUOTENAME(rc.name) FROM sys.foreign_key_columns AS pt INNER JOIN sys.columns AS pc ON pt.parent_object_id = pc.[object_id] AND pt.parent_column_id = pc.column_id INNER JOIN sys.columns AS rc ON pt.referenced_column_id = rc.column_id AND pt.referenced_object_id = rc.[object_id]";
-                        SqlCommand cmf = new SqlCommand(my65, ms);
-                        SqlDataReader drf = cmf.ExecuteReader();
+                        string foreignKeyQuery = "SELECT FK = OBJECT_NAME(pt.constraint_object_id),Referencing_table = QUOTENAME(OBJECT_SCHEMA_NAME(pt.parent_object_id)) + '.' + QUOTENAME(OBJECT_NAME(pt.parent_object_id)),Referencing_col = QUOTENAME(pc.name), Referenced_table = QUOTENAME(OBJECT_SCHEMA_NAME(pt.referenced_object_id)) + '.' + QUOTENAME(OBJECT_NAME(pt.referenced_object_id)),Referenced_col = QUOTENAME(rc.name) FROM sys.foreign_key_columns AS pt INNER JOIN sys.columns AS pc ON pt.parent_object_id = pc.[object_id] AND pt.parent_column_id = pc.column_id INNER JOIN sys.columns AS rc ON pt.referenced_column_id = rc.column_id AND pt.referenced_object_id = rc.[object_id]";
+                        SqlCommand foreignKeyCmd = new SqlCommand(foreignKeyQuery, ms);
+                        SqlDataReader foreignKeyReader = foreignKeyCmd.ExecuteReader();
 
-                        ArrayList temporaryf = new ArrayList();
-                        string querycons = "";
-                        while (drf.Read())
+                        ArrayList foreignKey = new ArrayList();
+                        string alterQuery = "";
+                        while (foreignKeyReader.Read())
                         {
 
-                            temporaryf.Add(drf[0]);
-                            temporaryf.Add(drf[1]);
-                            temporaryf.Add(drf[2]);
-                            temporaryf.Add(drf[3]);
-                            temporaryf.Add(drf[4]);
+                            foreignKey.Add(foreignKeyReader[0]);
+                            foreignKey.Add(foreignKeyReader[1]);
+                            foreignKey.Add(foreignKeyReader[2]);
+                            foreignKey.Add(foreignKeyReader[3]);
+                            foreignKey.Add(foreignKeyReader[4]);
 
 
-                            if (temporaryf[1].ToString().Contains(".") == true)
+                            if (foreignKey[1].ToString().Contains(".") == true)
                             {
 
-                                int posTable = temporaryf[1].ToString().IndexOf(".");
+                                int posTable = foreignKey[1].ToString().IndexOf(".");
                                 if (posTable == -1)
                                 {
 
-                                    temporaryf[1] = temporaryf[1];
+                                    foreignKey[1] = foreignKey[1];
 
                                 }
                                 else
                                 {
 
-                                    temporaryf[1] = temporaryf[1].ToString().Remove(0, posTable + 1);
+                                    foreignKey[1] = foreignKey[1].ToString().Remove(0, posTable + 1);
                                 }
                             }
-                            if (temporaryf[3].ToString().Contains(".") == true)
+                            if (foreignKey[3].ToString().Contains(".") == true)
                             {
 
-                                int posRefTable = temporaryf[3].ToString().IndexOf(".");
+                                int posRefTable = foreignKey[3].ToString().IndexOf(".");
                                 if (posRefTable == -1)
                                 {
 
-                                    temporaryf[3] = temporaryf[3];
+                                    foreignKey[3] = foreignKey[3];
 
                                 }
                                 else
                                 {
 
-                                    temporaryf[3] = temporaryf[3].ToString().Remove(0, posRefTable + 1);
+                                    foreignKey[3] = foreignKey[3].ToString().Remove(0, posRefTable + 1);
                                 }
 
 
                             }
-                            querycons = "Alter table `" + temporaryf[1].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "` ADD FOREIGN KEY " + temporaryf[0] + "(`" + temporaryf[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + temporaryf[3].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "`(`" + temporaryf[4].ToString().Replace("[", "").Replace("]", "") + "`) ";
-                            MySqlCommand cmdscd = new MySqlCommand(querycons, my);
+                            alterQuery = "Alter table `" + foreignKey[1].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "` ADD FOREIGN KEY " + foreignKey[0] + "(`" + foreignKey[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + foreignKey[3].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "`(`" + foreignKey[4].ToString().Replace("[", "").Replace("]", "") + "`) ";
+                            MySqlCommand alterCmd = new MySqlCommand(alterQuery, my);
                         try
                         {
 
-                            cmdscd.ExecuteNonQuery();
+                            alterCmd.ExecuteNonQuery();
                         }
                         catch
                         {
                             Application.UseWaitCursor = false;
                         }
-                            querycons = "";
-                            temporaryf.Clear();
+                            alterQuery = "";
+                            foreignKey.Clear();
                             Application.DoEvents();
 
 
@@ -4583,22 +4583,22 @@ namespace MsSqlToMySql
 
        
 
-                        ArrayList proced = new ArrayList();
+                        ArrayList procedures = new ArrayList();
 
-                        SqlCommand cmd99 = new SqlCommand("  SELECT name FROM sys.procedures WHERE [type] = 'P' AND name NOT LIKE 'sp_%' AND name NOT LIKE 'dt_%' ORDER BY name ASC;");
-                        cmd99.Connection = ms;
+                        SqlCommand procListCmd = new SqlCommand("  SELECT name FROM sys.procedures WHERE [type] = 'P' AND name NOT LIKE 'sp_%' AND name NOT LIKE 'dt_%' ORDER BY name ASC;");
+                        procListCmd.Connection = ms;
 
                     
-                        SqlDataReader dr123 = cmd99.ExecuteReader();
-                        while (dr123.Read())
+                        SqlDataReader procListReader = procListCmd.ExecuteReader();
+                        while (procListReader.Read())
                         {
 
-                            proced.Add(dr123[0].ToString());
+                            procedures.Add(procListReader[0].ToString());
                         }
 
                         if (ms.State == ConnectionState.Open)
                             ms.Close();
-                        for (int pr = 0; pr < proced.Count; pr++)
+                        for (int procIndex = 0; procIndex < procedures.Count; procIndex++)
 
                         {
                             try
@@ -4608,7 +4608,7 @@ namespace MsSqlToMySql
 
 
                             progressBar1.Minimum = window_auth_value;
-                            progressBar1.Minimum = proced.Count;
+                            progressBar1.Minimum = procedures.Count;
 
 
 
@@ -4616,72 +4616,72 @@ namespace MsSqlToMySql
                             if (ms.State == ConnectionState.Closed)
                                 ms.Open();
 
-                            string ssx23 = proced[pr].ToString();
+                            string procName = procedures[procIndex].ToString();
 
-                            SqlCommand smf23 = new SqlCommand("SELECT definition FROM sys.sql_modules WHERE [object_id] = OBJECT_ID(@procName)");
-                            smf23.Parameters.AddWithValue("@procName", "dbo." + ssx23);
-                            smf23.Connection = ms;
+                            SqlCommand definitionCmd = new SqlCommand("SELECT definition FROM sys.sql_modules WHERE [object_id] = OBJECT_ID(@procName)");
+                            definitionCmd.Parameters.AddWithValue("@procName", "dbo." + procName);
+                            definitionCmd.Connection = ms;
 
-                            SqlDataReader sdr523 = smf23.ExecuteReader();
-                            string myString919 = "";
-                            if (sdr523.Read())
+                            SqlDataReader definitionReader = definitionCmd.ExecuteReader();
+                            string procText = "";
+                            if (definitionReader.Read())
                             {
-                                myString919 = myString919 + "\n";
-                                myString919 = myString919 + sdr523[0].ToString();
-                                sdr523.Close();
+                                procText = procText + "\n";
+                                procText = procText + definitionReader[0].ToString();
+                                definitionReader.Close();
                             }
 
                             //avoid keywords of mysql and mssql.
-                            char[] stvar1122 = myString919.ToCharArray();
-                            myString919 = "";
-                            foreach (char ch in stvar1122)
+                            char[] chars = procText.ToCharArray();
+                            procText = "";
+                            foreach (char ch in chars)
 
                             {
-                                myString919 = myString919 + char.ToLower(ch);
+                                procText = procText + char.ToLower(ch);
 
                             }
 
 
 
-                            string pvarroutine = "";
-                            if (myString919.Contains("set nocount on;") == true)
+                            string nocountOnText = "";
+                            if (procText.Contains("set nocount on;") == true)
                             {
-                                string sline1 = "";
-                                System.IO.StringReader reader121 = new System.IO.StringReader(myString919);
-                                while ((sline1 = reader121.ReadLine()) != null)
+                                string line = "";
+                                System.IO.StringReader reader = new System.IO.StringReader(procText);
+                                while ((line = reader.ReadLine()) != null)
                                 {
-                                    if (sline1.Contains("set nocount on;") == true)
+                                    if (line.Contains("set nocount on;") == true)
                                     {
-                                        sline1 = "# " + sline1 + "\n";
+                                        line = "# " + line + "\n";
 
                                     }
-                                    pvarroutine = pvarroutine + sline1 + Environment.NewLine;
+                                    nocountOnText = nocountOnText + line + Environment.NewLine;
 
                                 }
-                                pvarroutine = pvarroutine + Environment.NewLine;
+                                nocountOnText = nocountOnText + Environment.NewLine;
 
-                                myString919 = pvarroutine;
+                                procText = nocountOnText;
 
                             }
 
-                            string pvarroutine1 = "";
-                            if (myString919.Contains("set nocount off;") == true)
+                            string nocountOffText = "";
+                            if (procText.Contains("set nocount off;") == true)
                             {
-                                string sline12 = "";
-                                System.IO.StringReader reader1212 = new System.IO.StringReader(myString919);
-                                while ((sline12 = reader1212.ReadLine()) != null)
+                                string line = "";
+                                System.IO.StringReader reader = new System.IO.StringReader(procText);
+                                while ((line = reader.ReadLine()) != null)
                                 {
-                                    if (sline12.Contains("set nocount off;") == true)
+                                    if (line.Contains("set nocount off;") == true)
                                     {
-                                        sline12 = "# " + sline12 + "\n";
+                                        line = "# " + line + "\n";
 
                                     }
-                                    pvarroutine1 = pvarroutine1 + sline12 + Environment.NewLine;
+                                    nocountOffText = nocountOffText + line + Environment.NewLine;
 
                                 }
-                                pvarroutine1 = pvarroutine1 + Environment.NewLine;
+                                nocountOffText = nocountOffText + Environment.NewLine;
 
-                                myString919 = pvarroutine1;
+                                procText = nocountOffText;
 
                             }
 
@@ -4692,34 +4692,34 @@ namespace MsSqlToMySql
 
                             //Chekcing begin present in not.
 
-                            int lengthLove1 = myString919.IndexOf("begin");
-                            if (lengthLove1 == -1)
+                            int beginIndex = procText.IndexOf("begin");
+                            if (beginIndex == -1)
                             {
 
-                                int pos_of_as = myString919.IndexOf("as");
-                                myString919 = myString919.Insert(pos_of_as + 3, "begin");
-                                myString919 = myString919.Replace("dbo", " ");
-                                myString919 = myString919.Replace("@", " ");
-                                myString919 = myString919.Replace(".", " ");
-                                myString919 = myString919.Replace("[", " ");
-                                myString919 = myString919.Replace("]", " ");
-                                myString919 = myString919.Replace("with", "");
-                                myString919 = myString919.Replace("caller", "");
+                                int asIndex = procText.IndexOf("as");
+                                procText = procText.Insert(asIndex + 3, "begin");
+                                procText = procText.Replace("dbo", " ");
+                                procText = procText.Replace("@", " ");
+                                procText = procText.Replace(".", " ");
+                                procText = procText.Replace("[", " ");
+                                procText = procText.Replace("]", " ");
+                                procText = procText.Replace("with", "");
+                                procText = procText.Replace("caller", "");
                             }
                             else
                             {
-                                string result47 = myString919;
-                                result47 = result47.Remove(0, lengthLove1);
-                                myString919 = myString919.Remove(lengthLove1);
-                                myString919 = myString919.Replace("dbo", " ");
-                                myString919 = myString919.Replace("@", " ");
-                                myString919 = myString919.Replace(".", " ");
-                                myString919 = myString919.Replace("[", " ");
-                                myString919 = myString919.Replace("]", " ");
-                                myString919 = myString919.Replace("with", "");
-                                myString919 = myString919.Replace("caller", "");
+                                string body = procText;
+                                body = body.Remove(0, beginIndex);
+                                procText = procText.Remove(beginIndex);
+                                procText = procText.Replace("dbo", " ");
+                                procText = procText.Replace("@", " ");
+                                procText = procText.Replace(".", " ");
+                                procText = procText.Replace("[", " ");
+                                procText = procText.Replace("]", " ");
+                                procText = procText.Replace("with", "");
+                                procText = procText.Replace("caller", "");
                                
-                                myString919 = myString919 + Environment.NewLine + result47;
+                                procText = procText + Environment.NewLine + body;
                             }
 
 
@@ -4731,63 +4731,63 @@ namespace MsSqlToMySql
 
                             //For EXEC command
 
-                            if (myString919.Contains("execute") == true)
+                            if (procText.Contains("execute") == true)
                             {
-                                string sline = "";
+                                string line = "";
                                 string calls = "";
-                                System.IO.StringReader reader1 = new System.IO.StringReader(myString919);
-                                while ((sline = reader1.ReadLine()) != null)
+                                System.IO.StringReader reader = new System.IO.StringReader(procText);
+                                while ((line = reader.ReadLine()) != null)
                                 {
-                                    if (sline.Contains("execute") == true)
+                                    if (line.Contains("execute") == true)
                                     {
-                                        string[] ssss1;
-                                        string[] delimiterChars12s = { " " };
+                                        string[] words;
+                                        string[] delimiters = { " " };
 
 
-                                        ssss1 = sline.Split(delimiterChars12s, System.StringSplitOptions.RemoveEmptyEntries);
+                                        words = line.Split(delimiters, System.StringSplitOptions.RemoveEmptyEntries);
 
-                                        sline = ssss1[0].Replace("execute", "call");
-                                        sline = sline + " " + ssss1[1] + " ";
-                                        sline = sline + "(" + ssss1[2] + " ";
-                                        sline = sline + ")";
+                                        line = words[0].Replace("execute", "call");
+                                        line = line + " " + words[1] + " ";
+                                        line = line + "(" + words[2] + " ";
+                                        line = line + ")";
 
                                     }
 
 
-                                    calls = calls + sline + Environment.NewLine;
+                                    calls = calls + line + Environment.NewLine;
                                 }
 
-                                myString919 = calls;
+                                procText = calls;
 
 
                             }
-                            if (myString919.Contains("exec") == true)
+                            if (procText.Contains("exec") == true)
                             {
-                                string sline = "";
+                                string line = "";
                                 string calls = "";
-                                System.IO.StringReader reader1 = new System.IO.StringReader(myString919);
-                                while ((sline = reader1.ReadLine()) != null)
+                                System.IO.StringReader reader = new System.IO.StringReader(procText);
+                                while ((line = reader.ReadLine()) != null)
                                 {
-                                    if (sline.Contains("exec") == true)
+                                    if (line.Contains("exec") == true)
                                     {
-                                        string[] ssss1;
-                                        string[] delimiterChars12s = { " " };
+                                        string[] words;
+                                        string[] delimiters = { " " };
 
 
-                                        ssss1 = sline.Split(delimiterChars12s, System.StringSplitOptions.RemoveEmptyEntries);
+                                        words = line.Split(delimiters, System.StringSplitOptions.RemoveEmptyEntries);
 
-                                        sline = ssss1[0].Replace("exec", "call");
-                                        sline = sline + " " + ssss1[1] + " ";
-                                        sline = sline + "(" + ssss1[2] + " ";
-                                        sline = sline + ")";
+                                        line = words[0].Replace("exec", "call");
+                                        line = line + " " + words[1] + " ";
+                                        line = line + "(" + words[2] + " ";
+                                        line = line + ")";
 
                                     }
 
 
-                                    calls = calls + sline + Environment.NewLine;
+                                    calls = calls + line + Environment.NewLine;
                                 }
 
-                                myString919 = calls;
+                                procText = calls;
 
 
                             }
@@ -4798,81 +4798,81 @@ namespace MsSqlToMySql
 
                             //Change from MSSQL to mysql syntax like @,datetime
 
-                            myString919 = myString919.Replace("@", " ");
-                            myString919 = myString919.Replace(".", "");
+                            procText = procText.Replace("@", " ");
+                            procText = procText.Replace(".", "");
 
 
-                            myString919 = myString919.Replace("[", "`");
-                            myString919 = myString919.Replace("]", "`");
+                            procText = procText.Replace("[", "`");
+                            procText = procText.Replace("]", "`");
 
-                            myString919 = myString919.Replace("bit", "tinyint");
-                            myString919 = myString919.Replace("datetime", "datetime(3)");
-                            myString919 = myString919.Replace("float", "double");
-                            myString919 = myString919.Replace("image", "longblog");
-                            myString919 = myString919.Replace("money", "decimal(15,4)");
-                            myString919 = myString919.Replace("ntext", "longtext");
-                            myString919 = myString919.Replace("nvarchar(max)", "longtext");
-                            myString919 = myString919.Replace("rowversion", "binary(8)");
-                            myString919 = myString919.Replace("smalldatetime", "datetime");
+                            procText = procText.Replace("bit", "tinyint");
+                            procText = procText.Replace("datetime", "datetime(3)");
+                            procText = procText.Replace("float", "double");
+                            procText = procText.Replace("image", "longblog");
+                            procText = procText.Replace("money", "decimal(15,4)");
+                            procText = procText.Replace("ntext", "longtext");
+                            procText = procText.Replace("nvarchar(max)", "longtext");
+                            procText = procText.Replace("rowversion", "binary(8)");
+                            procText = procText.Replace("smalldatetime", "datetime");
 
-                            myString919 = myString919.Replace("smallmoney", "decimal(6,4)");
-                            myString919 = Regex.Replace(myString919, @"\btext\b", "longtext");
-                            myString919 = myString919.Replace("timestamp", "binary(8)");
-                            myString919 = myString919.Replace("tinyint", "tinyint unsigned");
-                            myString919 = myString919.Replace("uniqueidentifier", "char(16)");
-                            myString919 = myString919.Replace("varbinary(max)", "longblob");
-                            myString919 = myString919.Replace("varchar(max)", "longtext");
-                            myString919 = myString919.Replace("xml", "longtext");
-                            myString919 = myString919.Replace("datediff", "timestampdiff");
-                            myString919 = myString919.Replace("getutcdate()", "utc_timestamp()");
-                            myString919 = myString919.Replace("isnull", "ifnull");
-                            myString919 = Regex.Replace(myString919, @"\blen\b", "length");
-                            myString919 = Regex.Replace(myString919, @"\bstuff\b", "insert");
+                            procText = procText.Replace("smallmoney", "decimal(6,4)");
+                            procText = Regex.Replace(procText, @"\btext\b", "longtext");
+                            procText = procText.Replace("timestamp", "binary(8)");
+                            procText = procText.Replace("tinyint", "tinyint unsigned");
+                            procText = procText.Replace("uniqueidentifier", "char(16)");
+                            procText = procText.Replace("varbinary(max)", "longblob");
+                            procText = procText.Replace("varchar(max)", "longtext");
+                            procText = procText.Replace("xml", "longtext");
+                            procText = procText.Replace("datediff", "timestampdiff");
+                            procText = procText.Replace("getutcdate()", "utc_timestamp()");
+                            procText = procText.Replace("isnull", "ifnull");
+                            procText = Regex.Replace(procText, @"\blen\b", "length");
+                            procText = Regex.Replace(procText, @"\bstuff\b", "insert");
 
-                            myString919 = myString919.Replace("indentity", "auto_increment");
+                            procText = procText.Replace("indentity", "auto_increment");
 
-                            myString919 = myString919.Replace("primary key clustered", "primary key");
+                            procText = procText.Replace("primary key clustered", "primary key");
 
-                            if (myString919.Contains("else if") == true)
+                            if (procText.Contains("else if") == true)
                             {
-                                myString919 = myString919.Replace("else if", "elseif");
+                                procText = procText.Replace("else if", "elseif");
                             }
 
-                            myString919 = Regex.Replace(myString919, @"\bgo\b", string.Empty);
-                            myString919 = myString919.Replace("identity", "auto_increment");
+                            procText = Regex.Replace(procText, @"\bgo\b", string.Empty);
+                            procText = procText.Replace("identity", "auto_increment");
 
-                            myString919 = myString919.Replace("break", "");
+                            procText = procText.Replace("break", "");
 
-                            myString919 = myString919.Replace("break;", "");
-                            myString919 = myString919.Replace("continue", "");
-                            myString919 = myString919.Replace("continue;", "");
-                            myString919 = myString919.Replace("return", "# return");
-                            myString919 = myString919.Replace("return;", "# return");
+                            procText = procText.Replace("break;", "");
+                            procText = procText.Replace("continue", "");
+                            procText = procText.Replace("continue;", "");
+                            procText = procText.Replace("return", "# return");
+                            procText = procText.Replace("return;", "# return");
 
                             //### End Try
 
-                            if (myString919.Contains("begin try") && myString919.Contains("end catch"))
+                            if (procText.Contains("begin try") && procText.Contains("end catch"))
                             {
 
-                                int firstOccur = myString919.LastIndexOf("begin try");
-                                int secondOccur = myString919.IndexOf("end catch");
+                                int tryIndex = procText.LastIndexOf("begin try");
+                                int catchIndex = procText.IndexOf("end catch");
                                 try
                                 {
-                                    myString919 = myString919.Remove(firstOccur, secondOccur - firstOccur);
+                                    procText = procText.Remove(tryIndex, catchIndex - tryIndex);
                                 }
                                 catch (Exception ex)
                                 {
-                                    conversion_error(ssx23, ex);
+                                    conversion_error(procName, ex);
                                     continue;
                                 }
-                                myString919 = myString919.Replace("end catch", string.Empty);
+                                procText = procText.Replace("end catch", string.Empty);
                             }
 
 
                             // check for @@error atttribute
 
 
-                            if (myString919.Contains("@@error") || myString919.Contains("rowcount"))
+                            if (procText.Contains("@@error") || procText.Contains("rowcount"))
                             {
                                 continue;
                             }
@@ -4884,72 +4884,72 @@ namespace MsSqlToMySql
 
 
 
-                            if (myString919.Contains("transaction") == true)
+                            if (procText.Contains("transaction") == true)
                             {
 
-                                myString919 = myString919.Replace("print", " select");
+                                procText = procText.Replace("print", " select");
 
-                                System.IO.StringReader readertrans = new System.IO.StringReader(myString919);
-                                int counttrans = 0;
-                                string rescounttemp = "";
-                                string linetrans;
+                                System.IO.StringReader reader = new System.IO.StringReader(procText);
+                                int beginCount = 0;
+                                string transactionText = "";
+                                string line;
 
-                                while ((linetrans = readertrans.ReadLine()) != null)
+                                while ((line = reader.ReadLine()) != null)
                                 {
-                                    int countinsi = 0;
-                                    foreach (char v4 in linetrans)
+                                    int count = 0;
+                                    foreach (char c in line)
                                     {
-                                        if (!Char.IsWhiteSpace(v4))
+                                        if (!Char.IsWhiteSpace(c))
                                         {
-                                            countinsi++;
+                                            count++;
                                         }
                                     }
 
-                                    if (linetrans.Contains("create") == false && countinsi != 0)
+                                    if (line.Contains("create") == false && count != 0)
                                     {
-                                        if (linetrans.Contains("begin") == false)
+                                        if (line.Contains("begin") == false)
                                         {
-                                            while ((linetrans = readertrans.ReadLine()) != null)
+                                            while ((line = reader.ReadLine()) != null)
                                             {
-                                                int counti = 0;
-                                                foreach (char space in linetrans)
+                                                int count1 = 0;
+                                                foreach (char c in line)
                                                 {
-                                                    if (!Char.IsWhiteSpace(space))
+                                                    if (!Char.IsWhiteSpace(c))
                                                     {
-                                                        counti++;
+                                                        count1++;
                                                     }
 
 
                                                 }
-                                                if (counti != 0)
+                                                if (count1 != 0)
                                                 {
 
-                                                    if (counttrans == 0 && linetrans.Contains("begin") == true)
+                                                    if (beginCount == 0 && line.Contains("begin") == true)
                                                     {
-                                                        counttrans = counttrans + 1;
+                                                        beginCount = beginCount + 1;
                                                     }
 
-                                                    else if (linetrans.Contains("begin transaction") || linetrans.Contains("begin tran"))
+                                                    else if (line.Contains("begin transaction") || line.Contains("begin tran"))
                                                     {
-                                                        linetrans = linetrans.Remove(0);
-                                                        linetrans = linetrans + "start transaction;";
+                                                        line = line.Remove(0);
+                                                        line = line + "start transaction;";
                                                     }
-                                                    else if (linetrans.Contains("inserted") || linetrans.Contains("deleted"))
+                                                    else if (line.Contains("inserted") || line.Contains("deleted"))
                                                     {
 
-                                                        linetrans = "#" + linetrans;
+                                                        line = "#" + line;
                                                     }
-                                                    else if (linetrans.Contains("commit transaction") || linetrans.Contains("commit tran") || linetrans.Contains("commit"))
+                                                    else if (line.Contains("commit transaction") || line.Contains("commit tran") || line.Contains("commit"))
                                                     {
-                                                        linetrans = linetrans.Remove(0);
-                                                        linetrans = linetrans + "commit;";
+                                                        line = line.Remove(0);
+                                                        line = line + "commit;";
                                                     }
-                                                    else if (linetrans.Contains("rollback"))
+                                                    else if (line.Contains("rollback"))
                                                     {
-                                                        linetrans = linetrans.Remove(0);
-                                                        linetrans = linetrans + "rollback;";
+                                                        line = line.Remove(0);
+                                                        line = line + "rollback;";
                                                     }
-                                                    rescounttemp = rescounttemp + linetrans + Environment.NewLine;
+                                                    transactionText = transactionText + line + Environment.NewLine;
 
 
                                                    
@@ -4961,51 +4961,51 @@ namespace MsSqlToMySql
 
 
                                     }
-                                    rescounttemp = rescounttemp + linetrans + Environment.NewLine;
+                                    transactionText = transactionText + line + Environment.NewLine;
 
                                 }
-                                    rescounttemp = rescounttemp + "" + Environment.NewLine;
+                                    transactionText = transactionText + "" + Environment.NewLine;
 
 
-                                    myString919 = rescounttemp;
+                                    procText = transactionText;
 
                                 }//transaction end
-                                myString919 = myString919.Replace("small money", "decimal(10,4)");
-                                myString919 = myString919.Replace("uniqueidentifier", "binary(16)");
+                                procText = procText.Replace("small money", "decimal(10,4)");
+                                procText = procText.Replace("uniqueidentifier", "binary(16)");
 
-                                myString919 = myString919.Replace("sysname", "char(256)");
-                                myString919 = myString919.Replace("money", "decimal(19,4)");
-
-
-                                myString919 = myString919.Replace("smalldatetime", "datetime");
+                                procText = procText.Replace("sysname", "char(256)");
+                                procText = procText.Replace("money", "decimal(19,4)");
 
 
-
-                                myString919 = Regex.Replace(myString919, @"\binput\b", "");
-
-
-                                myString919 = Regex.Replace(myString919, @"\boutput\b", "");
-                                myString919 = Regex.Replace(myString919, @"\bout\b", "");
+                                procText = procText.Replace("smalldatetime", "datetime");
 
 
 
-                                System.IO.StringReader reader = new System.IO.StringReader(myString919);
-                                string result = "";
-                                string line;
-                                while ((line = reader.ReadLine()) != null)
+                                procText = Regex.Replace(procText, @"\binput\b", "");
+
+
+                                procText = Regex.Replace(procText, @"\boutput\b", "");
+                                procText = Regex.Replace(procText, @"\bout\b", "");
+
+
+
+                                System.IO.StringReader conditionReader = new System.IO.StringReader(procText);
+                                string condition_result = "";
+                                string conditionLine;
+                                while ((conditionLine = conditionReader.ReadLine()) != null)
                                 {
-                                    result = result + line + Environment.NewLine;
+                                    condition_result = condition_result + conditionLine + Environment.NewLine;
 
                                 }
 
-                                if (result.Contains("cursor") == true)
+                                if (condition_result.Contains("cursor") == true)
                                 {
-                                    result = result.Replace("next from", " ");
+                                    condition_result = condition_result.Replace("next from", " ");
                                 }
-                                myString919 = result;
+                                procText = condition_result;
 
 
-                                myString919 = myString919.Replace("print", "select ");
+                                procText = procText.Replace("print", "select ");
 
 
 
@@ -5017,98 +5017,98 @@ namespace MsSqlToMySql
 
 
 
-                                Stack sresult112 = new Stack();
+                                Stack sStack = new Stack();
 
 
-                                System.IO.StringReader readerv2 = new System.IO.StringReader(myString919);
-                                string resultresultvar2 = "";
-                                string liner2;
-                                string montemp = "";
-                                while ((liner2 = readerv2.ReadLine()) != null)
+                                System.IO.StringReader procReader = new System.IO.StringReader(procText);
+                                string convert = "";
+                                string procLine;
+                                string nextBlock = "";
+                                while ((procLine = procReader.ReadLine()) != null)
                                 {
-                                    int counti = 0;
-                                    foreach (char space in liner2)
+                                    int count = 0;
+                                    foreach (char c in procLine)
                                     {
-                                        if (!Char.IsWhiteSpace(space))
+                                        if (!Char.IsWhiteSpace(c))
                                         {
-                                            counti++;
+                                            count++;
                                         }
                                     }
 
                                     
-                                        if (liner2.Contains("create") == false && counti != 0)
+                                        if (procLine.Contains("create") == false && count != 0)
                                     {
 
                                     //checking if block
-                                    if (((liner2.Contains("if") == true) && (liner2.Contains("else") == false)) || montemp == "if")
+                                    if (((procLine.Contains("if") == true) && (procLine.Contains("else") == false)) || nextBlock == "if")
                                     {
-                                        resultresultvar2 = resultresultvar2 + liner2;
-                                        while ((liner2 = readerv2.ReadLine()) != null)
+                                        convert = convert + procLine;
+                                        while ((procLine = procReader.ReadLine()) != null)
                                         {
-                                            if (liner2.Contains("begin") == true)
+                                            if (procLine.Contains("begin") == true)
                                             {
-                                                liner2 = liner2.Replace("begin", "then");
+                                                procLine = procLine.Replace("begin", "then");
                                                 string sn = "end if;";
-                                                sresult112.Push(sn);
+                                                sStack.Push(sn);
                                             }
-                                            else if (liner2.Contains("end") == true)
+                                            else if (procLine.Contains("end") == true)
                                             {
-                                                liner2 = liner2.Replace("end", "");
+                                                procLine = procLine.Replace("end", "");
 
                                                 break;
                                             }
-                                            else if (liner2.Contains("else") == true || liner2.Contains("if") == true || liner2.Contains("elseif") == true)
+                                            else if (procLine.Contains("else") == true || procLine.Contains("if") == true || procLine.Contains("elseif") == true)
                                             {
 
                                                 break;
                                             }
-                                            else if ((liner2.Contains(";") == false))
+                                            else if ((procLine.Contains(";") == false))
                                             {
-                                                if (liner2.Contains("while") == true)
+                                                if (procLine.Contains("while") == true)
                                                 {
                                                     break;
                                                 }
                                             }
 
-                                            resultresultvar2 = resultresultvar2 + liner2 + Environment.NewLine;
+                                            convert = convert + procLine + Environment.NewLine;
                                         }
 
 
                                     }
-                                    else if (liner2.Contains("elseif") == true)
+                                    else if (procLine.Contains("elseif") == true)
                                     {
 
-                                        resultresultvar2 = resultresultvar2 + liner2;
-                                        while ((liner2 = readerv2.ReadLine()) != null)
+                                        convert = convert + procLine;
+                                        while ((procLine = procReader.ReadLine()) != null)
                                         {
-                                            int i2 = 0;
-                                            foreach (char space in liner2)
+                                            int count1 = 0;
+                                            foreach (char c in procLine)
                                             {
-                                                if (!Char.IsWhiteSpace(space))
+                                                if (!Char.IsWhiteSpace(c))
                                                 {
-                                                    i2++;
+                                                    count1++;
                                                 }
                                             }
 
-                                            if (i2 != 0 && liner2.Contains("begin") == true)
+                                            if (count1 != 0 && procLine.Contains("begin") == true)
                                             {
 
-                                                liner2 = liner2.Replace("begin", "then");
+                                                procLine = procLine.Replace("begin", "then");
 
                                             }
-                                            else if (i2 != 0 && liner2.Contains("end") == true)
+                                            else if (count1 != 0 && procLine.Contains("end") == true)
                                             {
-                                                liner2 = liner2.Replace("end", "");
+                                                procLine = procLine.Replace("end", "");
                                                 break;
                                             }
-                                            else if (i2 != 0 && ((liner2.Contains(";") == false)))
+                                            else if (count1 != 0 && ((procLine.Contains(";") == false)))
                                             {
-                                                if (liner2.Contains("if") == true)
+                                                if (procLine.Contains("if") == true)
                                                 {
                                                     break;
                                                 }
                                             }
-                                            resultresultvar2 = resultresultvar2 + liner2 + Environment.NewLine;
+                                            convert = convert + procLine + Environment.NewLine;
                                         }
 
 
@@ -5119,42 +5119,42 @@ namespace MsSqlToMySql
 
 
                                     //checking while block
-                                    if (liner2 != null && liner2.Contains("while") == true)
+                                    if (procLine != null && procLine.Contains("while") == true)
                                     {
-                                        resultresultvar2 = resultresultvar2 + liner2;
-                                        while ((liner2 = readerv2.ReadLine()) != null)
+                                        convert = convert + procLine;
+                                        while ((procLine = procReader.ReadLine()) != null)
                                         {
 
-                                            int i2 = 0;
-                                            foreach (char space in liner2)
+                                            int count1 = 0;
+                                            foreach (char c in procLine)
                                             {
-                                                if (!Char.IsWhiteSpace(space))
+                                                if (!Char.IsWhiteSpace(c))
                                                 {
-                                                    i2++;
+                                                    count1++;
                                                 }
                                             }
 
-                                            if (i2 != 0 && liner2.Contains("begin") == true)
+                                            if (count1 != 0 && procLine.Contains("begin") == true)
                                             {
-                                                liner2 = liner2.Replace("begin", "do");
+                                                procLine = procLine.Replace("begin", "do");
                                                 string somecharacter = "end while;";
-                                                sresult112.Push(somecharacter);
+                                                sStack.Push(somecharacter);
                                             }
-                                            if (i2 != 0 && liner2.Contains("end") == true)
+                                            if (count1 != 0 && procLine.Contains("end") == true)
                                             {
-                                                liner2 = liner2.Replace("end", "");
-                                                liner2 = liner2 + sresult112.Pop();
+                                                procLine = procLine.Replace("end", "");
+                                                procLine = procLine + sStack.Pop();
                                                 break;
                                             }
-                                            else if (i2 != 0 && liner2.Contains("if") == true)
+                                            else if (count1 != 0 && procLine.Contains("if") == true)
                                             {
-                                                montemp = "if";
-                                                liner2 = liner2 + Environment.NewLine;
+                                                nextBlock = "if";
+                                                procLine = procLine + Environment.NewLine;
                                                 break;
                                             }
-                                            if (i2 != 0)
+                                            if (count1 != 0)
                                             {
-                                                resultresultvar2 = resultresultvar2 + liner2 + Environment.NewLine;
+                                                convert = convert + procLine + Environment.NewLine;
                                             }
                                         }
                                        
@@ -5169,36 +5169,36 @@ namespace MsSqlToMySql
 
                                     //checking else block
 
-                                    if (liner2 != null && ((liner2.Contains("else") == true)) && (liner2.Contains("if") == false))
+                                    if (procLine != null && ((procLine.Contains("else") == true)) && (procLine.Contains("if") == false))
                                     {
-                                        resultresultvar2 = resultresultvar2 + "else";
-                                        while ((liner2 = readerv2.ReadLine()) != null)
+                                        convert = convert + "else";
+                                        while ((procLine = procReader.ReadLine()) != null)
                                         {
-                                            int i2 = 0;
-                                            foreach (char space in liner2)
+                                            int count1 = 0;
+                                            foreach (char c in procLine)
                                             {
-                                                if (!Char.IsWhiteSpace(space))
+                                                if (!Char.IsWhiteSpace(c))
                                                 {
-                                                    i2++;
+                                                    count1++;
                                                 }
                                             }
 
-                                            if (i2 != 0 && liner2.Contains("begin") == true)
+                                            if (count1 != 0 && procLine.Contains("begin") == true)
                                             {
-                                                liner2 = liner2.Replace("begin", "");
+                                                procLine = procLine.Replace("begin", "");
 
                                             }
-                                            else if (i2 != 0 && liner2.Contains("end") == true)
+                                            else if (count1 != 0 && procLine.Contains("end") == true)
                                             {
-                                                liner2 = liner2.Replace("end", "");
-                                                liner2 = liner2 + sresult112.Pop();
+                                                procLine = procLine.Replace("end", "");
+                                                procLine = procLine + sStack.Pop();
                                                 break;
                                             }
-                                            else if (i2 != 0 && liner2.Contains("if") == true)
+                                            else if (count1 != 0 && procLine.Contains("if") == true)
                                             {
                                                 break;
                                             }
-                                            resultresultvar2 = resultresultvar2 + liner2 + Environment.NewLine;
+                                            convert = convert + procLine + Environment.NewLine;
                                         }
 
 
@@ -5213,39 +5213,39 @@ namespace MsSqlToMySql
 
 
                                 }
-                                      resultresultvar2 = resultresultvar2 + liner2 + Environment.NewLine;
+                                      convert = convert + procLine + Environment.NewLine;
                                 }
-                                int lengthprint = resultresultvar2.IndexOf("begin");
-                                string res = resultresultvar2;
-                                res = res.Remove(0, lengthprint);
+                                int bodyIndex = convert.IndexOf("begin");
+                                string procBody = convert;
+                                procBody = procBody.Remove(0, bodyIndex);
 
-                                if (res.Contains("return") == true)
+                                if (procBody.Contains("return") == true)
                                 {
-                                    res = res.Replace("return", "# return");
+                                    procBody = procBody.Replace("return", "# return");
                                 }
-                                if (res.Contains("return;") == true)
+                                if (procBody.Contains("return;") == true)
                                 {
-                                    res = res.Replace("return;", "# return;");
+                                    procBody = procBody.Replace("return;", "# return;");
 
                                 }
-                                resultresultvar2 = resultresultvar2.Remove(lengthprint);
-                                if (resultresultvar2.Contains("as;") == true)
+                                convert = convert.Remove(bodyIndex);
+                                if (convert.Contains("as;") == true)
                                 {
-                                    resultresultvar2 = resultresultvar2.Replace("as;", "");
+                                    convert = convert.Replace("as;", "");
 
                                 }
                                 else
                                 {
-                                    resultresultvar2 = resultresultvar2.Replace("as", "");
+                                    convert = convert.Replace("as", "");
                                 }
-                                resultresultvar2 = resultresultvar2.Replace(";", "");
+                                convert = convert.Replace(";", "");
 
 
-                                resultresultvar2 = resultresultvar2 + Environment.NewLine + res;
+                                convert = convert + Environment.NewLine + procBody;
 
 
 
-                                readerv2.ReadToEnd();
+                                procReader.ReadToEnd();
 
                                 if (ms.State == ConnectionState.Open)
                                     ms.Close();
@@ -5253,23 +5253,23 @@ namespace MsSqlToMySql
                                 try
                                 {
 
-                                    string mys1 = " server='" + host + "'; database='" + destdb_name.Text.TrimEnd() + "';Port='" + connection_check.mysqlport + "'; uid='" + user +
+                                    string connstr = " server='" + host + "'; database='" + destdb_name.Text.TrimEnd() + "';Port='" + connection_check.mysqlport + "'; uid='" + user +
                                                  "'; pwd='" + pwd + "';";
-                                    MySqlConnection myConn = new MySqlConnection(mys1);
-                                    myConn.Open();
-                                    MySqlCommand cmdtrigger = new MySqlCommand();
-                                    cmdtrigger.Connection = myConn;
-                                    cmdtrigger.CommandText = resultresultvar2;
-                                    cmdtrigger.ExecuteNonQuery();
-                                    myConn.Close();
+                                    MySqlConnection procConn = new MySqlConnection(connstr);
+                                    procConn.Open();
+                                    MySqlCommand createProcCmd = new MySqlCommand();
+                                    createProcCmd.Connection = procConn;
+                                    createProcCmd.CommandText = convert;
+                                    createProcCmd.ExecuteNonQuery();
+                                    procConn.Close();
 
                                 }
                                 catch (MySql.Data.MySqlClient.MySqlException ex)
                                 {
-                                    conversion_error(ssx23, ex);
+                                    conversion_error(procName, ex);
                                 }
 
-                                resultresultvar2 = "";
+                                convert = "";
                             
 
 
@@ -5279,7 +5279,7 @@ namespace MsSqlToMySql
                             }
                             catch (Exception ex)
                             {
-                                conversion_error(proced[pr].ToString(), ex);
+                                conversion_error(procedures[procIndex].ToString(), ex);
                             }
                         }
                         
