@@ -74,11 +74,11 @@ namespace MsSqlToMySql
                         }
                         listtable = new ArrayList();
 
-                        SqlConnection myconnection1 = new SqlConnection("Data Source='" + sqlname.Text + "'; Initial Catalog='" + lstdb.SelectedItem.ToString() + "' ; UID='" + sqluser.Text + "' ; Password='" + sqlpass.Text + "';Connection Timeout=0;");
+                        SqlConnection ms = new SqlConnection("Data Source='" + sqlname.Text + "'; Initial Catalog='" + lstdb.SelectedItem.ToString() + "' ; UID='" + sqluser.Text + "' ; Password='" + sqlpass.Text + "';Connection Timeout=0;");
                         MySqlConnection myconnection = new MySqlConnection(" server='" + mysqlservername + "'; database='" + destdb_name.Text.TrimEnd() + "';" + "Port='" + connection_check.mysqlport + "'; uid='" + mysqlusername + "'; pwd='" + mysqlpassword + "';");
                         myconnection.Open();
 
-                        List<string> str = new List<string>();
+                        List<string> table_list = new List<string>();
 
                         progressBar1.Minimum = 0;
                         progressBar1.Maximum = chktb.CheckedItems.Count;
@@ -126,50 +126,50 @@ namespace MsSqlToMySql
                                 button5.Visible = true;
                                 Table_Count.Text = (i + 1) + " of " + chktb.CheckedItems.Count + " Table(s) are converted.";
                                 progressBar1.Value = i;
-                                str.Add(chktb.CheckedItems[i].ToString());
+                                table_list.Add(chktb.CheckedItems[i].ToString());
 
-                                str = str.ConvertAll(x => x.ToLower());
-                                int aaa = str[i].IndexOf(".");
-                                if (aaa == -1)
+                                table_list = table_list.ConvertAll(x => x.ToLower());
+                                int dotindex = table_list[i].IndexOf(".");
+                                if (dotindex == -1)
                                 {
-                                    str[i] = "[" + str[i] + "]";
+                                    table_list[i] = "[" + table_list[i] + "]";
                                 }
                                 
-                                else if (str[i].Contains(".") == true)
+                                else if (table_list[i].Contains(".") == true)
                                 {
-                                    string s, s1, s2;
-                                    s = str[i].Remove((aaa + 1));
-                                    s1 = str[i].Remove(0, (aaa + 1));
-                                    s2 = "[" + s1 + "]";
-                                    str[i] = s + s2;
+                                    string schemaPart, tablePart, s2;
+                                    schemaPart = table_list[i].Remove((dotindex + 1));
+                                    tablePart = table_list[i].Remove(0, (dotindex + 1));
+                                    s2 = "[" + tablePart + "]";
+                                    table_list[i] = schemaPart + s2;
                                 }
                                 
                                 else
                                 {
-                                    str[i] = "[" + str[i] + "]";
+                                    table_list[i] = "[" + table_list[i] + "]";
                                 }
 
 
-                                SqlCommand cm = new SqlCommand(@"select * from " + str[i], myconnection1);
-                                SqlDataAdapter da2 = new SqlDataAdapter(cm);
+                                SqlCommand schemaCmd = new SqlCommand(@"select * from " + table_list[i], ms);
+                                SqlDataAdapter schemaAdapter = new SqlDataAdapter(schemaCmd);
                                 DataTable schemaTable = new DataTable();
-                                DataSet dset = new DataSet();
-                                dset.EnforceConstraints = true;
+                                DataSet schemaSet = new DataSet();
+                                schemaSet.EnforceConstraints = true;
                                 try
                                 {
-                                    da2.FillSchema(dset, SchemaType.Mapped);
-                                    schemaTable = dset.Tables[0];
+                                    schemaAdapter.FillSchema(schemaSet, SchemaType.Mapped);
+                                    schemaTable = schemaSet.Tables[0];
                                 }
                                 catch (Exception ex) { conversion_error(chktb.CheckedItems[i].ToString(), ex); continue; }
 
 
-                                if (myconnection1.State == ConnectionState.Open)
+                                if (ms.State == ConnectionState.Open)
                                 {
-                                    myconnection1.Close();
+                                    ms.Close();
                                 }
 
                                 string mysqltable = "";
-                                mysqltable = str[i].Replace("[", String.Empty).Replace("]", String.Empty);
+                                mysqltable = table_list[i].Replace("[", String.Empty).Replace("]", String.Empty);
                                 mysqltable = mysqltable.Trim();
                                 if (mysqltable.Length >= 63)
                                 {
@@ -183,247 +183,247 @@ namespace MsSqlToMySql
                                 }
                                 else
                                 {
-                                    int nm2 = mysqltable.IndexOf(".");
+                                    int schemaDot = mysqltable.IndexOf(".");
 
-                                    if (nm2 == -1)
+                                    if (schemaDot == -1)
                                     {
                                         strCreateTable = "Create Table  `" + mysqltable.TrimEnd() + "` (";
 
                                     }
                                     else
                                     {
-                                        mysqltable = mysqltable.Remove(0, nm2 + 1);
+                                        mysqltable = mysqltable.Remove(0, schemaDot + 1);
 
                                         strCreateTable = "Create Table  `" + mysqltable.TrimEnd() + "` (";
                                     }
                                 }
 
-                                ArrayList dml1 = new ArrayList();
-                                ArrayList dml2 = new ArrayList();
+                                ArrayList dataTypes = new ArrayList();
+                                ArrayList lengths = new ArrayList();
 
-                                string sqltable = str[i].Replace("[", " ").Replace("]", " ");
+                                string sqltable = table_list[i].Replace("[", " ").Replace("]", " ");
                                 sqltable = sqltable.Trim();
-                                int n = sqltable.IndexOf(".");
-                                if (n != -1)
+                                int dot = sqltable.IndexOf(".");
+                                if (dot != -1)
                                 {
-                                    sqltable = sqltable.Remove(0, n + 1);
+                                    sqltable = sqltable.Remove(0, dot + 1);
                                 }
 
                                 sqltable = sqltable.Trim();
 
                                 
 
-                                SqlCommand cmd = new SqlCommand("select data_type,character_maximum_length  from information_schema.columns where  table_name = @table_name  ;");
-                                cmd.Parameters.AddWithValue("@table_name", sqltable.ToString());
-                                cmd.Connection = myconnection1;
-                                myconnection1.Open();
-                                SqlDataReader dr5 = cmd.ExecuteReader();
+                                SqlCommand columnCmd = new SqlCommand("select data_type,character_maximum_length  from information_schema.columns where  table_name = @table_name  ;");
+                                columnCmd.Parameters.AddWithValue("@table_name", sqltable.ToString());
+                                columnCmd.Connection = ms;
+                                ms.Open();
+                                SqlDataReader columnReader = columnCmd.ExecuteReader();
 
-                                while (dr5.Read())
+                                while (columnReader.Read())
                                 {
-                                    dml1.Add(dr5[0].ToString());
-                                    dml2.Add(dr5[1].ToString());
-                                }
-
-                                while (dml1.Contains("tinyint"))
-                                {
-                                    int position = dml1.IndexOf("tinyint");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "int");
-                                }
-                                while (dml1.Contains("geography"))
-                                {
-                                    int position = dml1.IndexOf("geography");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "blob");
-                                }
-                                while (dml1.Contains("bit"))
-                                {
-                                    int position = dml1.IndexOf("bit");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "tinyint");
-                                }
-                                while (dml1.Contains("sysname"))
-                                {
-                                    int position = dml1.IndexOf("sysname");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "varchar(160)");
-                                }
-                                while (dml1.Contains("numeric"))
-                                {
-                                    int position = dml1.IndexOf("numeric");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "double");
-                                }
-                                while (dml1.Contains("image"))
-                                {
-                                    int position = dml1.IndexOf("image");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "longblob");
-                                }
-                                while (dml1.Contains("binary"))
-                                {
-                                    int position = dml1.IndexOf("binary");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "blob");
-                                }
-                                while (dml1.Contains("ntext"))
-                                {
-                                    int position = dml1.IndexOf("ntext");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "text");
-                                }
-                                while (dml1.Contains("smalldecimal"))
-                                {
-                                    int position = dml1.IndexOf("smalldecimal");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "float");
-                                }
-                                while (dml1.Contains("xml"))
-                                {
-                                    int position = dml1.IndexOf("xml");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "longtext");
-                                }
-                                while (dml1.Contains("sql_variant"))
-                                {
-                                    int position = dml1.IndexOf("sql_variant");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "blob");
-                                }
-                                while (dml1.Contains("smallmoney"))
-                                {
-                                    int position = dml1.IndexOf("smallmoney");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "double");
-                                }
-                                while (dml1.Contains("money"))
-                                {
-                                    int position = dml1.IndexOf("money");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "double");
-                                }
-                                while (dml1.Contains("timestamp"))
-                                {
-                                    int position = dml1.IndexOf("timestamp");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "blob");
-                                }
-                                while (dml1.Contains("hierarchyid"))
-                                {
-                                    int position = dml1.IndexOf("hierarchyid");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "varchar(255)");
-                                }
-                                while (dml1.Contains("numeric"))
-                                {
-                                    int position = dml1.IndexOf("numeric");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "float");
-                                }
-                                while (dml1.Contains("decimal"))
-                                {
-                                    int position = dml1.IndexOf("decimal");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "float");
-                                }
-                                while (dml1.Contains("datetime2"))
-                                {
-                                    int position = dml1.IndexOf("datetime2");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "datetime");
-                                }
-                                while (dml1.Contains("smalldatetime"))
-                                {
-                                    int position = dml1.IndexOf("smalldatetime");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "datetime");
-                                }
-                                while (dml1.Contains("datetimeoffset"))
-                                {
-                                    int position = dml1.IndexOf("datetimeoffset");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "datetime");
+                                    dataTypes.Add(columnReader[0].ToString());
+                                    lengths.Add(columnReader[1].ToString());
                                 }
 
+                                while (dataTypes.Contains("tinyint"))
+                                {
+                                    int position = dataTypes.IndexOf("tinyint");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "int");
+                                }
+                                while (dataTypes.Contains("geography"))
+                                {
+                                    int position = dataTypes.IndexOf("geography");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "blob");
+                                }
+                                while (dataTypes.Contains("bit"))
+                                {
+                                    int position = dataTypes.IndexOf("bit");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "tinyint");
+                                }
+                                while (dataTypes.Contains("sysname"))
+                                {
+                                    int position = dataTypes.IndexOf("sysname");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "varchar(160)");
+                                }
+                                while (dataTypes.Contains("numeric"))
+                                {
+                                    int position = dataTypes.IndexOf("numeric");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "double");
+                                }
+                                while (dataTypes.Contains("image"))
+                                {
+                                    int position = dataTypes.IndexOf("image");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "longblob");
+                                }
+                                while (dataTypes.Contains("binary"))
+                                {
+                                    int position = dataTypes.IndexOf("binary");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "blob");
+                                }
+                                while (dataTypes.Contains("ntext"))
+                                {
+                                    int position = dataTypes.IndexOf("ntext");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "text");
+                                }
+                                while (dataTypes.Contains("smalldecimal"))
+                                {
+                                    int position = dataTypes.IndexOf("smalldecimal");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "float");
+                                }
+                                while (dataTypes.Contains("xml"))
+                                {
+                                    int position = dataTypes.IndexOf("xml");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "longtext");
+                                }
+                                while (dataTypes.Contains("sql_variant"))
+                                {
+                                    int position = dataTypes.IndexOf("sql_variant");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "blob");
+                                }
+                                while (dataTypes.Contains("smallmoney"))
+                                {
+                                    int position = dataTypes.IndexOf("smallmoney");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "double");
+                                }
+                                while (dataTypes.Contains("money"))
+                                {
+                                    int position = dataTypes.IndexOf("money");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "double");
+                                }
+                                while (dataTypes.Contains("timestamp"))
+                                {
+                                    int position = dataTypes.IndexOf("timestamp");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "blob");
+                                }
+                                while (dataTypes.Contains("hierarchyid"))
+                                {
+                                    int position = dataTypes.IndexOf("hierarchyid");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "varchar(255)");
+                                }
+                                while (dataTypes.Contains("numeric"))
+                                {
+                                    int position = dataTypes.IndexOf("numeric");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "float");
+                                }
+                                while (dataTypes.Contains("decimal"))
+                                {
+                                    int position = dataTypes.IndexOf("decimal");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "float");
+                                }
+                                while (dataTypes.Contains("datetime2"))
+                                {
+                                    int position = dataTypes.IndexOf("datetime2");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "datetime");
+                                }
+                                while (dataTypes.Contains("smalldatetime"))
+                                {
+                                    int position = dataTypes.IndexOf("smalldatetime");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "datetime");
+                                }
+                                while (dataTypes.Contains("datetimeoffset"))
+                                {
+                                    int position = dataTypes.IndexOf("datetimeoffset");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "datetime");
+                                }
 
-                                int aa = dml1.Count;
-                                myconnection1.Close();
+
+                                int columnCount = dataTypes.Count;
+                                ms.Close();
                              
-                                int j = 0;
-                                int aaaa = 0;
-                                int ss1=0;
-                                string change = "";
+                                int columnIndex = 0;
+                                int size = 0;
+                                int conv=0;
+                                string columnType = "";
                                 foreach (DataColumn column in schemaTable.Columns)
                                 {
-                                    while (j < aa)
+                                    while (columnIndex < columnCount)
                                     {
 
                                         try
                                         {
-                                            string p1 = dml2[j].ToString();
-                                            if (p1 != "")
+                                            string lengthText = lengths[columnIndex].ToString();
+                                            if (lengthText != "")
                                             {
-                                                aaaa = Convert.ToInt32(dml2[j].ToString());
+                                                size = Convert.ToInt32(lengths[columnIndex].ToString());
                                             }
 
-                                            if (((dml1[j].ToString().ToLower() == "varchar") && (aaaa >= 256)) || ((dml1[j].ToString().ToLower() == "nvarchar") && (aaaa >= 256)) || ((dml1[j].ToString().ToLower() == "char") && (aaaa >= 256)) || ((dml1[j].ToString().ToLower() == "nchar") && (aaaa >= 256)))
+                                            if (((dataTypes[columnIndex].ToString().ToLower() == "varchar") && (size >= 256)) || ((dataTypes[columnIndex].ToString().ToLower() == "nvarchar") && (size >= 256)) || ((dataTypes[columnIndex].ToString().ToLower() == "char") && (size >= 256)) || ((dataTypes[columnIndex].ToString().ToLower() == "nchar") && (size >= 256)))
                                             {
                                                 if (connection_check.message_value == 4)
                                                 {
                                                     if (connection_check.constraint_value == 1)
                                                     {
-                                                        if ((dml1[j].ToString().ToLower() == "char") && (aaaa >= 256))
+                                                        if ((dataTypes[columnIndex].ToString().ToLower() == "char") && (size >= 256))
                                                         {
 
-                                                            change = dml1[j].ToString().ToLower();
-                                                            change = change.Replace("char", "text");
-                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + change + "(" + dml2[j] + ") ";
-                                                            ss1 = 1;
+                                                            columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                            columnType = columnType.Replace("char", "text");
+                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
+                                                            conv = 1;
                                                         }
-                                                        else if ((dml1[j].ToString().ToLower() == "nchar") && (aaaa >= 256))
+                                                        else if ((dataTypes[columnIndex].ToString().ToLower() == "nchar") && (size >= 256))
                                                         {
 
-                                                            change = dml1[j].ToString().ToLower();
-                                                            change = change.Replace("nchar", "text");
-                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + change + "(" + dml2[j] + ") ";
-                                                            ss1 = 1;
+                                                            columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                            columnType = columnType.Replace("nchar", "text");
+                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
+                                                            conv = 1;
                                                         }
                                                         else
                                                         {
-                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + dml1[j] + "(" + dml2[j] + ") ";
-                                                            ss1 = 1;
+                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + dataTypes[columnIndex] + "(" + lengths[columnIndex] + ") ";
+                                                            conv = 1;
                                                         }
                                                     }
                                                     if (connection_check.constraint_value == 2)
                                                     {
-                                                        aaaa = 255;
-                                                        strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + dml1[j] + "(" + aaaa + ") ";
+                                                        size = 255;
+                                                        strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + dataTypes[columnIndex] + "(" + size + ") ";
                                                     }
                                                     if (connection_check.constraint_value == 3)
                                                     {
-                                                        if ((dml1[j].ToString().ToLower() == "char"))
+                                                        if ((dataTypes[columnIndex].ToString().ToLower() == "char"))
                                                         {
-                                                            change = dml1[j].ToString().ToLower();
-                                                            change = change.Replace("char", "text");
-                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + change + "(" + dml2[j] + ") ";
-                                                            ss1 = 1;
+                                                            columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                            columnType = columnType.Replace("char", "text");
+                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
+                                                            conv = 1;
                                                         }
-                                                        else if ((dml1[j].ToString().ToLower() == "nchar") && (aaaa >= 256))
+                                                        else if ((dataTypes[columnIndex].ToString().ToLower() == "nchar") && (size >= 256))
                                                         {
 
-                                                            change = dml1[j].ToString().ToLower();
-                                                            change = change.Replace("nchar", "text");
-                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + change + "(" + dml2[j] + ") ";
-                                                            ss1 = 1;
+                                                            columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                            columnType = columnType.Replace("nchar", "text");
+                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
+                                                            conv = 1;
                                                         }
                                                         else
                                                         {
-                                                            change = dml1[j].ToString().ToLower();
-                                                            change = change.Replace("varchar", "text");
-                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + change + "(" + dml2[j] + ") ";
+                                                            columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                            columnType = columnType.Replace("varchar", "text");
+                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
 
-                                                            ss1 = 1;
+                                                            conv = 1;
 
                                                         }
 
@@ -432,63 +432,63 @@ namespace MsSqlToMySql
                                                 else
                                                 {
 
-                                                    Constraint_limit con = new Constraint_limit();
+                                                    Constraint_limit limitForm = new Constraint_limit();
 
-                                                    con.ShowDialog();
+                                                    limitForm.ShowDialog();
                                                     if (connection_check.constraint_value == 1)
                                                     {
-                                                        if ((dml1[j].ToString().ToLower() == "char") && (aaaa >= 256))
+                                                        if ((dataTypes[columnIndex].ToString().ToLower() == "char") && (size >= 256))
                                                         {
 
-                                                            change = dml1[j].ToString().ToLower();
-                                                            change = change.Replace("char", "text");
-                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + change + "(" + dml2[j] + ") ";
-                                                            ss1 = 1;
+                                                            columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                            columnType = columnType.Replace("char", "text");
+                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
+                                                            conv = 1;
                                                         }
-                                                        else if ((dml1[j].ToString().ToLower() == "nchar") && (aaaa >= 256))
+                                                        else if ((dataTypes[columnIndex].ToString().ToLower() == "nchar") && (size >= 256))
                                                         {
 
-                                                            change = dml1[j].ToString().ToLower();
-                                                            change = change.Replace("nchar", "text");
-                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + change + "(" + dml2[j] + ") ";
-                                                            ss1 = 1;
+                                                            columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                            columnType = columnType.Replace("nchar", "text");
+                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
+                                                            conv = 1;
                                                         }
 
                                                         else
                                                         {
-                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + dml1[j] + "(" + dml2[j] + ") ";
-                                                            ss1 = 1;
+                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + dataTypes[columnIndex] + "(" + lengths[columnIndex] + ") ";
+                                                            conv = 1;
                                                         }
                                                     }
                                                     if (connection_check.constraint_value == 2)
                                                     {
-                                                        aaaa = 255;
-                                                        strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + dml1[j] + "(" + aaaa + ") ";
+                                                        size = 255;
+                                                        strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + dataTypes[columnIndex] + "(" + size + ") ";
                                                     }
                                                     if (connection_check.constraint_value == 3)
                                                     {
-                                                        if ((dml1[j].ToString().ToLower() == "char"))
+                                                        if ((dataTypes[columnIndex].ToString().ToLower() == "char"))
                                                         {
 
-                                                            change = dml1[j].ToString().ToLower();
-                                                            change = change.Replace("char", "text");
-                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + change + "(" + dml2[j] + ") ";
-                                                            ss1 = 1;
+                                                            columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                            columnType = columnType.Replace("char", "text");
+                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
+                                                            conv = 1;
                                                         }
-                                                        else if ((dml1[j].ToString().ToLower() == "nchar") && (aaaa >= 256))
+                                                        else if ((dataTypes[columnIndex].ToString().ToLower() == "nchar") && (size >= 256))
                                                         {
 
-                                                            change = dml1[j].ToString().ToLower();
-                                                            change = change.Replace("nchar", "text");
-                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + change + "(" + dml2[j] + ") ";
-                                                            ss1 = 1;
+                                                            columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                            columnType = columnType.Replace("nchar", "text");
+                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
+                                                            conv = 1;
                                                         }
                                                         else
                                                         {
-                                                            change = dml1[j].ToString().ToLower();
-                                                            change = change.Replace("varchar", "text");
-                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + change + "(" + dml2[j] + ") ";
-                                                            ss1 = 1;
+                                                            columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                            columnType = columnType.Replace("varchar", "text");
+                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
+                                                            conv = 1;
                                                         }
                                                     }
 
@@ -499,9 +499,9 @@ namespace MsSqlToMySql
                                             }
                                             else
                                             {
-                                                strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + dml1[j] + "(" + dml2[j] + ") ";
+                                                strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + dataTypes[columnIndex] + "(" + lengths[columnIndex] + ") ";
                                             }
-                                            change = "";
+                                            columnType = "";
                                         }
                                         catch
                                         {
@@ -522,7 +522,7 @@ namespace MsSqlToMySql
                                         {
                                             strCreateTable = strCreateTable + " ,";
                                         }
-                                        j++;
+                                        columnIndex++;
 
                                         break;
                                     }
@@ -554,24 +554,24 @@ namespace MsSqlToMySql
                                     strCreateTable = strCreateTable.Replace("1073741823", "");
 
                                 }
-                                dml1.Clear();
+                                dataTypes.Clear();
 
 
                                 strCreateTable = strCreateTable.TrimEnd(',', '\n') + "";
 
-                                if (myconnection1.State == ConnectionState.Open)
+                                if (ms.State == ConnectionState.Open)
                                 {
-                                    myconnection1.Close();
+                                    ms.Close();
                                 }
 
-                                if (myconnection1.State == ConnectionState.Closed)
+                                if (ms.State == ConnectionState.Closed)
                                 {
-                                    myconnection1.Open();
+                                    ms.Open();
                                 }
 
-                                if (ss1 == 1)
+                                if (conv == 1)
                                 {
-                                    ss1 = 0;
+                                    conv = 0;
 
                                 }
                                 else
@@ -586,32 +586,32 @@ namespace MsSqlToMySql
 
 
 
-                                        SqlCommand cmdpr = new SqlCommand(" EXEC sys.sp_helpindex @objname = @objname ", myconnection1);
-                                        cmdpr.Parameters.AddWithValue("@objname", str[i]);
+                                        SqlCommand primaryKeyCmd = new SqlCommand(" EXEC sys.sp_helpindex @objname = @objname ", ms);
+                                        primaryKeyCmd.Parameters.AddWithValue("@objname", table_list[i]);
 
-                                        SqlDataReader reader42 = cmdpr.ExecuteReader();
-                                        ArrayList invalue = new ArrayList();
-                                        while (reader42.Read())
+                                        SqlDataReader primaryKeyReader = primaryKeyCmd.ExecuteReader();
+                                        ArrayList indexRow = new ArrayList();
+                                        while (primaryKeyReader.Read())
                                         {
-                                            invalue.Add(reader42[0]);
-                                            invalue.Add(reader42[1]);
-                                            invalue.Add(reader42[2]);
-                                            string v1_1 = "";
-                                            v1_1 = invalue[2].ToString();
+                                            indexRow.Add(primaryKeyReader[0]);
+                                            indexRow.Add(primaryKeyReader[1]);
+                                            indexRow.Add(primaryKeyReader[2]);
+                                            string keyColumns = "";
+                                            keyColumns = indexRow[2].ToString();
 
 
                                             try
                                             {
                                                 string[] delimiters = new string[] { ",", };
-                                                string[] sArray = v1_1.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
-                                                string s = string.Empty;
-                                                int count4 = 0;
-                                                for (count4 = 0; count4 < sArray.Length; count4++)
+                                                string[] words = keyColumns.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
+                                                string quotedColumns = string.Empty;
+                                                int wordIndex = 0;
+                                                for (wordIndex = 0; wordIndex < words.Length; wordIndex++)
                                                 {
-                                                    s = s + " `" + sArray[count4].Replace(",", string.Empty).TrimStart() + "`,";
+                                                    quotedColumns = quotedColumns + " `" + words[wordIndex].Replace(",", string.Empty).TrimStart() + "`,";
                                                 }
-                                                s = s.TrimEnd(',');
-                                                invalue[2] = s;
+                                                quotedColumns = quotedColumns.TrimEnd(',');
+                                                indexRow[2] = quotedColumns;
                                             }
 
                                             catch { }
@@ -622,17 +622,17 @@ namespace MsSqlToMySql
 
 
 
-                                            if (((invalue[1].ToString().ToLower()).Contains("nonclustered") == true) && ((invalue[1].ToString().ToLower()).Contains("unique") == true) && ((invalue[1].ToString().ToLower()).Contains("primary key") == true))
+                                            if (((indexRow[1].ToString().ToLower()).Contains("nonclustered") == true) && ((indexRow[1].ToString().ToLower()).Contains("unique") == true) && ((indexRow[1].ToString().ToLower()).Contains("primary key") == true))
                                             {
-                                                strCreateTable = strCreateTable + " , Primary key (" + invalue[2] + ")";
+                                                strCreateTable = strCreateTable + " , Primary key (" + indexRow[2] + ")";
                                             }
 
 
-                                            else if (((invalue[1].ToString().ToLower()).Contains("clustered, unique, primary key located on primary") == true))
+                                            else if (((indexRow[1].ToString().ToLower()).Contains("clustered, unique, primary key located on primary") == true))
                                             {
-                                                strCreateTable = strCreateTable + " , Primary key (" + invalue[2] + ")";
+                                                strCreateTable = strCreateTable + " , Primary key (" + indexRow[2] + ")";
                                             }
-                                            invalue.Clear();
+                                            indexRow.Clear();
 
                                         }
 
@@ -649,21 +649,21 @@ namespace MsSqlToMySql
 
                                     strCreateTable = strCreateTable + " ,";
 
-                                    if (myconnection1.State == ConnectionState.Open)
+                                    if (ms.State == ConnectionState.Open)
                                     {
-                                        myconnection1.Close();
+                                        ms.Close();
                                     }
                                     strCreateTable = strCreateTable.TrimEnd(',') + ")";
 
-                                    string st = "";
+                                    string lowered = "";
 
                                     foreach (char c in strCreateTable)
                                     {
-                                        st = st + char.ToLower(c);
+                                        lowered = lowered + char.ToLower(c);
                                     }
 
-                                    strCreateTable = st;
-                                    st = "";
+                                    strCreateTable = lowered;
+                                    lowered = "";
 
                                     if (strCreateTable.Contains("()"))
                                     {
@@ -693,21 +693,21 @@ namespace MsSqlToMySql
                                         strCreateTable = strCreateTable.Replace("longtext(3999)", "longtext");
                                     }
 
-                                    int ints = 0;
-                                    string instr = "";
+                                    int version = 0;
+                                    string versionText = "";
 
-                                    MySqlCommand cmdsqlversion = new MySqlCommand("Select Version();", myconnection);
-                                    MySqlDataReader reader123 = cmdsqlversion.ExecuteReader();
-                                    if (reader123.Read())
+                                    MySqlCommand versionCmd = new MySqlCommand("Select Version();", myconnection);
+                                    MySqlDataReader versionReader = versionCmd.ExecuteReader();
+                                    if (versionReader.Read())
                                     {
-                                        instr = reader123[0].ToString();
-                                        instr = instr.Remove(1);
+                                        versionText = versionReader[0].ToString();
+                                        versionText = versionText.Remove(1);
                                     }
                                     myconnection.Close();
                                     myconnection.Open();
-                                    ints = Convert.ToInt32(instr);
+                                    version = Convert.ToInt32(versionText);
 
-                                    if (ints < 5)
+                                    if (version < 5)
                                     {
                                         if (strCreateTable.Contains("geometry(3999)"))
                                         {
@@ -751,57 +751,57 @@ namespace MsSqlToMySql
                                         }
 
                                     }
-                                    instr = "";
-                                    ints = 0;
+                                    versionText = "";
+                                    version = 0;
                                     lblProg.Refresh();
-                                    lblProg.Text = str[i].Replace("[", "").Replace("]", "").ToString() + ":-Table Conversion in progress, Please wait.";
-                                    MySqlCommand cmdsql = new MySqlCommand(strCreateTable, myconnection);
+                                    lblProg.Text = table_list[i].Replace("[", "").Replace("]", "").ToString() + ":-Table Conversion in progress, Please wait.";
+                                    MySqlCommand createCmd = new MySqlCommand(strCreateTable, myconnection);
                                     if (myconnection.State == ConnectionState.Closed)
                                     {
                                         myconnection.Open();
                                     }
                                     try
                                     {
-                                        cmdsql.ExecuteNonQuery();
+                                        createCmd.ExecuteNonQuery();
                                         schemaTable.Dispose();
-                                        dml1.Remove(0);
-                                        dml2.Remove(0);
+                                        dataTypes.Remove(0);
+                                        lengths.Remove(0);
 
                                         strCreateTable = "";
 
-                                        string s1 = str[i].Replace("[", "").Replace("]", "");
+                                        string indexTable = table_list[i].Replace("[", "").Replace("]", "");
 
                                         if (radioButton1.Checked)
                                         {
-                                            s1 = s1.ToString();
+                                            indexTable = indexTable.ToString();
                                         }
                                         else
                                         {
-                                            int nm2 = s1.IndexOf(".");
+                                            int schemaDot = indexTable.IndexOf(".");
 
-                                            if (nm2 == -1)
+                                            if (schemaDot == -1)
                                             {
-                                                s1 = s1.ToString();
+                                                indexTable = indexTable.ToString();
                                             }
                                             else
                                             {
-                                                s1 = s1.Remove(0, nm2 + 1);
+                                                indexTable = indexTable.Remove(0, schemaDot + 1);
                                             }
                                         }
 
 
 
-                                        if (myconnection1.State == ConnectionState.Closed)
+                                        if (ms.State == ConnectionState.Closed)
                                         {
-                                            myconnection1.Open();
+                                            ms.Open();
                                         }
 
                                         try
                                         {
-                                            SqlCommand cmdp = new SqlCommand(" EXEC sys.sp_helpindex @objname = @objname ", myconnection1);
-                                            cmdp.Parameters.AddWithValue("@objname", str[i]);
-                                            SqlDataReader reader42 = cmdp.ExecuteReader();
-                                            ArrayList inval = new ArrayList();
+                                            SqlCommand indexCmd = new SqlCommand(" EXEC sys.sp_helpindex @objname = @objname ", ms);
+                                            indexCmd.Parameters.AddWithValue("@objname", table_list[i]);
+                                            SqlDataReader indexReader = indexCmd.ExecuteReader();
+                                            ArrayList indexRow = new ArrayList();
 
 
 
@@ -809,52 +809,52 @@ namespace MsSqlToMySql
 
 
 
-                                            string v3 = "";
-                                            while (reader42.Read())
+                                            string createIndexQuery = "";
+                                            while (indexReader.Read())
                                             {
-                                                inval.Clear();
-                                                inval.Add(reader42[0]);
-                                                inval.Add(reader42[1]);
-                                                inval.Add(reader42[2]);
+                                                indexRow.Clear();
+                                                indexRow.Add(indexReader[0]);
+                                                indexRow.Add(indexReader[1]);
+                                                indexRow.Add(indexReader[2]);
 
-                                                if (inval[0].ToString().Length > 64)
+                                                if (indexRow[0].ToString().Length > 64)
                                                 {
 
-                                                    inval[0] = inval[0].ToString().Remove(63);
+                                                    indexRow[0] = indexRow[0].ToString().Remove(63);
                                                 }
 
 
-                                                if ((inval[0].ToString().ToLower().Contains("pk")) != true)
+                                                if ((indexRow[0].ToString().ToLower().Contains("pk")) != true)
                                                 {
 
-                                                    if (((inval[1].ToString().ToLower()).Contains("clustered, unique located on primary") == true))
+                                                    if (((indexRow[1].ToString().ToLower()).Contains("clustered, unique located on primary") == true))
                                                     {
-                                                        v3 = "CREATE  unique INDEX " + inval[0] + " ON `" + s1.Trim() + "` (" + inval[2] + ");";
-                                                        v3 = v3.Replace("[", "").Replace("]", "");
+                                                        createIndexQuery = "CREATE  unique INDEX " + indexRow[0] + " ON `" + indexTable.Trim() + "` (" + indexRow[2] + ");";
+                                                        createIndexQuery = createIndexQuery.Replace("[", "").Replace("]", "");
                                                     }
 
 
-                                                    else if (((inval[1].ToString().ToLower()).Contains("nonclustered, unique, unique key located on primary") == true))
+                                                    else if (((indexRow[1].ToString().ToLower()).Contains("nonclustered, unique, unique key located on primary") == true))
                                                     {
-                                                        v3 = "CREATE  unique INDEX " + inval[0] + " ON `" + s1.Trim() + "` (" + inval[2] + ");";
-                                                        v3 = v3.Replace("[", "").Replace("]", "");
+                                                        createIndexQuery = "CREATE  unique INDEX " + indexRow[0] + " ON `" + indexTable.Trim() + "` (" + indexRow[2] + ");";
+                                                        createIndexQuery = createIndexQuery.Replace("[", "").Replace("]", "");
                                                     }
                                                     else
                                                     {
-                                                        v3 = "CREATE  INDEX " + inval[0] + " ON `" + s1.Trim() + "` (" + inval[2] + ");";
-                                                        v3 = v3.Replace("[", "").Replace("]", "");
+                                                        createIndexQuery = "CREATE  INDEX " + indexRow[0] + " ON `" + indexTable.Trim() + "` (" + indexRow[2] + ");";
+                                                        createIndexQuery = createIndexQuery.Replace("[", "").Replace("]", "");
                                                     }
 
 
-                                                    MySqlCommand cmdsqlp = new MySqlCommand(v3, myconnection);
+                                                    MySqlCommand createIndexCmd = new MySqlCommand(createIndexQuery, myconnection);
 
 
                                                     try
                                                     {
-                                                        cmdsqlp.ExecuteNonQuery();
-                                                        inval.Clear();
+                                                        createIndexCmd.ExecuteNonQuery();
+                                                        indexRow.Clear();
                                                     }
-                                                    catch { inval.Clear(); }
+                                                    catch { indexRow.Clear(); }
 
                                                 }
 
@@ -865,51 +865,51 @@ namespace MsSqlToMySql
                                         {
                                         }
 
-                                        s1 = "";
+                                        indexTable = "";
 
-                                        if (myconnection1.State == ConnectionState.Open)
+                                        if (ms.State == ConnectionState.Open)
                                         {
-                                            myconnection1.Close();
+                                            ms.Close();
                                         }
 
-                                        int rows_count = 0;
-                                        if (myconnection1.State == ConnectionState.Open)
+                                        int rowCount = 0;
+                                        if (ms.State == ConnectionState.Open)
                                         {
-                                            myconnection1.Close();
+                                            ms.Close();
                                         }
 
-                                        if (myconnection1.State == ConnectionState.Closed)
+                                        if (ms.State == ConnectionState.Closed)
                                         {
-                                            myconnection1.Open();
+                                            ms.Open();
                                         }
 
-                                        SqlCommand cmd44 = new SqlCommand("select count(*) from " + str[i].TrimEnd(), myconnection1);
-                                        SqlDataReader reader44 = cmd44.ExecuteReader();
-                                        if (reader44.HasRows == true)
+                                        SqlCommand countCmd = new SqlCommand("select count(*) from " + table_list[i].TrimEnd(), ms);
+                                        SqlDataReader countReader = countCmd.ExecuteReader();
+                                        if (countReader.HasRows == true)
                                         {
-                                            while (reader44.Read())
+                                            while (countReader.Read())
                                             {
-                                                rows_count = Convert.ToInt32(reader44[0]);
+                                                rowCount = Convert.ToInt32(countReader[0]);
                                             }
-                                            reader44.Close();
+                                            countReader.Close();
                                         }
 
 
-                                        if (myconnection1.State == ConnectionState.Open)
+                                        if (ms.State == ConnectionState.Open)
                                         {
-                                            myconnection1.Close();
+                                            ms.Close();
                                         }
 
-                                        if (myconnection1.State == ConnectionState.Closed)
+                                        if (ms.State == ConnectionState.Closed)
                                         {
-                                            myconnection1.Open();
+                                            ms.Open();
                                         }
 
                                         progressBar2.Minimum = 0;
 
-                                        progressBar2.Maximum = rows_count;
+                                        progressBar2.Maximum = rowCount;
 
-                                        for (int k = 1; k <= rows_count; k++)
+                                        for (int rowNumber = 1; rowNumber <= rowCount; rowNumber++)
                                         {
                                             counter++;
                                             if (counter > 10)
@@ -930,44 +930,44 @@ namespace MsSqlToMySql
                                           
                                                 
                                             
-                                             progressBar2.Value = k;
+                                             progressBar2.Value = rowNumber;
                                             
-                                            label4.Text = "Table row conversion in progress:" + k;
+                                            label4.Text = "Table row conversion in progress:" + rowNumber;
 
-                                            SqlCommand cmdft = new SqlCommand("SELECT *" + "FROM (SELECT *, ROW_NUMBER() OVER (ORDER BY @@rowcount) AS RowNum" + " FROM " + str[i].TrimEnd() + ") AS MyDerivedTable" + " WHERE MyDerivedTable.RowNum=" + k, myconnection1);
+                                            SqlCommand rowCmd = new SqlCommand("SELECT *" + "FROM (SELECT *, ROW_NUMBER() OVER (ORDER BY @@rowcount) AS RowNum" + " FROM " + table_list[i].TrimEnd() + ") AS MyDerivedTable" + " WHERE MyDerivedTable.RowNum=" + rowNumber, ms);
                                             
-                                            DataSet ds1 = new DataSet();
-                                            ds1.EnforceConstraints = true;
-                                            DataTable dt3 = new DataTable();
-                                            SqlDataAdapter sda2 = new SqlDataAdapter(cmdft);
-                                            sda2.SelectCommand.CommandTimeout = 0;
+                                            DataSet rowSet = new DataSet();
+                                            rowSet.EnforceConstraints = true;
+                                            DataTable rowTable = new DataTable();
+                                            SqlDataAdapter rowAdapter = new SqlDataAdapter(rowCmd);
+                                            rowAdapter.SelectCommand.CommandTimeout = 0;
                                             
-                                            sda2.FillSchema(ds1, SchemaType.Mapped);
-                                            sda2.Fill(ds1);
-                                            dt3 = ds1.Tables[0];
+                                            rowAdapter.FillSchema(rowSet, SchemaType.Mapped);
+                                            rowAdapter.Fill(rowSet);
+                                            rowTable = rowSet.Tables[0];
                                             
 
-                                            dt3.Columns.Remove("RowNum");
-                                            sda2.Dispose();
-                                            ds1.Dispose();
-                                            PostProcessData(ref dt3);
+                                            rowTable.Columns.Remove("RowNum");
+                                            rowAdapter.Dispose();
+                                            rowSet.Dispose();
+                                            PostProcessData(ref rowTable);
 
 
 
 
-                                            foreach (DataRow myDataRow in dt3.Rows)
+                                            foreach (DataRow myDataRow in rowTable.Rows)
                                             {
 
-                                                string strm1 = "Insert Into `" + mysqltable.TrimEnd() + "` Values (";
+                                                string insertQuery = "Insert Into `" + mysqltable.TrimEnd() + "` Values (";
 
-                                                foreach (DataColumn myDataColumn in dt3.Columns)
+                                                foreach (DataColumn myDataColumn in rowTable.Columns)
                                                 {
 
-                                                    string instr1 = myDataRow[myDataColumn].ToString();
+                                                    string value = myDataRow[myDataColumn].ToString();
 
 
-                                                    instr1 = instr1.TrimEnd();
-                                                    instr1 = instr1.Replace("'", "''");
+                                                    value = value.TrimEnd();
+                                                    value = value.Replace("'", "''");
 
                                                     if (myDataColumn.DataType.Name == "String")
                                                     {
@@ -975,29 +975,29 @@ namespace MsSqlToMySql
                                                         if ((myDataColumn.AllowDBNull == true))
                                                         {
 
-                                                            if ((instr1 == ""))
+                                                            if ((value == ""))
                                                             {
-                                                                instr1 = "Null";
-                                                                strm1 = strm1 + " " + instr1 + " ,";
-                                                                instr1 = "";
+                                                                value = "Null";
+                                                                insertQuery = insertQuery + " " + value + " ,";
+                                                                value = "";
                                                             }
                                                             else
                                                             {
-                                                                strm1 = strm1 + " '" + instr1 + "' , ";
+                                                                insertQuery = insertQuery + " '" + value + "' , ";
                                                             }
 
                                                         }
                                                         else
                                                         {
-                                                            if ((instr1 == ""))
+                                                            if ((value == ""))
                                                             {
-                                                                instr1 = "";
-                                                                strm1 = strm1 + " '" + instr1 + "' ,";
-                                                                instr1 = "";
+                                                                value = "";
+                                                                insertQuery = insertQuery + " '" + value + "' ,";
+                                                                value = "";
                                                             }
                                                             else
                                                             {
-                                                                strm1 = strm1 + " '" + instr1 + "' , ";
+                                                                insertQuery = insertQuery + " '" + value + "' , ";
                                                             }
                                                         }
 
@@ -1007,15 +1007,15 @@ namespace MsSqlToMySql
                                                     else if (myDataColumn.DataType.Name == "Object")
                                                     {
 
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            strm1 = strm1 + " " + instr1 + ",";
+                                                            insertQuery = insertQuery + " " + value + ",";
                                                         }
 
 
@@ -1026,15 +1026,15 @@ namespace MsSqlToMySql
                                                     else if (myDataColumn.DataType.Name == "Guid")
                                                     {
 
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            strm1 = strm1 + " '" + instr1 + "' ,";
+                                                            insertQuery = insertQuery + " '" + value + "' ,";
                                                         }
 
                                                     }
@@ -1042,15 +1042,15 @@ namespace MsSqlToMySql
 
                                                     else if (myDataColumn.DataType.Name == "Boolean")
                                                     {
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            strm1 = strm1 + " " + instr1 + " ,";
+                                                            insertQuery = insertQuery + " " + value + " ,";
                                                         }
 
 
@@ -1059,15 +1059,15 @@ namespace MsSqlToMySql
 
                                                     else if (myDataColumn.DataType.Name == "Byte")
                                                     {
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            strm1 = strm1 + " '" + instr1 + "' , ";
+                                                            insertQuery = insertQuery + " '" + value + "' , ";
                                                         }
 
                                                     }
@@ -1075,39 +1075,39 @@ namespace MsSqlToMySql
                                                     else if (((myDataColumn.DataType.Name == "DateTime")) && (myDataRow[myDataColumn] is DateTime && ((DateTime)myDataRow[myDataColumn]).TimeOfDay == TimeSpan.Zero))
                                                     {
 
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
                                                             if (myDataRow[myDataColumn] is DateTime && ((DateTime)myDataRow[myDataColumn]).TimeOfDay == TimeSpan.Zero)
                                                             {
-                                                                DateTime dattim = DateTime.Parse(instr1);
-                                                                instr1 = dattim.ToString("yyyy-MM-dd");
-                                                                strm1 = strm1 + " '" + instr1 + "' ,";
-                                                                instr1 = "";
+                                                                DateTime dattim = DateTime.Parse(value);
+                                                                value = dattim.ToString("yyyy-MM-dd");
+                                                                insertQuery = insertQuery + " '" + value + "' ,";
+                                                                value = "";
                                                             }
                                                         }
 
                                                     }
                                                     else if (myDataColumn.DataType.Name == "DateTime")
                                                     {
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            DateTime dattim = DateTime.Parse(instr1);
-                                                            instr1 = dattim.ToString("yyyy-MM-dd HH:mm:ss");
-                                                            instr1 = instr1.Replace("PM", "");
-                                                            instr1 = instr1.Replace("AM", "");
-                                                            strm1 = strm1 + " '" + instr1 + "' ,";
+                                                            DateTime dattim = DateTime.Parse(value);
+                                                            value = dattim.ToString("yyyy-MM-dd HH:mm:ss");
+                                                            value = value.Replace("PM", "");
+                                                            value = value.Replace("AM", "");
+                                                            insertQuery = insertQuery + " '" + value + "' ,";
                                                         }
 
                                                     }
@@ -1115,38 +1115,38 @@ namespace MsSqlToMySql
                                                     else if (myDataColumn.DataType.Name == "DateTimeOffset")
                                                     {
 
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            DateTime dattim = DateTime.Parse(instr1);
-                                                            instr1 = dattim.ToString("yyyy-MM-dd HH:mm:ss");
-                                                            instr1 = instr1.Replace("PM", "");
-                                                            instr1 = instr1.Replace("AM", "");
-                                                            strm1 = strm1 + " '" + instr1 + "' ,";
+                                                            DateTime dattim = DateTime.Parse(value);
+                                                            value = dattim.ToString("yyyy-MM-dd HH:mm:ss");
+                                                            value = value.Replace("PM", "");
+                                                            value = value.Replace("AM", "");
+                                                            insertQuery = insertQuery + " '" + value + "' ,";
                                                         }
 
                                                     }
 
                                                     else if (myDataColumn.DataType.Name == "TimeSpan")
                                                     {
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            DateTime dattim = DateTime.Parse(instr1);
-                                                            instr1 = dattim.ToString("HH:mm:ss");
-                                                            instr1 = instr1.Replace("PM", "");
-                                                            instr1 = instr1.Replace("AM", "");
-                                                            strm1 = strm1 + " '" + instr1 + "' ,";
+                                                            DateTime dattim = DateTime.Parse(value);
+                                                            value = dattim.ToString("HH:mm:ss");
+                                                            value = value.Replace("PM", "");
+                                                            value = value.Replace("AM", "");
+                                                            insertQuery = insertQuery + " '" + value + "' ,";
                                                         }
 
                                                     }
@@ -1154,272 +1154,272 @@ namespace MsSqlToMySql
                                                     else if (myDataColumn.DataType.Name == "SqlGeometry")
                                                     {
 
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
 
                                                           
-                                                            string[] delimiters5 = new string[] { " " };
+                                                            string[] delimiters = new string[] { " " };
 
-                                                            string my_type = "";
-                                                            my_type = myDataRow[myDataColumn].ToString().ToLower();
+                                                            string shape = "";
+                                                            shape = myDataRow[myDataColumn].ToString().ToLower();
                                                            
 
 
-                                                            if (my_type.Contains("multipoint") == true)
+                                                            if (shape.Contains("multipoint") == true)
                                                             {
-                                                                if ((instr1.Contains("EMPTY")) || (instr1.Contains("NULL")))
+                                                                if ((value.Contains("EMPTY")) || (value.Contains("NULL")))
                                                                 {
-                                                                    instr1 = "Null";
-                                                                    strm1 = strm1 + " " + instr1 + " ,";
-                                                                    instr1 = "";
+                                                                    value = "Null";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                                    value = "";
                                                                 }
                                                                 else
                                                                 {
-                                                                    if (instr1 == "")
+                                                                    if (value == "")
                                                                     {
-                                                                        instr1 = "Null";
-                                                                        strm1 = strm1 + " " + instr1 + " ,";
-                                                                        instr1 = "";
+                                                                        value = "Null";
+                                                                        insertQuery = insertQuery + " " + value + " ,";
+                                                                        value = "";
                                                                     }
                                                                     else
                                                                     {
-                                                                        my_type = my_type.Replace("(", "");
-                                                                        my_type = my_type.Replace(")", "");
-                                                                        int count1 = my_type.Split(',').Length - 1;
-                                                                        int count2 = 0;
-                                                                        int count3 = 0;
+                                                                        shape = shape.Replace("(", "");
+                                                                        shape = shape.Replace(")", "");
+                                                                        int pointCount = shape.Split(',').Length - 1;
+                                                                        int part = 0;
+                                                                        int pointIndex = 0;
 
 
-                                                                        string[] sArray1 = my_type.Split(delimiters5, StringSplitOptions.RemoveEmptyEntries);
+                                                                        string[] parts = shape.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
 
-                                                                        string inst1 = "(multipoint(";
+                                                                        string geometry = "(multipoint(";
 
 
 
-                                                                        for (count3 = 0; count3 <= count1; count3++)
+                                                                        for (pointIndex = 0; pointIndex <= pointCount; pointIndex++)
                                                                         {
-                                                                            inst1 = inst1 + " point(" + sArray1[count2 + 1] + "," + sArray1[count2 + 2] + "),";
-                                                                            inst1 = inst1.TrimEnd(',');
-                                                                            inst1 = inst1.TrimEnd() + "),";
-                                                                            inst1 = inst1.Replace("))", ")");
+                                                                            geometry = geometry + " point(" + parts[part + 1] + "," + parts[part + 2] + "),";
+                                                                            geometry = geometry.TrimEnd(',');
+                                                                            geometry = geometry.TrimEnd() + "),";
+                                                                            geometry = geometry.Replace("))", ")");
 
-                                                                            count2 = count2 + 2;
+                                                                            part = part + 2;
                                                                         }
-                                                                        inst1 = inst1.TrimEnd(',');
-                                                                        inst1 = inst1.TrimEnd() + "))";
-                                                                        strm1 = strm1 + inst1 + ",";
+                                                                        geometry = geometry.TrimEnd(',');
+                                                                        geometry = geometry.TrimEnd() + "))";
+                                                                        insertQuery = insertQuery + geometry + ",";
                                                                     }
                                                                 }
 
                                                             }
 
-                                                            else if (my_type.Contains("multilinestring") == true)
+                                                            else if (shape.Contains("multilinestring") == true)
                                                             {
-                                                                if ((instr1.Contains("EMPTY")) || (instr1.Contains("NULL")))
+                                                                if ((value.Contains("EMPTY")) || (value.Contains("NULL")))
                                                                 {
-                                                                    instr1 = "Null";
-                                                                    strm1 = strm1 + " " + instr1 + " ,";
-                                                                    instr1 = "";
+                                                                    value = "Null";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                                    value = "";
                                                                 }
                                                                 else
                                                                 {
 
-                                                                    if (instr1 == "")
+                                                                    if (value == "")
                                                                     {
-                                                                        instr1 = "Null";
-                                                                        strm1 = strm1 + " " + instr1 + " ,";
-                                                                        instr1 = "";
+                                                                        value = "Null";
+                                                                        insertQuery = insertQuery + " " + value + " ,";
+                                                                        value = "";
                                                                     }
                                                                     else
                                                                     {
-                                                                        string instr2 = "GeomFromText(" + "'";
+                                                                        string geometry = "GeomFromText(" + "'";
                                                                         string instr3 = myDataRow[myDataColumn].ToString();
-                                                                        instr2 = instr2 + instr3 + "')";
-                                                                        strm1 = strm1 + instr2 + ",";
+                                                                        geometry = geometry + instr3 + "')";
+                                                                        insertQuery = insertQuery + geometry + ",";
                                                                     }
 
                                                                 }
                                                             }
 
-                                                            else if (my_type.Contains("multipolygon") == true)
+                                                            else if (shape.Contains("multipolygon") == true)
                                                             {
-                                                                if ((instr1.Contains("EMPTY")) || (instr1.Contains("NULL")))
+                                                                if ((value.Contains("EMPTY")) || (value.Contains("NULL")))
                                                                 {
-                                                                    instr1 = "Null";
-                                                                    strm1 = strm1 + " " + instr1 + " ,";
-                                                                    instr1 = "";
+                                                                    value = "Null";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                                    value = "";
                                                                 }
                                                                 else
                                                                 {
 
-                                                                    if (instr1 == "")
+                                                                    if (value == "")
                                                                     {
-                                                                        instr1 = "Null";
-                                                                        strm1 = strm1 + " " + instr1 + " ,";
-                                                                        instr1 = "";
+                                                                        value = "Null";
+                                                                        insertQuery = insertQuery + " " + value + " ,";
+                                                                        value = "";
                                                                     }
                                                                     else
                                                                     {
-                                                                        string instr2 = "GeomFromText( " + "'";
+                                                                        string geometry = "GeomFromText( " + "'";
                                                                         string instr3 = myDataRow[myDataColumn].ToString();
-                                                                        instr2 = instr2 + instr3 + "' )";
-                                                                        strm1 = strm1 + instr2 + ",";
+                                                                        geometry = geometry + instr3 + "' )";
+                                                                        insertQuery = insertQuery + geometry + ",";
                                                                     }
 
                                                                 }
                                                             }
 
-                                                            else if (my_type.Contains("linestring") == true)
+                                                            else if (shape.Contains("linestring") == true)
                                                             {
-                                                                if ((instr1.Contains("EMPTY")) || (instr1.Contains("NULL")))
+                                                                if ((value.Contains("EMPTY")) || (value.Contains("NULL")))
                                                                 {
-                                                                    instr1 = "Null";
-                                                                    strm1 = strm1 + " " + instr1 + " ,";
-                                                                    instr1 = "";
+                                                                    value = "Null";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                                    value = "";
                                                                 }
                                                                 else
                                                                 {
-                                                                    int count1 = my_type.Split(',').Length - 1;
-                                                                    int count2 = 0;
-                                                                    int count3 = 0;
+                                                                    int pointCount = shape.Split(',').Length - 1;
+                                                                    int part = 0;
+                                                                    int pointIndex = 0;
 
-                                                                    string[] sArray1 = my_type.Split(delimiters5, StringSplitOptions.RemoveEmptyEntries);
+                                                                    string[] parts = shape.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
 
-                                                                    string inst1 = "linestring(";
+                                                                    string geometry = "linestring(";
 
 
 
-                                                                    for (count3 = 0; count3 <= count1; count3++)
+                                                                    for (pointIndex = 0; pointIndex <= pointCount; pointIndex++)
                                                                     {
-                                                                        inst1 = inst1 + " point(" + sArray1[count2 + 1] + "," + sArray1[count2 + 2] + "),";
-                                                                        inst1 = inst1.TrimEnd(',');
-                                                                        inst1 = inst1.TrimEnd() + "),";
-                                                                        inst1 = inst1.Replace("))", ")");
+                                                                        geometry = geometry + " point(" + parts[part + 1] + "," + parts[part + 2] + "),";
+                                                                        geometry = geometry.TrimEnd(',');
+                                                                        geometry = geometry.TrimEnd() + "),";
+                                                                        geometry = geometry.Replace("))", ")");
 
-                                                                        count2 = count2 + 2;
+                                                                        part = part + 2;
                                                                     }
-                                                                    inst1 = inst1.TrimEnd(',');
-                                                                    inst1 = inst1.Replace("((", "(");
-                                                                    inst1 = inst1.TrimEnd() + ")";
-                                                                    strm1 = strm1 + inst1 + ",";
+                                                                    geometry = geometry.TrimEnd(',');
+                                                                    geometry = geometry.Replace("((", "(");
+                                                                    geometry = geometry.TrimEnd() + ")";
+                                                                    insertQuery = insertQuery + geometry + ",";
                                                                 }
                                                             }
 
-                                                            else if (my_type.Contains("point") == true)
+                                                            else if (shape.Contains("point") == true)
                                                             {
-                                                                if ((instr1.Contains("EMPTY")) || (instr1.Contains("NULL")))
+                                                                if ((value.Contains("EMPTY")) || (value.Contains("NULL")))
                                                                 {
-                                                                    instr1 = "Null";
-                                                                    strm1 = strm1 + " " + instr1 + " ,";
-                                                                    instr1 = "";
+                                                                    value = "Null";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                                    value = "";
                                                                 }
                                                                 else
                                                                 {
 
-                                                                    if (instr1 == "")
+                                                                    if (value == "")
                                                                     {
-                                                                        instr1 = "Null";
-                                                                        strm1 = strm1 + " " + instr1 + " ,";
-                                                                        instr1 = "";
+                                                                        value = "Null";
+                                                                        insertQuery = insertQuery + " " + value + " ,";
+                                                                        value = "";
                                                                     }
                                                                     else
                                                                     {
-                                                                        string[] words = my_type.Split(delimiters5, StringSplitOptions.RemoveEmptyEntries);
-                                                                        string instr2 = words[0] + words[1] + "," + words[2];
-                                                                        strm1 = strm1 + " " + instr2 + " ,";
+                                                                        string[] parts = shape.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
+                                                                        string point = parts[0] + parts[1] + "," + parts[2];
+                                                                        insertQuery = insertQuery + " " + point + " ,";
                                                                     }
 
                                                                 }
                                                             }
 
-                                                            else if (my_type.Contains("polygon") == true)
+                                                            else if (shape.Contains("polygon") == true)
                                                             {
-                                                                 if ((instr1.Contains("EMPTY")) || (instr1.Contains("NULL")))
+                                                                 if ((value.Contains("EMPTY")) || (value.Contains("NULL")))
                                                                 {
-                                                                    instr1 = "Null";
-                                                                    strm1 = strm1 + " " + instr1 + " ,";
-                                                                    instr1 = "";
+                                                                    value = "Null";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                                    value = "";
                                                                 }
                                                                 else
                                                                 {
 
-                                                                    if (instr1 == "")
+                                                                    if (value == "")
                                                                     {
-                                                                        instr1 = "Null";
-                                                                        strm1 = strm1 + " " + instr1 + " ,";
-                                                                        instr1 = "";
+                                                                        value = "Null";
+                                                                        insertQuery = insertQuery + " " + value + " ,";
+                                                                        value = "";
                                                                     }
                                                                     else
                                                                     {
-                                                                        string instr2 = "GeomFromText( " + "'";
+                                                                        string geometry = "GeomFromText( " + "'";
                                                                         string instr3 = myDataRow[myDataColumn].ToString();
-                                                                        instr2 = instr2 + instr3 + "')";
-                                                                        strm1 = strm1 + instr2 + ",";
+                                                                        geometry = geometry + instr3 + "')";
+                                                                        insertQuery = insertQuery + geometry + ",";
                                                                     }
                                                                 }
 
                                                             }
-                                                            else if (my_type.Contains("compoundcurve") == true)
+                                                            else if (shape.Contains("compoundcurve") == true)
                                                             {
-                                                                if ((instr1.Contains("EMPTY")) || (instr1.Contains("NULL")))
+                                                                if ((value.Contains("EMPTY")) || (value.Contains("NULL")))
                                                                 {
-                                                                    instr1 = "Null";
-                                                                    strm1 = strm1 + " " + instr1 + " ,";
-                                                                    instr1 = "";
+                                                                    value = "Null";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                                    value = "";
                                                                 }
 
 
                                                                 else
                                                                 {
-                                                                    instr1 = "Null";
-                                                                    strm1 = strm1 + " " + instr1 + " ,";
-                                                                    instr1 = "";
+                                                                    value = "Null";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                                    value = "";
                                                                 }
 
                                                             }
-                                                            else if (my_type.Contains("curvepolygon") == true)
+                                                            else if (shape.Contains("curvepolygon") == true)
                                                             {
-                                                                 if ((instr1.Contains("EMPTY")) || (instr1.Contains("NULL")))
+                                                                 if ((value.Contains("EMPTY")) || (value.Contains("NULL")))
                                                                 {
-                                                                    instr1 = "Null";
-                                                                    strm1 = strm1 + " " + instr1 + " ,";
-                                                                    instr1 = "";
+                                                                    value = "Null";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                                    value = "";
                                                                 }
                                                                 else
                                                                 {
-                                                                    instr1 = "Null";
-                                                                    strm1 = strm1 + " " + instr1 + " ,";
-                                                                    instr1 = "";
+                                                                    value = "Null";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                                    value = "";
                                                                 }
 
                                                             }
 
-                                                            else if (my_type.Contains("SqlGeometryCollection") == true)
+                                                            else if (shape.Contains("SqlGeometryCollection") == true)
                                                             {
-                                                                if ((instr1.Contains("EMPTY")) || (instr1.Contains("NULL")))
+                                                                if ((value.Contains("EMPTY")) || (value.Contains("NULL")))
                                                                 {
-                                                                    instr1 = "Null";
-                                                                    strm1 = strm1 + " " + instr1 + " ,";
-                                                                    instr1 = "";
+                                                                    value = "Null";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                                    value = "";
                                                                 }
                                                                 else
                                                                 {
-                                                                    instr1 = "Null";
-                                                                    strm1 = strm1 + " " + instr1 + " ,";
-                                                                    instr1 = "";
+                                                                    value = "Null";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                                    value = "";
                                                                 }
                                                             }
                                                             else
                                                             {
-                                                                instr1 = "Null";
-                                                                strm1 = strm1 + " " + instr1 + " ,";
-                                                                instr1 = "";
+                                                                value = "Null";
+                                                                insertQuery = insertQuery + " " + value + " ,";
+                                                                value = "";
                                                             }
                                                         }
                                                     }
@@ -1430,17 +1430,17 @@ namespace MsSqlToMySql
                                                     else if (myDataColumn.DataType.Name == "SqlGeography")
                                                     {
 
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
 
                                                     }
@@ -1449,47 +1449,47 @@ namespace MsSqlToMySql
                                                     else if (myDataColumn.DataType.Name == "SqlHierarchy")
                                                     {
 
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " '" + instr1 + "' ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " '" + value + "' ,";
+                                                            value = "";
                                                         }
 
                                                     }
                                                     else if ((myDataColumn.DataType.Name == "Double"))
                                                     {
 
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            strm1 = strm1 + "  '" + instr1 + "' ,";
+                                                            insertQuery = insertQuery + "  '" + value + "' ,";
                                                         }
                                                     }
 
                                                     else if ((myDataColumn.DataType.Name == "Single"))
                                                     {
 
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            strm1 = strm1 + "  '" + instr1 + "' ,";
+                                                            insertQuery = insertQuery + "  '" + value + "' ,";
                                                         }
                                                     }
 
@@ -1497,116 +1497,116 @@ namespace MsSqlToMySql
                                                     else if ((myDataColumn.DataType.Name == "Decimal"))
                                                     {
 
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            strm1 = strm1 + "  '" + instr1 + "' ,";
+                                                            insertQuery = insertQuery + "  '" + value + "' ,";
                                                         }
                                                     }
 
                                                     else if ((myDataColumn.DataType.Name == "Xml"))
                                                     {
 
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            strm1 = strm1 + "  '" + instr1 + "' ,";
+                                                            insertQuery = insertQuery + "  '" + value + "' ,";
                                                         }
                                                     }
 
                                                     else if (myDataColumn.AllowDBNull == true)
                                                     {
 
-                                                        if ((instr1 == ""))
+                                                        if ((value == ""))
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            strm1 = strm1 + " '" + instr1 + "' , ";
+                                                            insertQuery = insertQuery + " '" + value + "' , ";
                                                         }
 
                                                     }
                                                     else
                                                     {
-                                                        if ((instr1 == ""))
+                                                        if ((value == ""))
                                                         {
-                                                            instr1 = "";
-                                                            strm1 = strm1 + " '" + instr1 + "' ,";
-                                                            instr1 = "";
+                                                            value = "";
+                                                            insertQuery = insertQuery + " '" + value + "' ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            strm1 = strm1 + " '" + instr1 + "' , ";
+                                                            insertQuery = insertQuery + " '" + value + "' , ";
                                                         }
                                                     }
-                                                    instr1 = "";
+                                                    value = "";
 
                                                 }
 
-                                                strm1 = strm1.TrimEnd();
+                                                insertQuery = insertQuery.TrimEnd();
 
-                                                strm1 = strm1.TrimEnd(',');
+                                                insertQuery = insertQuery.TrimEnd(',');
 
-                                                strm1 = strm1.TrimEnd(',') + ")";
+                                                insertQuery = insertQuery.TrimEnd(',') + ")";
 
-                                                strm1 = strm1.Replace("'True'", "True");
+                                                insertQuery = insertQuery.Replace("'True'", "True");
 
-                                                strm1 = strm1.Replace("'False'", "False");
+                                                insertQuery = insertQuery.Replace("'False'", "False");
 
-                                                if (strm1.Contains(@"\"))
+                                                if (insertQuery.Contains(@"\"))
                                                 {
-                                                    strm1 = strm1.Replace(@"\", @"\\");
+                                                    insertQuery = insertQuery.Replace(@"\", @"\\");
                                                 }
-                                                MySqlCommand cmdmy = new MySqlCommand(strm1, myconnection);
+                                                MySqlCommand insertCmd = new MySqlCommand(insertQuery, myconnection);
 
                                                 try
                                                 {
-                                                    cmdmy.ExecuteNonQuery();
+                                                    insertCmd.ExecuteNonQuery();
                                                 }
 
-                                                catch (System.Data.SqlClient.SqlException p5)
+                                                catch (System.Data.SqlClient.SqlException ex)
                                                 {
-                                                    msg = p5.Message.ToString();
+                                                    msg = ex.Message.ToString();
                                                 }
-                                                catch (MySql.Data.MySqlClient.MySqlException p6)
+                                                catch (MySql.Data.MySqlClient.MySqlException ex)
                                                 {
-                                                    if (p6.Number == 1146)
+                                                    if (ex.Number == 1146)
                                                         {
-                                                        msg = p6.Message.ToString();
+                                                        msg = ex.Message.ToString();
                                                         error_msg_delete_db = 1;
                                                         }
-                                                    if (p6.Number == 0)
+                                                    if (ex.Number == 0)
                                                         {
                                                         msg = "server_stop";
 
                                                         error_msg_intrrupt = 1;
                                                         }
-                                                    if (p6.Number != 1146 && p6.Number != 0)
+                                                    if (ex.Number != 1146 && ex.Number != 0)
                                                         {
-                                                        conversion_error(chktb.CheckedItems[i].ToString(), p6);
+                                                        conversion_error(chktb.CheckedItems[i].ToString(), ex);
                                                         }
                                                 }
-                                                strm1 = "";
-                                                dt3.Clear();
-                                                dt3.Dispose();
+                                                insertQuery = "";
+                                                rowTable.Clear();
+                                                rowTable.Dispose();
 
                                                 break;
 
                                             }
-                                            if (msg == "Table '" + destdb_name.Text.TrimEnd() + "." + str[i].Replace("[", "").Replace("]", "") + "' doesn't exist")
+                                            if (msg == "Table '" + destdb_name.Text.TrimEnd() + "." + table_list[i].Replace("[", "").Replace("]", "") + "' doesn't exist")
                                             {
                                                 msg = "";
                                                 break;
@@ -1640,14 +1640,14 @@ namespace MsSqlToMySql
                             if (radioButton1.Checked)//contains db prefix
                             {
 
-                                if (myconnection1.State == ConnectionState.Open)
+                                if (ms.State == ConnectionState.Open)
                                 {
-                                    myconnection1.Close();
+                                    ms.Close();
                                 }
 
-                                if (myconnection1.State == ConnectionState.Closed)
+                                if (ms.State == ConnectionState.Closed)
                                 {
-                                    myconnection1.Open();
+                                    ms.Open();
                                 }
 
                                 string foreign_query = " SELECT " +
@@ -1664,12 +1664,12 @@ namespace MsSqlToMySql
 "ON pt.referenced_column_id = rc.column_id " +
 "AND pt.referenced_object_id = rc.[object_id]";
 
-                                SqlCommand cmd_foreign_query = new SqlCommand(foreign_query, myconnection1);
+                                SqlCommand cmd_foreign_query = new SqlCommand(foreign_query, ms);
                                 SqlDataReader reader_foreign_query = cmd_foreign_query.ExecuteReader();
                                 ArrayList arr_foreign_query = new ArrayList();
 
 
-                                string foreign_query1 = "";
+                                string alterQuery = "";
 
                                 while (reader_foreign_query.Read())
                                 {
@@ -1694,17 +1694,17 @@ namespace MsSqlToMySql
 
 
 
-                                    foreign_query1 = "Alter table `" + arr_foreign_query[1].ToString().Replace("[", "").Replace("]", "") + "` ADD FOREIGN KEY " + arr_foreign_query[0] + "(`" + arr_foreign_query[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + arr_foreign_query[3].ToString().Replace("[", "").Replace("]", "") + "`(`" + arr_foreign_query[4].ToString().Replace("[", "").Replace("]", "") + "`) ON DELETE CASCADE ON UPDATE CASCADE;";
-                                    MySqlCommand cmdfore = new MySqlCommand(foreign_query1, myconnection);
+                                    alterQuery = "Alter table `" + arr_foreign_query[1].ToString().Replace("[", "").Replace("]", "") + "` ADD FOREIGN KEY " + arr_foreign_query[0] + "(`" + arr_foreign_query[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + arr_foreign_query[3].ToString().Replace("[", "").Replace("]", "") + "`(`" + arr_foreign_query[4].ToString().Replace("[", "").Replace("]", "") + "`) ON DELETE CASCADE ON UPDATE CASCADE;";
+                                    MySqlCommand alterCmd = new MySqlCommand(alterQuery, myconnection);
                                     try
                                     {
-                                        cmdfore.ExecuteNonQuery();
+                                        alterCmd.ExecuteNonQuery();
                                     }
                                     catch
                                     {
                                         Application.UseWaitCursor = false;
                                     }
-                                    foreign_query1 = "";
+                                    alterQuery = "";
                                     arr_foreign_query.Clear();
                                     Application.DoEvents();
                                     if (fn_no == 1)
@@ -1714,7 +1714,7 @@ namespace MsSqlToMySql
                                     }
 
                                 }
-                                myconnection1.Close();
+                                ms.Close();
                                 if (myconnection.State == ConnectionState.Open)
                                 {
                                     myconnection.Close();
@@ -1724,9 +1724,9 @@ namespace MsSqlToMySql
                                     myconnection.Open();
                                 }
 
-                                if (myconnection1.State == ConnectionState.Open)
+                                if (ms.State == ConnectionState.Open)
                                 {
-                                    myconnection1.Close();
+                                    ms.Close();
                                 }
 
 
@@ -1740,14 +1740,14 @@ namespace MsSqlToMySql
                             else
                             {
 
-                                if (myconnection1.State == ConnectionState.Open)
+                                if (ms.State == ConnectionState.Open)
                                 {
-                                    myconnection1.Close();
+                                    ms.Close();
                                 }
 
-                                if (myconnection1.State == ConnectionState.Closed)
+                                if (ms.State == ConnectionState.Closed)
                                 {
-                                    myconnection1.Open();
+                                    ms.Open();
                                 }
 
                                 string foreign_query = " SELECT " +
@@ -1764,10 +1764,10 @@ namespace MsSqlToMySql
 "ON pt.referenced_column_id = rc.column_id " +
 "AND pt.referenced_object_id = rc.[object_id]";
 
-                                SqlCommand cmd_foreign_query = new SqlCommand(foreign_query, myconnection1);
+                                SqlCommand cmd_foreign_query = new SqlCommand(foreign_query, ms);
                                 SqlDataReader reader_foreign_query = cmd_foreign_query.ExecuteReader();
                                 ArrayList arr_foreign_query = new ArrayList();
-                                string foreign_query1 = "";
+                                string alterQuery = "";
                                 while (reader_foreign_query.Read())
                                 {
                                     arr_foreign_query.Add(reader_foreign_query[0]);
@@ -1777,20 +1777,20 @@ namespace MsSqlToMySql
                                     arr_foreign_query.Add(reader_foreign_query[4]);
                                     if (arr_foreign_query[1].ToString().Contains(".") == true)
                                     {
-                                        int ss = arr_foreign_query[1].ToString().IndexOf(".");
-                                        if (ss != -1)
+                                        int posTable = arr_foreign_query[1].ToString().IndexOf(".");
+                                        if (posTable != -1)
                                         {
-                                            arr_foreign_query[1] = arr_foreign_query[1].ToString().Remove(0, ss + 1);
+                                            arr_foreign_query[1] = arr_foreign_query[1].ToString().Remove(0, posTable + 1);
                                         }
 
                                     }
 
                                     if (arr_foreign_query[3].ToString().Contains(".") == true)
                                     {
-                                        int ss1 = arr_foreign_query[3].ToString().IndexOf(".");
-                                        if (ss1 != -1)
+                                        int posRefTable = arr_foreign_query[3].ToString().IndexOf(".");
+                                        if (posRefTable != -1)
                                         {
-                                            arr_foreign_query[3] = arr_foreign_query[3].ToString().Remove(0, ss1 + 1);
+                                            arr_foreign_query[3] = arr_foreign_query[3].ToString().Remove(0, posRefTable + 1);
                                         }
                                     }
                                     if (arr_foreign_query[0].ToString().Length > 64)
@@ -1807,17 +1807,17 @@ namespace MsSqlToMySql
 
 
 
-                                    foreign_query1 = "Alter table `" + arr_foreign_query[1].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "` ADD FOREIGN KEY " + arr_foreign_query[0] + "(`" + arr_foreign_query[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + arr_foreign_query[3].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "`(`" + arr_foreign_query[4].ToString().Replace("[", "").Replace("]", "") + "`) ON DELETE CASCADE ON UPDATE CASCADE;";
-                                    MySqlCommand cmdfore = new MySqlCommand(foreign_query1, myconnection);
+                                    alterQuery = "Alter table `" + arr_foreign_query[1].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "` ADD FOREIGN KEY " + arr_foreign_query[0] + "(`" + arr_foreign_query[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + arr_foreign_query[3].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "`(`" + arr_foreign_query[4].ToString().Replace("[", "").Replace("]", "") + "`) ON DELETE CASCADE ON UPDATE CASCADE;";
+                                    MySqlCommand alterCmd = new MySqlCommand(alterQuery, myconnection);
                                     try
                                     {
-                                        cmdfore.ExecuteNonQuery();
+                                        alterCmd.ExecuteNonQuery();
                                     }
                                     catch
                                     {
                                         Application.UseWaitCursor = false;
                                     }
-                                    foreign_query1 = "";
+                                    alterQuery = "";
                                     arr_foreign_query.Clear();
                                     Application.DoEvents();
                                     if (fn_no == 1)
@@ -1835,7 +1835,7 @@ namespace MsSqlToMySql
                                 {
                                     myconnection.Open();
                                 }
-                                myconnection1.Close();
+                                ms.Close();
 
                             }
 
@@ -1846,9 +1846,9 @@ namespace MsSqlToMySql
                         }
                         try
                         {
-                            if (myconnection1.State == ConnectionState.Closed)
+                            if (ms.State == ConnectionState.Closed)
                             {
-                                myconnection1.Open();
+                                ms.Open();
                             }
                             if (myconnection.State == ConnectionState.Closed)
                             {
@@ -1871,28 +1871,28 @@ namespace MsSqlToMySql
                                     break;
 
                                 }
-                                SqlCommand k3 = new SqlCommand(@"SELECT VIEW_DEFINITION FROM   INFORMATION_SCHEMA.VIEWS where TABLE_NAME=@view_name", myconnection1);
-                                k3.Parameters.AddWithValue("@view_name", Convert.ToString(connection_check.View_ArrayList[j]));
-                                SqlDataReader reader3 = k3.ExecuteReader();
-                                ArrayList dm1 = new ArrayList();
-                                if (reader3.Read())
+                                SqlCommand viewCmd = new SqlCommand(@"SELECT VIEW_DEFINITION FROM   INFORMATION_SCHEMA.VIEWS where TABLE_NAME=@view_name", ms);
+                                viewCmd.Parameters.AddWithValue("@view_name", Convert.ToString(connection_check.View_ArrayList[j]));
+                                SqlDataReader viewReader = viewCmd.ExecuteReader();
+                                ArrayList definitions = new ArrayList();
+                                if (viewReader.Read())
                                 {
-                                    dm1.Add(reader3[0]);
+                                    definitions.Add(viewReader[0]);
                                 }
-                                reader3.Close();
+                                viewReader.Close();
 
-                                string st1 = "";
+                                string viewDefinition = "";
                                 try
                                 {
-                                    st1 = dm1[0].ToString().Replace("dbo.", "").Replace("[", "`").Replace("]", "`").ToLower();
+                                    viewDefinition = definitions[0].ToString().Replace("dbo.", "").Replace("[", "`").Replace("]", "`").ToLower();
 
-                                    st1 = st1.Replace("`dbo`.", string.Empty);
+                                    viewDefinition = viewDefinition.Replace("`dbo`.", string.Empty);
                                 }
                                 catch { }
 
 
-                                MySqlCommand k4 = new MySqlCommand(st1, myconnection);
-                                try { k4.ExecuteNonQuery(); }
+                                MySqlCommand createViewCmd = new MySqlCommand(viewDefinition, myconnection);
+                                try { createViewCmd.ExecuteNonQuery(); }
                                 catch 
                                 {
                                     Application.UseWaitCursor = false;
@@ -1926,382 +1926,382 @@ namespace MsSqlToMySql
                                 }
 
 
-                                if (myconnection1.State == ConnectionState.Open)
+                                if (ms.State == ConnectionState.Open)
                                 {
-                                    myconnection1.Close();
+                                    ms.Close();
                                 }
-                                if (myconnection1.State == ConnectionState.Closed)
+                                if (ms.State == ConnectionState.Closed)
                                 {
-                                    myconnection1.Open();
-                                }
-
-
-
-                                ArrayList storedprocedure = new ArrayList();
-                                SqlCommand cmd14_stp = new SqlCommand("  SELECT name  FROM sys.procedures WHERE [type] = 'P' AND name NOT LIKE 'sp_%' AND name NOT LIKE 'dt_%' ORDER BY name ASC;", myconnection1);
-                                SqlDataReader reader14_stp = cmd14_stp.ExecuteReader();
-                                while (reader14_stp.Read())
-                                {
-                                    storedprocedure.Add(reader14_stp[0].ToString());
-                                }
-                                if (myconnection1.State == ConnectionState.Open)
-                                {
-                                    myconnection1.Close();
+                                    ms.Open();
                                 }
 
-                                for (int jj = 0; jj < storedprocedure.Count; jj++)
+
+
+                                ArrayList procedures = new ArrayList();
+                                SqlCommand procListCmd = new SqlCommand("  SELECT name  FROM sys.procedures WHERE [type] = 'P' AND name NOT LIKE 'sp_%' AND name NOT LIKE 'dt_%' ORDER BY name ASC;", ms);
+                                SqlDataReader procListReader = procListCmd.ExecuteReader();
+                                while (procListReader.Read())
+                                {
+                                    procedures.Add(procListReader[0].ToString());
+                                }
+                                if (ms.State == ConnectionState.Open)
+                                {
+                                    ms.Close();
+                                }
+
+                                for (int procIndex = 0; procIndex < procedures.Count; procIndex++)
                                 {
                                     try
                                     {
                                     progressBar1.Minimum = window_auth_value;
 
-                                    progressBar1.Minimum = storedprocedure.Count;
+                                    progressBar1.Minimum = procedures.Count;
 
-                                    if (myconnection1.State == ConnectionState.Closed)
+                                    if (ms.State == ConnectionState.Closed)
                                     {
-                                        myconnection1.Open();
+                                        ms.Open();
                                     }
 
 
 
-                                    string name_stp = storedprocedure[jj].ToString();
-                                    SqlCommand cmd_st = new SqlCommand("SELECT definition  FROM sys.sql_modules   WHERE [object_id] = OBJECT_ID(@proc_name)", myconnection1);
-                                    cmd_st.Parameters.AddWithValue("@proc_name", "dbo." + name_stp);
-                                    SqlDataReader reader_st = cmd_st.ExecuteReader();
-                                    string str_st = "";
-                                    if (reader_st.Read())
+                                    string procName = procedures[procIndex].ToString();
+                                    SqlCommand definitionCmd = new SqlCommand("SELECT definition  FROM sys.sql_modules   WHERE [object_id] = OBJECT_ID(@proc_name)", ms);
+                                    definitionCmd.Parameters.AddWithValue("@proc_name", "dbo." + procName);
+                                    SqlDataReader definitionReader = definitionCmd.ExecuteReader();
+                                    string procText = "";
+                                    if (definitionReader.Read())
                                     {
 
-                                        str_st = str_st + "\n";
-                                        str_st = str_st + reader_st[0].ToString();
-                                        reader_st.Close();
+                                        procText = procText + "\n";
+                                        procText = procText + definitionReader[0].ToString();
+                                        definitionReader.Close();
                                     }
-                                    string strhh = "";
-                                    foreach (char c in str_st)
+                                    string lowered = "";
+                                    foreach (char c in procText)
                                     {
-                                        strhh = strhh + char.ToLower(c);
+                                        lowered = lowered + char.ToLower(c);
                                     }
-                                    str_st = strhh;
-                                    string f = "";
-                                    if (str_st.Contains("set nocount on;"))
+                                    procText = lowered;
+                                    string nocountOnText = "";
+                                    if (procText.Contains("set nocount on;"))
                                     {
-                                        string b = "";
-                                        StringReader strreader = new StringReader(str_st);
-                                        while ((b = strreader.ReadLine()) != null)
+                                        string line = "";
+                                        StringReader reader = new StringReader(procText);
+                                        while ((line = reader.ReadLine()) != null)
                                         {
-                                            if (b.Contains("set nocount on;"))
+                                            if (line.Contains("set nocount on;"))
                                             {
-                                                b = "# " + b + "\n";
+                                                line = "# " + line + "\n";
                                             }
-                                            f = f + b + Environment.NewLine;
+                                            nocountOnText = nocountOnText + line + Environment.NewLine;
                                         }
-                                        f = f + Environment.NewLine;
-                                        str_st = f;
+                                        nocountOnText = nocountOnText + Environment.NewLine;
+                                        procText = nocountOnText;
                                     }
 
-                                    string f1 = "";
-                                    if (str_st.Contains("set nocount off;"))
+                                    string nocountOffText = "";
+                                    if (procText.Contains("set nocount off;"))
                                     {
-                                        string b1 = "";
-                                        StringReader strreader = new StringReader(str_st);
-                                        while ((b1 = strreader.ReadLine()) != null)
+                                        string line = "";
+                                        StringReader reader = new StringReader(procText);
+                                        while ((line = reader.ReadLine()) != null)
                                         {
-                                            if (b1.Contains("set nocount off;"))
+                                            if (line.Contains("set nocount off;"))
                                             {
-                                                b1 = "# " + b1 + "\n";
+                                                line = "# " + line + "\n";
                                             }
-                                            f1 = f1 + b1 + Environment.NewLine;
+                                            nocountOffText = nocountOffText + line + Environment.NewLine;
                                         }
-                                        f1 = f1 + Environment.NewLine;
-                                        str_st = f1;
+                                        nocountOffText = nocountOffText + Environment.NewLine;
+                                        procText = nocountOffText;
                                     }
 
-                                    int b2 = str_st.IndexOf("begin");
+                                    int beginIndex = procText.IndexOf("begin");
 
-                                    if (b2 == -1)
+                                    if (beginIndex == -1)
                                     {
-                                        int n2 = str_st.IndexOf("as");
+                                        int asIndex = procText.IndexOf("as");
 
-                                        str_st = str_st.Insert((n2 + 3), "begin");
-                                        str_st = str_st.Replace("dbo", " ");
-                                        str_st = str_st.Replace("@", " ");
-                                        str_st = str_st.Replace(".", " ");
-                                        str_st = str_st.Replace("[", " ");
-                                        str_st = str_st.Replace("]", " ");
-                                        str_st = str_st.Replace("with", "");
-                                        str_st = str_st.Replace("caller", "");
+                                        procText = procText.Insert((asIndex + 3), "begin");
+                                        procText = procText.Replace("dbo", " ");
+                                        procText = procText.Replace("@", " ");
+                                        procText = procText.Replace(".", " ");
+                                        procText = procText.Replace("[", " ");
+                                        procText = procText.Replace("]", " ");
+                                        procText = procText.Replace("with", "");
+                                        procText = procText.Replace("caller", "");
                                     }
                                     else
                                     {
 
-                                        string b3 = str_st;
-                                        b3 = b3.Remove(0, b2);
-                                        str_st = str_st.Remove(b2);
-                                        str_st = str_st.Replace("dbo", " ");
-                                        str_st = str_st.Replace("@", " ");
-                                        str_st = str_st.Replace(".", " ");
-                                        str_st = str_st.Replace("[", " ");
-                                        str_st = str_st.Replace("]", " ");
-                                        str_st = str_st.Replace("with", "");
-                                        str_st = str_st.Replace("caller", "");
-                                        str_st = str_st + Environment.NewLine + b3;
+                                        string body = procText;
+                                        body = body.Remove(0, beginIndex);
+                                        procText = procText.Remove(beginIndex);
+                                        procText = procText.Replace("dbo", " ");
+                                        procText = procText.Replace("@", " ");
+                                        procText = procText.Replace(".", " ");
+                                        procText = procText.Replace("[", " ");
+                                        procText = procText.Replace("]", " ");
+                                        procText = procText.Replace("with", "");
+                                        procText = procText.Replace("caller", "");
+                                        procText = procText + Environment.NewLine + body;
                                     }
-                                    if (str_st.Contains("execute"))
+                                    if (procText.Contains("execute"))
                                     {
-                                        string s3 = "";
+                                        string line = "";
                                         string calls = "";
-                                        StringReader strreader = new StringReader(str_st);
-                                        while ((s3 = strreader.ReadLine()) != null)
+                                        StringReader reader = new StringReader(procText);
+                                        while ((line = reader.ReadLine()) != null)
                                         {
-                                            if (s3.Contains("execute"))
+                                            if (line.Contains("execute"))
                                             {
-                                                string[] delimiters6 = new string[] { " " };
-                                                string[] words1 = s3.Split(delimiters6, StringSplitOptions.RemoveEmptyEntries);
-                                                s3 = words1[0].Replace("execute", "call");
-                                                s3 = s3 + " " + words1[1] + " ";
-                                                s3 = s3 + "(" + words1[2] + " ";
-                                                s3 = s3 + ")";
+                                                string[] delimiters = new string[] { " " };
+                                                string[] words = line.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
+                                                line = words[0].Replace("execute", "call");
+                                                line = line + " " + words[1] + " ";
+                                                line = line + "(" + words[2] + " ";
+                                                line = line + ")";
                                             }
-                                            calls = calls + s3 + Environment.NewLine;
+                                            calls = calls + line + Environment.NewLine;
                                         }
-                                        str_st = calls;
+                                        procText = calls;
                                     }
-                                    if (str_st.Contains("exec"))
+                                    if (procText.Contains("exec"))
                                     {
-                                        string s3 = "";
+                                        string line = "";
                                         string calls = "";
-                                        StringReader strreader = new StringReader(str_st);
-                                        while ((s3 = strreader.ReadLine()) != null)
+                                        StringReader reader = new StringReader(procText);
+                                        while ((line = reader.ReadLine()) != null)
                                         {
 
 
-                                            if (s3.Contains("exec"))
+                                            if (line.Contains("exec"))
                                             {
-                                                string[] delimiters6 = new string[] { " " };
-                                                string[] words1 = s3.Split(delimiters6, StringSplitOptions.RemoveEmptyEntries);
-                                                s3 = words1[0].Replace("exec", "call");
-                                                s3 = s3 + " " + words1[1] + " ";
-                                                s3 = s3 + "(" + words1[2] + " ";
-                                                s3 = s3 + ")";
+                                                string[] delimiters = new string[] { " " };
+                                                string[] words = line.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
+                                                line = words[0].Replace("exec", "call");
+                                                line = line + " " + words[1] + " ";
+                                                line = line + "(" + words[2] + " ";
+                                                line = line + ")";
                                             }
-                                            calls = calls + s3 + Environment.NewLine;
+                                            calls = calls + line + Environment.NewLine;
                                         }
-                                        str_st = calls;
+                                        procText = calls;
                                     }
 
-                                    str_st = str_st.Replace("@", " ");
+                                    procText = procText.Replace("@", " ");
 
-                                    str_st = str_st.Replace(".", "");
-                                    str_st = str_st.Replace("[", "`");
-                                    str_st = str_st.Replace("]", "`");
-                                    str_st = str_st.Replace("bit", "tinyint");
-                                    str_st = str_st.Replace("datetime", "datetime(3)");
-                                    str_st = str_st.Replace("float", "double");
-                                    str_st = str_st.Replace("image", "longblog");
-                                    str_st = str_st.Replace("money", "decimal(15,4)");
-                                    str_st = str_st.Replace("ntext", "longtext");
-                                    str_st = str_st.Replace("nvarchar(max)", "longtext");
-                                    str_st = str_st.Replace("rowversion", "binary(8)");
-                                    str_st = str_st.Replace("smalldatetime", "datetime");
-                                    str_st = str_st.Replace("smallmoney", "decimal(6,4)");
-                                    str_st = Regex.Replace(str_st, @"\btext\b", "longtext");
-                                    str_st = str_st.Replace("timestamp", "binary(8)");
-                                    str_st = str_st.Replace("tinyint", "tinyint unsigned");
-                                    str_st = str_st.Replace("uniqueidentifier", "char(16)");
-                                    str_st = str_st.Replace("varbinary(max)", "longblob");
-                                    str_st = str_st.Replace("varchar(max)", "longtext");
-                                    str_st = str_st.Replace("xml", "longtext");
-                                    str_st = str_st.Replace("datediff", "timestampdiff");
-                                    str_st = str_st.Replace("getutcdate()", "utc_timestamp()");
-                                    str_st = str_st.Replace("isnull", "ifnull");
-                                    str_st = Regex.Replace(str_st, @"\blen\b", "length");
-                                    str_st = Regex.Replace(str_st, @"\bstuff\b", "insert");
-                                    str_st = str_st.Replace("indentity", "auto_increment");
-                                    str_st = str_st.Replace("primary key clustered", "primary key");
-                                    if (str_st.Contains("else if"))
+                                    procText = procText.Replace(".", "");
+                                    procText = procText.Replace("[", "`");
+                                    procText = procText.Replace("]", "`");
+                                    procText = procText.Replace("bit", "tinyint");
+                                    procText = procText.Replace("datetime", "datetime(3)");
+                                    procText = procText.Replace("float", "double");
+                                    procText = procText.Replace("image", "longblog");
+                                    procText = procText.Replace("money", "decimal(15,4)");
+                                    procText = procText.Replace("ntext", "longtext");
+                                    procText = procText.Replace("nvarchar(max)", "longtext");
+                                    procText = procText.Replace("rowversion", "binary(8)");
+                                    procText = procText.Replace("smalldatetime", "datetime");
+                                    procText = procText.Replace("smallmoney", "decimal(6,4)");
+                                    procText = Regex.Replace(procText, @"\btext\b", "longtext");
+                                    procText = procText.Replace("timestamp", "binary(8)");
+                                    procText = procText.Replace("tinyint", "tinyint unsigned");
+                                    procText = procText.Replace("uniqueidentifier", "char(16)");
+                                    procText = procText.Replace("varbinary(max)", "longblob");
+                                    procText = procText.Replace("varchar(max)", "longtext");
+                                    procText = procText.Replace("xml", "longtext");
+                                    procText = procText.Replace("datediff", "timestampdiff");
+                                    procText = procText.Replace("getutcdate()", "utc_timestamp()");
+                                    procText = procText.Replace("isnull", "ifnull");
+                                    procText = Regex.Replace(procText, @"\blen\b", "length");
+                                    procText = Regex.Replace(procText, @"\bstuff\b", "insert");
+                                    procText = procText.Replace("indentity", "auto_increment");
+                                    procText = procText.Replace("primary key clustered", "primary key");
+                                    if (procText.Contains("else if"))
                                     {
-                                        str_st = str_st.Replace("else if", "elseif");
+                                        procText = procText.Replace("else if", "elseif");
                                     }
-                                    str_st = Regex.Replace(str_st, @"\bgo\b", string.Empty);
-                                    str_st = str_st.Replace("identity", "auto_increment");
-                                    str_st = str_st.Replace("break", "");
-                                    str_st = str_st.Replace("break;", "");
-                                    str_st = str_st.Replace("continue", "");
-                                    str_st = str_st.Replace("continue;", "");
-                                    str_st = str_st.Replace("return", "# return");
-                                    str_st = str_st.Replace("return;", "# return");
-                                    if (str_st.Contains("begin try") && str_st.Contains("end catch"))
+                                    procText = Regex.Replace(procText, @"\bgo\b", string.Empty);
+                                    procText = procText.Replace("identity", "auto_increment");
+                                    procText = procText.Replace("break", "");
+                                    procText = procText.Replace("break;", "");
+                                    procText = procText.Replace("continue", "");
+                                    procText = procText.Replace("continue;", "");
+                                    procText = procText.Replace("return", "# return");
+                                    procText = procText.Replace("return;", "# return");
+                                    if (procText.Contains("begin try") && procText.Contains("end catch"))
                                     {
-                                        int f11 = str_st.LastIndexOf("begin try");
+                                        int tryIndex = procText.LastIndexOf("begin try");
 
 
-                                        int f4 = str_st.IndexOf("end catch");
+                                        int catchIndex = procText.IndexOf("end catch");
 
                                         try
                                         {
-                                            str_st = str_st.Remove(f11, ((f4 - f11)));
+                                            procText = procText.Remove(tryIndex, ((catchIndex - tryIndex)));
                                         }
                                         catch (Exception ex)
                                         {
-                                            conversion_error(name_stp, ex);
+                                            conversion_error(procName, ex);
                                             continue;
                                         }
 
-                                        str_st = str_st.Replace("end catch", string.Empty);
+                                        procText = procText.Replace("end catch", string.Empty);
 
                                     }
 
 
-                                    if ((str_st.Contains("@@error")) || (str_st.Contains("rowcount")))
+                                    if ((procText.Contains("@@error")) || (procText.Contains("rowcount")))
                                     {
                                         continue;
                                     }
-                                    else if (str_st.Contains("transaction"))
+                                    else if (procText.Contains("transaction"))
                                     {
 
-                                        str_st = str_st.Replace("print", " select");
+                                        procText = procText.Replace("print", " select");
 
 
-                                        StringReader s_cursor = new StringReader(str_st);
-                                        int xyz44 = 0;
+                                        StringReader reader = new StringReader(procText);
+                                        int beginCount = 0;
 
-                                        string str_cursor = "";
-                                        string st_cursor = "";
-                                        while ((str_cursor = s_cursor.ReadLine()) != null)
+                                        string line = "";
+                                        string transactionText = "";
+                                        while ((line = reader.ReadLine()) != null)
                                         {
-                                            int j14 = 0;
-                                            foreach (char ch7 in str_cursor)
+                                            int count = 0;
+                                            foreach (char ch in line)
                                             {
-                                                if (Char.IsWhiteSpace(ch7) != true)
+                                                if (Char.IsWhiteSpace(ch) != true)
                                                 {
-                                                    j14 = j14 + 1;
+                                                    count = count + 1;
                                                 }
                                             }
 
-                                            if ((!str_cursor.Contains("create")) && (j14 != 0) && (!str_cursor.Contains("begin")))
+                                            if ((!line.Contains("create")) && (count != 0) && (!line.Contains("begin")))
                                             {
-                                                while ((str_cursor = s_cursor.ReadLine()) != null)
+                                                while ((line = reader.ReadLine()) != null)
                                                 {
-                                                    int bgj = 0;
-                                                    foreach (char ch in str_cursor)
+                                                    int count1 = 0;
+                                                    foreach (char ch in line)
                                                     {
                                                         if (Char.IsWhiteSpace(ch) != true)
                                                         {
-                                                            bgj = bgj + 1;
+                                                            count1 = count1 + 1;
                                                         }
                                                     }
-                                                    if (bgj != 0)
+                                                    if (count1 != 0)
                                                     {
-                                                        if ((xyz44 == 0) && (str_cursor.Contains("begin")))
+                                                        if ((beginCount == 0) && (line.Contains("begin")))
                                                         {
-                                                            xyz44 = xyz44 + 1;
+                                                            beginCount = beginCount + 1;
                                                         }
-                                                        else if ((str_cursor.Contains("begin transaction")) || (str_cursor.Contains("begin tran")))
+                                                        else if ((line.Contains("begin transaction")) || (line.Contains("begin tran")))
                                                         {
-                                                            str_cursor = str_cursor.Remove(0);
-                                                            str_cursor = str_cursor + "start transaction;";
+                                                            line = line.Remove(0);
+                                                            line = line + "start transaction;";
                                                         }
-                                                        else if ((str_cursor.Contains("inserted")) || (str_cursor.Contains("deleted")))
+                                                        else if ((line.Contains("inserted")) || (line.Contains("deleted")))
                                                         {
-                                                            str_cursor = "#" + str_cursor;
+                                                            line = "#" + line;
                                                         }
 
-                                                        else if ((str_cursor.Contains("commit transaction")) || (str_cursor.Contains("commit tran")) || (str_cursor.Contains("commit")))
+                                                        else if ((line.Contains("commit transaction")) || (line.Contains("commit tran")) || (line.Contains("commit")))
                                                         {
-                                                            str_cursor = str_cursor.Remove(0);
-                                                            str_cursor = str_cursor + "commit;";
+                                                            line = line.Remove(0);
+                                                            line = line + "commit;";
                                                         }
-                                                        else if ((str_cursor.Contains("rollback")))
+                                                        else if ((line.Contains("rollback")))
                                                         {
-                                                            str_cursor = str_cursor.Remove(0);
-                                                            str_cursor = str_cursor + "rollback;";
+                                                            line = line.Remove(0);
+                                                            line = line + "rollback;";
                                                         }
-                                                        st_cursor = st_cursor + str_cursor + Environment.NewLine;
+                                                        transactionText = transactionText + line + Environment.NewLine;
                                                     }
                                                 }
                                             }
-                                            st_cursor = st_cursor + str_cursor + Environment.NewLine;
+                                            transactionText = transactionText + line + Environment.NewLine;
 
                                         }
-                                        st_cursor = st_cursor + Environment.NewLine;
-                                        str_st = st_cursor;
+                                        transactionText = transactionText + Environment.NewLine;
+                                        procText = transactionText;
 
                                     }
 
 
-                                    str_st = str_st.Replace("small money", "decimal(10,4)");
-                                    str_st = str_st.Replace("uniqueidentifier", "binary(16)");
-                                    str_st = str_st.Replace("sysname", "char(256)");
-                                    str_st = str_st.Replace("money", "decimal(19,4)");
-                                    str_st = str_st.Replace("smalldatetime", "datetime");
-                                    str_st = Regex.Replace(str_st, @"\binput\b", "");
-                                    str_st = Regex.Replace(str_st, @"\boutput\b", "");
-                                    str_st = Regex.Replace(str_st, @"\bout\b", "");
+                                    procText = procText.Replace("small money", "decimal(10,4)");
+                                    procText = procText.Replace("uniqueidentifier", "binary(16)");
+                                    procText = procText.Replace("sysname", "char(256)");
+                                    procText = procText.Replace("money", "decimal(19,4)");
+                                    procText = procText.Replace("smalldatetime", "datetime");
+                                    procText = Regex.Replace(procText, @"\binput\b", "");
+                                    procText = Regex.Replace(procText, @"\boutput\b", "");
+                                    procText = Regex.Replace(procText, @"\bout\b", "");
 
-                                    StringReader s_cursor1 = new StringReader(str_st);
+                                    StringReader conditionReader = new StringReader(procText);
 
-                                    string str_cursor1 = "";
-                                    string st_cursor1 = "";
-                                    while ((str_cursor1 = s_cursor1.ReadLine()) != null)
+                                    string conditionLine = "";
+                                    string condition_result = "";
+                                    while ((conditionLine = conditionReader.ReadLine()) != null)
                                     {
-                                        st_cursor1 = st_cursor1 + str_cursor1 + Environment.NewLine;
+                                        condition_result = condition_result + conditionLine + Environment.NewLine;
                                     }
 
 
 
 
-                                    if (st_cursor1.Contains("cursor"))
+                                    if (condition_result.Contains("cursor"))
                                     {
-                                        st_cursor1 = st_cursor1.Replace("next from", " ");
+                                        condition_result = condition_result.Replace("next from", " ");
                                     }
-                                    str_st = st_cursor1;
-                                    str_st = str_st.Replace("print", "select ");
-                                    Stack st = new Stack();
+                                    procText = condition_result;
+                                    procText = procText.Replace("print", "select ");
+                                    Stack sStack = new Stack();
 
 
-                                    StringReader s_cursorend = new StringReader(str_st);
-                                    string str_cursorend = "";
+                                    StringReader procReader = new StringReader(procText);
+                                    string procLine = "";
 
-                                    string if_check = "";
-                                    string stend = "";
-                                    while ((str_cursorend = s_cursorend.ReadLine()) != null)
+                                    string nextBlock = "";
+                                    string convert = "";
+                                    while ((procLine = procReader.ReadLine()) != null)
                                     {
-                                        int j14end = 0;
-                                        foreach (char ch7 in str_cursorend)
+                                        int count = 0;
+                                        foreach (char ch in procLine)
                                         {
-                                            if (Char.IsWhiteSpace(ch7) != true)
+                                            if (Char.IsWhiteSpace(ch) != true)
                                             {
-                                                j14end = j14end + 1;
+                                                count = count + 1;
                                             }
                                         }
 
-                                        if ((!str_cursorend.Contains("create")) && (j14end != 0))
+                                        if ((!procLine.Contains("create")) && (count != 0))
                                         {
-                                            if (((str_cursorend.Contains("if")) && (!str_cursorend.Contains("else"))) || (if_check == "if"))
+                                            if (((procLine.Contains("if")) && (!procLine.Contains("else"))) || (nextBlock == "if"))
                                             {
-                                                stend += str_cursorend;
+                                                convert += procLine;
 
-                                                while ((str_cursorend = s_cursorend.ReadLine()) != null)
+                                                while ((procLine = procReader.ReadLine()) != null)
                                                 {
 
 
 
-                                                    if (str_cursorend.Contains("begin"))
+                                                    if (procLine.Contains("begin"))
                                                     {
-                                                        str_cursorend = str_cursorend.Replace("begin", "then");
-                                                        st.Push("end if;");
+                                                        procLine = procLine.Replace("begin", "then");
+                                                        sStack.Push("end if;");
                                                     }
                                                     else
                                                     {
-                                                        if (str_cursorend.Contains("end"))
+                                                        if (procLine.Contains("end"))
                                                         {
-                                                            str_cursorend = str_cursorend.Replace("end", "");
+                                                            procLine = procLine.Replace("end", "");
 
                                                             break;
                                                         }
                                                         else
                                                         {
-                                                            if ((str_cursorend.Contains("else")) || (str_cursorend.Contains("if")) || (str_cursorend.Contains("elseif")) || (str_cursorend.Contains(";") != true && str_cursorend.Contains("while")))
+                                                            if ((procLine.Contains("else")) || (procLine.Contains("if")) || (procLine.Contains("elseif")) || (procLine.Contains(";") != true && procLine.Contains("while")))
                                                             {
 
                                                                 break;
@@ -2310,7 +2310,7 @@ namespace MsSqlToMySql
                                                     }
 
 
-                                                    stend = stend + str_cursorend + Environment.NewLine;
+                                                    convert = convert + procLine + Environment.NewLine;
 
 
 
@@ -2320,38 +2320,38 @@ namespace MsSqlToMySql
 
 
                                             }
-                                            else if (str_cursorend.Contains("elseif"))
+                                            else if (procLine.Contains("elseif"))
                                             {
-                                                stend += str_cursorend;
+                                                convert += procLine;
 
-                                                while ((str_cursorend = s_cursorend.ReadLine()) != null)
+                                                while ((procLine = procReader.ReadLine()) != null)
                                                 {
-                                                    int str_cursorend1l = 0;
-                                                    foreach (char ch in str_cursorend)
+                                                    int count1 = 0;
+                                                    foreach (char ch in procLine)
                                                     {
                                                         if (Char.IsWhiteSpace(ch) != true)
                                                         {
-                                                            str_cursorend1l = str_cursorend1l + 1;
+                                                            count1 = count1 + 1;
                                                         }
                                                     }
-                                                    if (str_cursorend1l != 0)
+                                                    if (count1 != 0)
                                                     {
-                                                        if (str_cursorend.Contains("begin"))
+                                                        if (procLine.Contains("begin"))
                                                         {
-                                                            str_cursorend = str_cursorend.Replace("begin", "then");
+                                                            procLine = procLine.Replace("begin", "then");
                                                         }
 
                                                         else
                                                         {
-                                                            if (str_cursorend.Contains("end"))
+                                                            if (procLine.Contains("end"))
                                                             {
-                                                                str_cursorend = str_cursorend.Replace("end", "");
+                                                                procLine = procLine.Replace("end", "");
                                                                 break;
 
                                                             }
                                                             else
                                                             {
-                                                                if ((str_cursorend.Contains(";") != true) && (str_cursorend.Contains("if")))
+                                                                if ((procLine.Contains(";") != true) && (procLine.Contains("if")))
                                                                 {
                                                                     break;
 
@@ -2359,94 +2359,94 @@ namespace MsSqlToMySql
                                                             }
                                                         }
                                                     }
-                                                    stend = stend + str_cursorend + Environment.NewLine;
+                                                    convert = convert + procLine + Environment.NewLine;
                                                 }
                                             }
 
-                                            if ((str_cursorend != null) && (str_cursorend.Contains("while")))
+                                            if ((procLine != null) && (procLine.Contains("while")))
                                             {
-                                                stend += str_cursorend;
+                                                convert += procLine;
 
-                                                while ((str_cursorend = s_cursorend.ReadLine()) != null)
+                                                while ((procLine = procReader.ReadLine()) != null)
                                                 {
-                                                    int j141 = 0;
-                                                    foreach (char chj14 in str_cursorend)
+                                                    int count2 = 0;
+                                                    foreach (char ch in procLine)
                                                     {
-                                                        if (Char.IsWhiteSpace(chj14) != true)
+                                                        if (Char.IsWhiteSpace(ch) != true)
                                                         {
-                                                            j141 = j141 + 1;
+                                                            count2 = count2 + 1;
                                                         }
                                                     }
 
-                                                    if (j141 != 0)
+                                                    if (count2 != 0)
                                                     {
-                                                        if (str_cursorend.Contains("begin"))
+                                                        if (procLine.Contains("begin"))
                                                         {
-                                                            str_cursorend = str_cursorend.Replace("begin", "do");
-                                                            st.Push("end while;");
+                                                            procLine = procLine.Replace("begin", "do");
+                                                            sStack.Push("end while;");
                                                         }
 
 
-                                                        if (str_cursorend.Contains("end"))
+                                                        if (procLine.Contains("end"))
                                                         {
-                                                            str_cursorend = str_cursorend.Replace("end", "");
+                                                            procLine = procLine.Replace("end", "");
 
-                                                            str_cursorend = str_cursorend + st.Pop();
+                                                            procLine = procLine + sStack.Pop();
                                                             break;
                                                         }
 
                                                         else
                                                         {
-                                                            if (str_cursorend.Contains("if"))
+                                                            if (procLine.Contains("if"))
                                                             {
-                                                                if_check = "if";
-                                                                str_cursorend = str_cursorend + Environment.NewLine;
+                                                                nextBlock = "if";
+                                                                procLine = procLine + Environment.NewLine;
                                                                 break;
                                                             }
                                                         }
-                                                        stend = stend + str_cursorend + Environment.NewLine;
+                                                        convert = convert + procLine + Environment.NewLine;
 
 
                                                     }
                                                 }
                                             }
-                                            if (str_cursorend != null)
+                                            if (procLine != null)
                                             {
-                                                if (str_cursorend.Contains("else") && (!str_cursorend.Contains("if")))
+                                                if (procLine.Contains("else") && (!procLine.Contains("if")))
                                                 {
-                                                    stend += "else";
+                                                    convert += "else";
 
 
-                                                    while ((str_cursorend = s_cursorend.ReadLine()) != null)
+                                                    while ((procLine = procReader.ReadLine()) != null)
                                                     {
-                                                        int cc1 = 0;
-                                                        foreach (char ch in str_cursorend)
+                                                        int count1 = 0;
+                                                        foreach (char ch in procLine)
                                                         {
                                                             if (Char.IsWhiteSpace(ch) != true)
                                                             {
-                                                                cc1 = cc1 + 1;
+                                                                count1 = count1 + 1;
                                                             }
                                                         }
-                                                        if (cc1 != 0)
+                                                        if (count1 != 0)
                                                         {
-                                                            if (str_cursorend.Contains("begin"))
+                                                            if (procLine.Contains("begin"))
                                                             {
-                                                                str_cursorend = str_cursorend.Replace("begin", "");
+                                                                procLine = procLine.Replace("begin", "");
 
                                                             }
 
                                                             else
                                                             {
-                                                                if (str_cursorend.Contains("end"))
+                                                                if (procLine.Contains("end"))
                                                                 {
-                                                                    str_cursorend = str_cursorend.Replace("end", "");
+                                                                    procLine = procLine.Replace("end", "");
 
-                                                                    str_cursorend = str_cursorend + st.Pop();
+                                                                    procLine = procLine + sStack.Pop();
                                                                     break;
                                                                 }
                                                                 else
                                                                 {
-                                                                    if (str_cursorend.Contains("if"))
+                                                                    if (procLine.Contains("if"))
                                                                     {
                                                                         break;
                                                                     }
@@ -2457,45 +2457,45 @@ namespace MsSqlToMySql
                                                             }
                                                         }
 
-                                                        stend = stend + str_cursorend + Environment.NewLine;
+                                                        convert = convert + procLine + Environment.NewLine;
                                                     }
                                                 }
 
                                             }
                                         }
 
-                                        stend = stend + str_cursorend + Environment.NewLine;
+                                        convert = convert + procLine + Environment.NewLine;
                                     }
-                                    int bgfg = stend.IndexOf("begin");
+                                    int bodyIndex = convert.IndexOf("begin");
 
-                                    string fff = stend;
-                                    fff = fff.Remove(0, bgfg);
-                                    if (fff.Contains("return"))
+                                    string procBody = convert;
+                                    procBody = procBody.Remove(0, bodyIndex);
+                                    if (procBody.Contains("return"))
                                     {
-                                        fff = fff.Replace("return", "# return");
+                                        procBody = procBody.Replace("return", "# return");
                                     }
-                                    if (fff.Contains("return;"))
+                                    if (procBody.Contains("return;"))
                                     {
-                                        fff = fff.Replace("return;", "# return;");
+                                        procBody = procBody.Replace("return;", "# return;");
                                     }
 
-                                    stend = stend.Remove(bgfg);
+                                    convert = convert.Remove(bodyIndex);
 
 
 
-                                    if (stend.Contains("as;"))
+                                    if (convert.Contains("as;"))
                                     {
-                                        stend = stend.Replace("as;", "");
+                                        convert = convert.Replace("as;", "");
                                     }
                                     else
                                     {
-                                        stend = stend.Replace("as", "");
+                                        convert = convert.Replace("as", "");
                                     }
 
-                                    stend = stend.Replace(";", "");
-                                    stend = stend + Environment.NewLine + fff;
+                                    convert = convert.Replace(";", "");
+                                    convert = convert + Environment.NewLine + procBody;
 
-                                    myconnection1.Close();
+                                    ms.Close();
 
 
 
@@ -2504,15 +2504,15 @@ namespace MsSqlToMySql
                                     // Mysql Write Procedure
                                     try
                                     {
-                                        string mynysuqueryqqq = " server='" + mysqlservername + "'; database='" + destdb_name.Text.TrimEnd() + "';" + "Port='" + connection_check.mysqlport + "'; uid='" + mysqlusername + "'; pwd='" + mysqlpassword + "';";
+                                        string connstr = " server='" + mysqlservername + "'; database='" + destdb_name.Text.TrimEnd() + "';" + "Port='" + connection_check.mysqlport + "'; uid='" + mysqlusername + "'; pwd='" + mysqlpassword + "';";
 
 
-                                        MySqlConnection conn = new MySqlConnection(mynysuqueryqqq);
+                                        MySqlConnection conn = new MySqlConnection(connstr);
                                         conn.Open();
-                                        MySqlCommand cmdd = new MySqlCommand();
-                                        cmdd.Connection = conn;
-                                        cmdd.CommandText = stend;
-                                        cmdd.ExecuteNonQuery();
+                                        MySqlCommand createProcCmd = new MySqlCommand();
+                                        createProcCmd.Connection = conn;
+                                        createProcCmd.CommandText = convert;
+                                        createProcCmd.ExecuteNonQuery();
 
 
                                         conn.Close();
@@ -2522,7 +2522,7 @@ namespace MsSqlToMySql
                                     }
                                     catch (MySqlException ex)
                                     {
-                                        conversion_error(name_stp, ex);
+                                        conversion_error(procName, ex);
                                     }
 
 
@@ -2531,7 +2531,7 @@ namespace MsSqlToMySql
                                     }
                                     catch (Exception ex)
                                     {
-                                        conversion_error(storedprocedure[jj].ToString(), ex);
+                                        conversion_error(procedures[procIndex].ToString(), ex);
                                     }
                                 }
                             }
@@ -2550,10 +2550,10 @@ namespace MsSqlToMySql
                 lblProg.Text = "";
                 Table_Count.Text = "";
                 label4.Text = "";
-                        str.Clear();
-                        if (myconnection1.State == ConnectionState.Open)
+                        table_list.Clear();
+                        if (ms.State == ConnectionState.Open)
                         {
-                            myconnection1.Close();
+                            ms.Close();
                         }
 
                         if (myconnection.State == ConnectionState.Open)
@@ -2583,20 +2583,20 @@ namespace MsSqlToMySql
                 else
                 {
                     {
-                        string mysqlservername1 = Mysql_servername.Text;
-                        string mysqlusername1 = Mysql_username.Text;
-                        string mysqlpassword1 = Mysql_Password.Text;
-                        if (mysqlusername1.Contains("'") || mysqlusername1.Contains("\""))
+                        string mysqlservername = Mysql_servername.Text;
+                        string mysqlusername = Mysql_username.Text;
+                        string mysqlpassword = Mysql_Password.Text;
+                        if (mysqlusername.Contains("'") || mysqlusername.Contains("\""))
                         {
-                            mysqlusername1 = mysqlusername1.Replace("'", "''");
+                            mysqlusername = mysqlusername.Replace("'", "''");
                         }
-                        if (mysqlservername1.Contains("'") || mysqlservername1.Contains("\""))
+                        if (mysqlservername.Contains("'") || mysqlservername.Contains("\""))
                         {
-                            mysqlservername1 = mysqlservername1.Replace("'", "''");
+                            mysqlservername = mysqlservername.Replace("'", "''");
                         }
-                        if (mysqlpassword1.Contains("'") || mysqlpassword1.Contains("\""))
+                        if (mysqlpassword.Contains("'") || mysqlpassword.Contains("\""))
                         {
-                            mysqlpassword1 = mysqlpassword1.Replace("'", "''");
+                            mysqlpassword = mysqlpassword.Replace("'", "''");
                         }
                         if (sqlname.Text.Contains("'") || sqlname.Text.Contains("\""))
                         {
@@ -2613,11 +2613,11 @@ namespace MsSqlToMySql
                         }
                         listtable = new ArrayList();
 
-                        SqlConnection myconnection1 = new SqlConnection("Data Source='" + sqlname.Text + "'; Initial Catalog='" + lstdb.SelectedItem.ToString() + "' ; UID='" + sqluser.Text + "' ; Password='" + sqlpass.Text + "';Connection Timeout=0;");
-                        MySqlConnection myconnection = new MySqlConnection(" server='" + mysqlservername1 + "'; database='" + destdb_name.Text.TrimEnd() + "';" + "Port='" + connection_check.mysqlport + "'; uid=" + mysqlusername1 + "; pwd='" + mysqlpassword1 + "';");
+                        SqlConnection ms = new SqlConnection("Data Source='" + sqlname.Text + "'; Initial Catalog='" + lstdb.SelectedItem.ToString() + "' ; UID='" + sqluser.Text + "' ; Password='" + sqlpass.Text + "';Connection Timeout=0;");
+                        MySqlConnection myconnection = new MySqlConnection(" server='" + mysqlservername + "'; database='" + destdb_name.Text.TrimEnd() + "';" + "Port='" + connection_check.mysqlport + "'; uid=" + mysqlusername + "; pwd='" + mysqlpassword + "';");
                         myconnection.Open();
 
-                        List<string> str = new List<string>();
+                        List<string> table_list = new List<string>();
 
                         progressBar1.Minimum = 0;
                         progressBar1.Maximum = chktb.CheckedItems.Count;
@@ -2665,48 +2665,48 @@ namespace MsSqlToMySql
                                 Table_Count.Text = (i + 1) + " of " + chktb.CheckedItems.Count + " Table(s) are converted.";
                                 progressBar1.Value = i;
 
-                                str.Add(chktb.CheckedItems[i].ToString());
+                                table_list.Add(chktb.CheckedItems[i].ToString());
 
-                                str = str.ConvertAll(x => x.ToLower());
-                                int aaa = str[i].IndexOf(".");
-                                if (aaa == -1)
+                                table_list = table_list.ConvertAll(x => x.ToLower());
+                                int dotindex = table_list[i].IndexOf(".");
+                                if (dotindex == -1)
                                 {
-                                    str[i] = "[" + str[i] + "]";
+                                    table_list[i] = "[" + table_list[i] + "]";
                                 }
                                 
-                                else if (str[i].Contains(".") == true)
+                                else if (table_list[i].Contains(".") == true)
                                 {
-                                    string s, s1, s2;
-                                    s = str[i].Remove((aaa + 1));
-                                    s1 = str[i].Remove(0, (aaa + 1));
-                                    s2 = "[" + s1 + "]";
-                                    str[i] = s + s2;
+                                    string schemaPart, tablePart, s2;
+                                    schemaPart = table_list[i].Remove((dotindex + 1));
+                                    tablePart = table_list[i].Remove(0, (dotindex + 1));
+                                    s2 = "[" + tablePart + "]";
+                                    table_list[i] = schemaPart + s2;
                                 }
                                 
                                 else
                                 {
-                                    str[i] = "[" + str[i] + "]";
+                                    table_list[i] = "[" + table_list[i] + "]";
                                 }
 
 
-                                SqlCommand cm = new SqlCommand(@"select * from " + str[i], myconnection1);
-                                SqlDataAdapter da2 = new SqlDataAdapter(cm);
+                                SqlCommand schemaCmd = new SqlCommand(@"select * from " + table_list[i], ms);
+                                SqlDataAdapter schemaAdapter = new SqlDataAdapter(schemaCmd);
                                 DataTable schemaTable = new DataTable();
-                                DataSet dset = new DataSet();
-                                dset.EnforceConstraints = true;
+                                DataSet schemaSet = new DataSet();
+                                schemaSet.EnforceConstraints = true;
 
 
-                                try { da2.FillSchema(dset, SchemaType.Mapped); schemaTable = dset.Tables[0]; }
+                                try { schemaAdapter.FillSchema(schemaSet, SchemaType.Mapped); schemaTable = schemaSet.Tables[0]; }
                                 catch (Exception ex) { conversion_error(chktb.CheckedItems[i].ToString(), ex); continue; }
 
 
-                                if (myconnection1.State == ConnectionState.Open)
+                                if (ms.State == ConnectionState.Open)
                                 {
-                                    myconnection1.Close();
+                                    ms.Close();
                                 }
 
                                 string mysqltable = "";
-                                mysqltable = str[i].Replace("[", String.Empty).Replace("]", String.Empty);
+                                mysqltable = table_list[i].Replace("[", String.Empty).Replace("]", String.Empty);
                                 mysqltable = mysqltable.Trim();
                                 if (mysqltable.Length >= 63)
                                 {
@@ -2720,309 +2720,309 @@ namespace MsSqlToMySql
                                 }
                                 else
                                 {
-                                    int nm2 = mysqltable.IndexOf(".");
+                                    int schemaDot = mysqltable.IndexOf(".");
 
-                                    if (nm2 == -1)
+                                    if (schemaDot == -1)
                                     {
                                         strCreateTable = "Create Table  `" + mysqltable.TrimEnd() + "` (";
 
                                     }
                                     else
                                     {
-                                        mysqltable = mysqltable.Remove(0, nm2 + 1);
+                                        mysqltable = mysqltable.Remove(0, schemaDot + 1);
 
                                         strCreateTable = "Create Table  `" + mysqltable.TrimEnd() + "` (";
                                     }
                                 }
 
-                                ArrayList dml1 = new ArrayList();
-                                ArrayList dml2 = new ArrayList();
+                                ArrayList dataTypes = new ArrayList();
+                                ArrayList lengths = new ArrayList();
 
-                                string sqltable = str[i].Replace("[", " ").Replace("]", " ");
+                                string sqltable = table_list[i].Replace("[", " ").Replace("]", " ");
                                 sqltable = sqltable.Trim();
-                                int n = sqltable.IndexOf(".");
-                                if (n != -1)
+                                int dot = sqltable.IndexOf(".");
+                                if (dot != -1)
                                 {
-                                    sqltable = sqltable.Remove(0, n + 1);
+                                    sqltable = sqltable.Remove(0, dot + 1);
                                 }
 
                                 sqltable = sqltable.Trim();
 
 
-                                SqlCommand cmd = new SqlCommand("select data_type,character_maximum_length  from information_schema.columns where  table_name = @table_name  ;");
-                                cmd.Parameters.AddWithValue("@table_name", sqltable.ToString());
-                                cmd.Connection = myconnection1;
-                                myconnection1.Open();
-                                SqlDataReader dr5 = cmd.ExecuteReader();
+                                SqlCommand columnCmd = new SqlCommand("select data_type,character_maximum_length  from information_schema.columns where  table_name = @table_name  ;");
+                                columnCmd.Parameters.AddWithValue("@table_name", sqltable.ToString());
+                                columnCmd.Connection = ms;
+                                ms.Open();
+                                SqlDataReader columnReader = columnCmd.ExecuteReader();
 
-                                while (dr5.Read())
+                                while (columnReader.Read())
                                 {
-                                    dml1.Add(dr5[0].ToString());
-                                    dml2.Add(dr5[1].ToString());
-                                }
-
-                                while (dml1.Contains("tinyint"))
-                                {
-                                    int position = dml1.IndexOf("tinyint");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "int");
-                                }
-                                while (dml1.Contains("geography"))
-                                {
-                                    int position = dml1.IndexOf("geography");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "blob");
-                                }
-                                while (dml1.Contains("bit"))
-                                {
-                                    int position = dml1.IndexOf("bit");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "tinyint");
-                                }
-                                while (dml1.Contains("sysname"))
-                                {
-                                    int position = dml1.IndexOf("sysname");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "varchar(160)");
-                                }
-                                while (dml1.Contains("numeric"))
-                                {
-                                    int position = dml1.IndexOf("numeric");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "double");
-                                }
-                                while (dml1.Contains("image"))
-                                {
-                                    int position = dml1.IndexOf("image");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "longblob");
-                                }
-                                while (dml1.Contains("binary"))
-                                {
-                                    int position = dml1.IndexOf("binary");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "blob");
-                                }
-                                while (dml1.Contains("ntext"))
-                                {
-                                    int position = dml1.IndexOf("ntext");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "text");
-                                }
-                                while (dml1.Contains("smalldecimal"))
-                                {
-                                    int position = dml1.IndexOf("smalldecimal");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "float");
-                                }
-                                while (dml1.Contains("xml"))
-                                {
-                                    int position = dml1.IndexOf("xml");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "longtext");
-                                }
-                                while (dml1.Contains("sql_variant"))
-                                {
-                                    int position = dml1.IndexOf("sql_variant");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "blob");
-                                }
-                                while (dml1.Contains("smallmoney"))
-                                {
-                                    int position = dml1.IndexOf("smallmoney");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "double");
-                                }
-                                while (dml1.Contains("money"))
-                                {
-                                    int position = dml1.IndexOf("money");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "double");
-                                }
-                                while (dml1.Contains("timestamp"))
-                                {
-                                    int position = dml1.IndexOf("timestamp");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "blob");
-                                }
-                                while (dml1.Contains("hierarchyid"))
-                                {
-                                    int position = dml1.IndexOf("hierarchyid");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "varchar(255)");
-                                }
-                                while (dml1.Contains("numeric"))
-                                {
-                                    int position = dml1.IndexOf("numeric");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "float");
-                                }
-                                while (dml1.Contains("decimal"))
-                                {
-                                    int position = dml1.IndexOf("decimal");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "float");
-                                }
-                                while (dml1.Contains("datetime2"))
-                                {
-                                    int position = dml1.IndexOf("datetime2");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "datetime");
-                                }
-                                while (dml1.Contains("smalldatetime"))
-                                {
-                                    int position = dml1.IndexOf("smalldatetime");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "datetime");
-                                }
-                                while (dml1.Contains("datetimeoffset"))
-                                {
-                                    int position = dml1.IndexOf("datetimeoffset");
-                                    dml1.RemoveAt(position);
-                                    dml1.Insert(position, "datetime");
+                                    dataTypes.Add(columnReader[0].ToString());
+                                    lengths.Add(columnReader[1].ToString());
                                 }
 
-                                if (myconnection1.State == ConnectionState.Open)
+                                while (dataTypes.Contains("tinyint"))
                                 {
-                                    myconnection1.Close();
+                                    int position = dataTypes.IndexOf("tinyint");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "int");
+                                }
+                                while (dataTypes.Contains("geography"))
+                                {
+                                    int position = dataTypes.IndexOf("geography");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "blob");
+                                }
+                                while (dataTypes.Contains("bit"))
+                                {
+                                    int position = dataTypes.IndexOf("bit");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "tinyint");
+                                }
+                                while (dataTypes.Contains("sysname"))
+                                {
+                                    int position = dataTypes.IndexOf("sysname");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "varchar(160)");
+                                }
+                                while (dataTypes.Contains("numeric"))
+                                {
+                                    int position = dataTypes.IndexOf("numeric");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "double");
+                                }
+                                while (dataTypes.Contains("image"))
+                                {
+                                    int position = dataTypes.IndexOf("image");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "longblob");
+                                }
+                                while (dataTypes.Contains("binary"))
+                                {
+                                    int position = dataTypes.IndexOf("binary");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "blob");
+                                }
+                                while (dataTypes.Contains("ntext"))
+                                {
+                                    int position = dataTypes.IndexOf("ntext");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "text");
+                                }
+                                while (dataTypes.Contains("smalldecimal"))
+                                {
+                                    int position = dataTypes.IndexOf("smalldecimal");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "float");
+                                }
+                                while (dataTypes.Contains("xml"))
+                                {
+                                    int position = dataTypes.IndexOf("xml");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "longtext");
+                                }
+                                while (dataTypes.Contains("sql_variant"))
+                                {
+                                    int position = dataTypes.IndexOf("sql_variant");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "blob");
+                                }
+                                while (dataTypes.Contains("smallmoney"))
+                                {
+                                    int position = dataTypes.IndexOf("smallmoney");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "double");
+                                }
+                                while (dataTypes.Contains("money"))
+                                {
+                                    int position = dataTypes.IndexOf("money");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "double");
+                                }
+                                while (dataTypes.Contains("timestamp"))
+                                {
+                                    int position = dataTypes.IndexOf("timestamp");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "blob");
+                                }
+                                while (dataTypes.Contains("hierarchyid"))
+                                {
+                                    int position = dataTypes.IndexOf("hierarchyid");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "varchar(255)");
+                                }
+                                while (dataTypes.Contains("numeric"))
+                                {
+                                    int position = dataTypes.IndexOf("numeric");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "float");
+                                }
+                                while (dataTypes.Contains("decimal"))
+                                {
+                                    int position = dataTypes.IndexOf("decimal");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "float");
+                                }
+                                while (dataTypes.Contains("datetime2"))
+                                {
+                                    int position = dataTypes.IndexOf("datetime2");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "datetime");
+                                }
+                                while (dataTypes.Contains("smalldatetime"))
+                                {
+                                    int position = dataTypes.IndexOf("smalldatetime");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "datetime");
+                                }
+                                while (dataTypes.Contains("datetimeoffset"))
+                                {
+                                    int position = dataTypes.IndexOf("datetimeoffset");
+                                    dataTypes.RemoveAt(position);
+                                    dataTypes.Insert(position, "datetime");
                                 }
 
-                                int aa = dml1.Count;
+                                if (ms.State == ConnectionState.Open)
+                                {
+                                    ms.Close();
+                                }
+
+                                int columnCount = dataTypes.Count;
                                
-                                int j = 0;
-                                int aaaa = 0;
-                                int sss1 = 0;
-                                string change = "";
+                                int columnIndex = 0;
+                                int size = 0;
+                                int conv = 0;
+                                string columnType = "";
                                 foreach (DataColumn column in schemaTable.Columns)
                                 {
-                                    while (j < aa)
+                                    while (columnIndex < columnCount)
                                     {
                                         try
                                         {
-                                            string p1 = dml2[j].ToString();
-                                            if (p1 != "")
+                                            string lengthText = lengths[columnIndex].ToString();
+                                            if (lengthText != "")
                                             {
-                                                aaaa = Convert.ToInt32(dml2[j].ToString());
+                                                size = Convert.ToInt32(lengths[columnIndex].ToString());
                                             }
 
-                                            if (((dml1[j].ToString().ToLower() == "varchar") && (aaaa >= 256)) || ((dml1[j].ToString().ToLower() == "nvarchar") && (aaaa >= 256)) || ((dml1[j].ToString().ToLower() == "char") && (aaaa >= 256)) || ((dml1[j].ToString().ToLower() == "nchar") && (aaaa >= 256)))
+                                            if (((dataTypes[columnIndex].ToString().ToLower() == "varchar") && (size >= 256)) || ((dataTypes[columnIndex].ToString().ToLower() == "nvarchar") && (size >= 256)) || ((dataTypes[columnIndex].ToString().ToLower() == "char") && (size >= 256)) || ((dataTypes[columnIndex].ToString().ToLower() == "nchar") && (size >= 256)))
                                             {
                                                 if (connection_check.message_value == 4)
                                                 {
                                                     if (connection_check.constraint_value == 1)
                                                     {
-                                                        if ((dml1[j].ToString().ToLower() == "char") && (aaaa >= 256))
+                                                        if ((dataTypes[columnIndex].ToString().ToLower() == "char") && (size >= 256))
                                                         {
 
-                                                            change = dml1[j].ToString().ToLower();
-                                                            change = change.Replace("char", "text");
-                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + change + "(" + dml2[j] + ") ";
-                                                            sss1 = 1;
+                                                            columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                            columnType = columnType.Replace("char", "text");
+                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
+                                                            conv = 1;
                                                         }
-                                                        else if ((dml1[j].ToString().ToLower() == "nchar") && (aaaa >= 256))
+                                                        else if ((dataTypes[columnIndex].ToString().ToLower() == "nchar") && (size >= 256))
                                                         {
 
-                                                            change = dml1[j].ToString().ToLower();
-                                                            change = change.Replace("nchar", "text");
-                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + change + "(" + dml2[j] + ") ";
-                                                            sss1 = 1;
+                                                            columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                            columnType = columnType.Replace("nchar", "text");
+                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
+                                                            conv = 1;
                                                         }
                                                         else
                                                         {
-                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + dml1[j] + "(" + dml2[j] + ") ";
-                                                            sss1 = 1;
+                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + dataTypes[columnIndex] + "(" + lengths[columnIndex] + ") ";
+                                                            conv = 1;
                                                         }
                                                     }
                                                     if (connection_check.constraint_value == 2)
                                                     {
-                                                        aaaa = 255;
-                                                        strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + dml1[j] + "(" + aaaa + ") ";
+                                                        size = 255;
+                                                        strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + dataTypes[columnIndex] + "(" + size + ") ";
                                                     }
                                                     if (connection_check.constraint_value == 3)
                                                     {
-                                                        if ((dml1[j].ToString().ToLower() == "char"))
+                                                        if ((dataTypes[columnIndex].ToString().ToLower() == "char"))
                                                         {
-                                                            change = dml1[j].ToString().ToLower();
-                                                            change = change.Replace("char", "text");
-                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + change + "(" + dml2[j] + ") ";
-                                                            sss1 = 1;
+                                                            columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                            columnType = columnType.Replace("char", "text");
+                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
+                                                            conv = 1;
                                                         }
-                                                        else if ((dml1[j].ToString().ToLower() == "nchar") && (aaaa >= 256))
+                                                        else if ((dataTypes[columnIndex].ToString().ToLower() == "nchar") && (size >= 256))
                                                         {
 
-                                                            change = dml1[j].ToString().ToLower();
-                                                            change = change.Replace("nchar", "text");
-                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + change + "(" + dml2[j] + ") ";
-                                                            sss1 = 1;
+                                                            columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                            columnType = columnType.Replace("nchar", "text");
+                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
+                                                            conv = 1;
                                                         }
                                                         else
                                                         {
-                                                            change = dml1[j].ToString().ToLower();
-                                                            change = change.Replace("varchar", "text");
-                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + change + "(" + dml2[j] + ") ";
-                                                            sss1 = 1;
+                                                            columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                            columnType = columnType.Replace("varchar", "text");
+                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
+                                                            conv = 1;
                                                         }
                                                     }
                                                 }
                                                 else
                                                 {
 
-                                                    Constraint_limit con = new Constraint_limit();
-                                                    con.ShowDialog();
+                                                    Constraint_limit limitForm = new Constraint_limit();
+                                                    limitForm.ShowDialog();
                                                     if (connection_check.constraint_value == 1)
                                                     {
-                                                        if ((dml1[j].ToString().ToLower() == "char") && (aaaa >= 256))
+                                                        if ((dataTypes[columnIndex].ToString().ToLower() == "char") && (size >= 256))
                                                         {
 
-                                                            change = dml1[j].ToString().ToLower();
-                                                            change = change.Replace("char", "text");
-                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + change + "(" + dml2[j] + ") ";
-                                                            sss1 = 1;
+                                                            columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                            columnType = columnType.Replace("char", "text");
+                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
+                                                            conv = 1;
                                                         }
-                                                        else if ((dml1[j].ToString().ToLower() == "nchar") && (aaaa >= 256))
+                                                        else if ((dataTypes[columnIndex].ToString().ToLower() == "nchar") && (size >= 256))
                                                         {
 
-                                                            change = dml1[j].ToString().ToLower();
-                                                            change = change.Replace("nchar", "text");
-                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + change + "(" + dml2[j] + ") ";
-                                                            sss1 = 1;
+                                                            columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                            columnType = columnType.Replace("nchar", "text");
+                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
+                                                            conv = 1;
                                                         }
 
                                                         else
                                                         {
-                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + dml1[j] + "(" + dml2[j] + ") ";
-                                                            sss1 = 1;
+                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + dataTypes[columnIndex] + "(" + lengths[columnIndex] + ") ";
+                                                            conv = 1;
                                                         }
                                                     }
                                                     if (connection_check.constraint_value == 2)
                                                     {
-                                                        aaaa = 255;
-                                                        strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + dml1[j] + "(" + aaaa + ") ";
+                                                        size = 255;
+                                                        strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + dataTypes[columnIndex] + "(" + size + ") ";
                                                     }
                                                     if (connection_check.constraint_value == 3)
                                                     {
-                                                        if ((dml1[j].ToString().ToLower() == "char"))
+                                                        if ((dataTypes[columnIndex].ToString().ToLower() == "char"))
                                                         {
 
-                                                            change = dml1[j].ToString().ToLower();
-                                                            change = change.Replace("char", "text");
-                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + change + "(" + dml2[j] + ") ";
-                                                            sss1 = 1;
+                                                            columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                            columnType = columnType.Replace("char", "text");
+                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
+                                                            conv = 1;
                                                         }
-                                                        else if ((dml1[j].ToString().ToLower() == "nchar") && (aaaa >= 256))
+                                                        else if ((dataTypes[columnIndex].ToString().ToLower() == "nchar") && (size >= 256))
                                                         {
 
-                                                            change = dml1[j].ToString().ToLower();
-                                                            change = change.Replace("nchar", "text");
-                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + change + "(" + dml2[j] + ") ";
-                                                            sss1 = 1;
+                                                            columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                            columnType = columnType.Replace("nchar", "text");
+                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
+                                                            conv = 1;
                                                         }
                                                         else
                                                         {
-                                                            change = dml1[j].ToString().ToLower();
-                                                            change = change.Replace("varchar", "text");
-                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + change + "(" + dml2[j] + ") ";
-                                                            sss1 = 1;
+                                                            columnType = dataTypes[columnIndex].ToString().ToLower();
+                                                            columnType = columnType.Replace("varchar", "text");
+                                                            strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + columnType + "(" + lengths[columnIndex] + ") ";
+                                                            conv = 1;
                                                         }
                                                     }
 
@@ -3030,9 +3030,9 @@ namespace MsSqlToMySql
                                             }
                                             else
                                             {
-                                                strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + dml1[j] + "(" + dml2[j] + ") ";
+                                                strCreateTable = strCreateTable + " `" + column.ColumnName.ToLower().Trim() + "` " + dataTypes[columnIndex] + "(" + lengths[columnIndex] + ") ";
                                             }
-                                            change = "";
+                                            columnType = "";
                                         }
                                         catch { }
 
@@ -3052,7 +3052,7 @@ namespace MsSqlToMySql
                                         }
 
 
-                                        j++;
+                                        columnIndex++;
 
                                         break;
                                     }
@@ -3084,7 +3084,7 @@ namespace MsSqlToMySql
                                         strCreateTable = strCreateTable.Replace("1073741823", "");
 
                                     }
-                                    dml1.Clear();
+                                    dataTypes.Clear();
 
                                 }
 
@@ -3092,62 +3092,62 @@ namespace MsSqlToMySql
                                 strCreateTable = strCreateTable.TrimEnd(',', '\n') + "";
 
 
-                                if (myconnection1.State == ConnectionState.Open)
+                                if (ms.State == ConnectionState.Open)
                                 {
-                                    myconnection1.Close();
+                                    ms.Close();
                                 }
 
-                                if (myconnection1.State == ConnectionState.Closed)
+                                if (ms.State == ConnectionState.Closed)
                                 {
-                                    myconnection1.Open();
+                                    ms.Open();
                                 }
-                                if (sss1 == 1)
+                                if (conv == 1)
                                 {
-                                    sss1 = 0;
+                                    conv = 0;
                                 }
                                 else
                                 {
                                     if (schemaTable.PrimaryKey.Length > 0)
                                     {
-                                        SqlCommand cmdpr = new SqlCommand(" EXEC sys.sp_helpindex @objname = @objname ", myconnection1);
-                                        cmdpr.Parameters.AddWithValue("@objname", str[i]);
-                                        SqlDataReader reader42 = cmdpr.ExecuteReader();
-                                        ArrayList invalue = new ArrayList();
+                                        SqlCommand primaryKeyCmd = new SqlCommand(" EXEC sys.sp_helpindex @objname = @objname ", ms);
+                                        primaryKeyCmd.Parameters.AddWithValue("@objname", table_list[i]);
+                                        SqlDataReader primaryKeyReader = primaryKeyCmd.ExecuteReader();
+                                        ArrayList indexRow = new ArrayList();
 
-                                        while (reader42.Read())
+                                        while (primaryKeyReader.Read())
                                         {
-                                            invalue.Add(reader42[0]);
-                                            invalue.Add(reader42[1]);
-                                            invalue.Add(reader42[2]);
-                                            string v1_1 = "";
-                                            v1_1 = invalue[2].ToString();
+                                            indexRow.Add(primaryKeyReader[0]);
+                                            indexRow.Add(primaryKeyReader[1]);
+                                            indexRow.Add(primaryKeyReader[2]);
+                                            string keyColumns = "";
+                                            keyColumns = indexRow[2].ToString();
                                             try
                                             {
                                                 string[] delimiters = new string[] { ",", };
-                                                string[] sArray = v1_1.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
-                                                string s = string.Empty;
-                                                int count4 = 0;
-                                                for (count4 = 0; count4 < sArray.Length; count4++)
+                                                string[] words = keyColumns.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
+                                                string quotedColumns = string.Empty;
+                                                int wordIndex = 0;
+                                                for (wordIndex = 0; wordIndex < words.Length; wordIndex++)
                                                 {
-                                                    s = s + " `" + sArray[count4].Replace(",", string.Empty).TrimStart() + "`,";
+                                                    quotedColumns = quotedColumns + " `" + words[wordIndex].Replace(",", string.Empty).TrimStart() + "`,";
                                                 }
-                                                s = s.TrimEnd(',');
-                                                invalue[2] = s;
+                                                quotedColumns = quotedColumns.TrimEnd(',');
+                                                indexRow[2] = quotedColumns;
                                             }
 
                                             catch { }
 
-                                            if (((invalue[1].ToString().ToLower()).Contains("nonclustered") == true) && ((invalue[1].ToString().ToLower()).Contains("unique") == true) && ((invalue[1].ToString().ToLower()).Contains("primary key") == true))
+                                            if (((indexRow[1].ToString().ToLower()).Contains("nonclustered") == true) && ((indexRow[1].ToString().ToLower()).Contains("unique") == true) && ((indexRow[1].ToString().ToLower()).Contains("primary key") == true))
                                             {
-                                                strCreateTable = strCreateTable + " , Primary key (" + invalue[2] + ")";
+                                                strCreateTable = strCreateTable + " , Primary key (" + indexRow[2] + ")";
                                             }
 
 
-                                            else if (((invalue[1].ToString().ToLower()).Contains("clustered, unique, primary key located on primary") == true))
+                                            else if (((indexRow[1].ToString().ToLower()).Contains("clustered, unique, primary key located on primary") == true))
                                             {
-                                                strCreateTable = strCreateTable + " , Primary key (" + invalue[2] + ")";
+                                                strCreateTable = strCreateTable + " , Primary key (" + indexRow[2] + ")";
                                             }
-                                            invalue.Clear();
+                                            indexRow.Clear();
 
                                         }
 
@@ -3161,21 +3161,21 @@ namespace MsSqlToMySql
                                     }
                                     strCreateTable = strCreateTable + " ,";
 
-                                    if (myconnection1.State == ConnectionState.Open)
+                                    if (ms.State == ConnectionState.Open)
                                     {
-                                        myconnection1.Close();
+                                        ms.Close();
                                     }
                                     strCreateTable = strCreateTable.TrimEnd(',') + ")";
 
-                                    string st = "";
+                                    string lowered = "";
 
                                     foreach (char c in strCreateTable)
                                     {
-                                        st = st + char.ToLower(c);
+                                        lowered = lowered + char.ToLower(c);
                                     }
 
-                                    strCreateTable = st;
-                                    st = "";
+                                    strCreateTable = lowered;
+                                    lowered = "";
 
                                     if (strCreateTable.Contains("()"))
                                     {
@@ -3205,21 +3205,21 @@ namespace MsSqlToMySql
                                         strCreateTable = strCreateTable.Replace("longtext(3999)", "longtext");
                                     }
 
-                                    int ints = 0;
-                                    string instr = "";
+                                    int version = 0;
+                                    string versionText = "";
 
-                                    MySqlCommand cmdsqlversion = new MySqlCommand("Select Version();", myconnection);
-                                    MySqlDataReader reader123 = cmdsqlversion.ExecuteReader();
-                                    if (reader123.Read())
+                                    MySqlCommand versionCmd = new MySqlCommand("Select Version();", myconnection);
+                                    MySqlDataReader versionReader = versionCmd.ExecuteReader();
+                                    if (versionReader.Read())
                                     {
-                                        instr = reader123[0].ToString();
-                                        instr = instr.Remove(1);
+                                        versionText = versionReader[0].ToString();
+                                        versionText = versionText.Remove(1);
                                     }
                                     myconnection.Close();
                                     myconnection.Open();
-                                    ints = Convert.ToInt32(instr);
+                                    version = Convert.ToInt32(versionText);
 
-                                    if (ints < 5)
+                                    if (version < 5)
                                     {
                                         if (strCreateTable.Contains("geometry(3999)"))
                                         {
@@ -3264,100 +3264,100 @@ namespace MsSqlToMySql
 
 
                                     }
-                                    instr = "";
-                                    ints = 0;
+                                    versionText = "";
+                                    version = 0;
                                     lblProg.Refresh();
-                                    lblProg.Text = str[i].Replace("[", "").Replace("]", "").ToString() + ":-Table Conversion in progress, Please wait.";
+                                    lblProg.Text = table_list[i].Replace("[", "").Replace("]", "").ToString() + ":-Table Conversion in progress, Please wait.";
                                     
                                     
-                                    MySqlCommand cmdsql = new MySqlCommand(strCreateTable, myconnection);
+                                    MySqlCommand createCmd = new MySqlCommand(strCreateTable, myconnection);
                                     if (myconnection.State == ConnectionState.Closed)
                                     {
                                         myconnection.Open();
                                     }
                                     try
                                     {
-                                        cmdsql.ExecuteNonQuery();
+                                        createCmd.ExecuteNonQuery();
                                         schemaTable.Dispose();
-                                        dml1.Remove(0);
-                                        dml2.Remove(0);
+                                        dataTypes.Remove(0);
+                                        lengths.Remove(0);
 
-                                        string s1 = str[i].Replace("[", "").Replace("]", "");
+                                        string indexTable = table_list[i].Replace("[", "").Replace("]", "");
 
                                         if (radioButton1.Checked)
                                         {
-                                            s1 = s1.ToString();
+                                            indexTable = indexTable.ToString();
                                         }
                                         else
                                         {
-                                            int nm2 = s1.IndexOf(".");
+                                            int schemaDot = indexTable.IndexOf(".");
 
-                                            if (nm2 == -1)
+                                            if (schemaDot == -1)
                                             {
-                                                s1 = s1.ToString();
+                                                indexTable = indexTable.ToString();
                                             }
                                             else
                                             {
-                                                s1 = s1.Remove(0, nm2 + 1);
+                                                indexTable = indexTable.Remove(0, schemaDot + 1);
                                             }
                                         }
 
-                                        if (myconnection1.State == ConnectionState.Closed)
+                                        if (ms.State == ConnectionState.Closed)
                                         {
-                                            myconnection1.Open();
+                                            ms.Open();
                                         }
 
                                         try
                                         {
-                                            SqlCommand cmdp = new SqlCommand(" EXEC sys.sp_helpindex @objname = @objname ", myconnection1);
-                                            cmdp.Parameters.AddWithValue("@objname", str[i]);
-                                            SqlDataReader reader42 = cmdp.ExecuteReader();
-                                            ArrayList inval = new ArrayList();
+                                            SqlCommand indexCmd = new SqlCommand(" EXEC sys.sp_helpindex @objname = @objname ", ms);
+                                            indexCmd.Parameters.AddWithValue("@objname", table_list[i]);
+                                            SqlDataReader indexReader = indexCmd.ExecuteReader();
+                                            ArrayList indexRow = new ArrayList();
 
-                                            string v3 = "";
-                                            while (reader42.Read())
+                                            string createIndexQuery = "";
+                                            while (indexReader.Read())
                                             {
-                                                inval.Clear();
-                                                inval.Add(reader42[0]);
-                                                inval.Add(reader42[1]);
-                                                inval.Add(reader42[2]);
-                                                if (inval[0].ToString().ToLower().Length > 64)
+                                                indexRow.Clear();
+                                                indexRow.Add(indexReader[0]);
+                                                indexRow.Add(indexReader[1]);
+                                                indexRow.Add(indexReader[2]);
+                                                if (indexRow[0].ToString().ToLower().Length > 64)
                                                 {
 
-                                                    inval[0] = inval[0].ToString().Remove(63);
+                                                    indexRow[0] = indexRow[0].ToString().Remove(63);
                                                 }
 
-                                                if ((inval[0].ToString().ToLower().Contains("pk")) != true)
+                                                if ((indexRow[0].ToString().ToLower().Contains("pk")) != true)
                                                 {
 
-                                                    if (((inval[1].ToString().ToLower()).Contains("clustered, unique located on primary") == true))
+                                                    if (((indexRow[1].ToString().ToLower()).Contains("clustered, unique located on primary") == true))
                                                     {
-                                                        v3 = "CREATE  unique INDEX " + inval[0] + " ON `" + s1.Trim() + "` (" + inval[2] + ");";
-                                                        v3 = v3.Replace("[", "").Replace("]", "");
+                                                        createIndexQuery = "CREATE  unique INDEX " + indexRow[0] + " ON `" + indexTable.Trim() + "` (" + indexRow[2] + ");";
+                                                        createIndexQuery = createIndexQuery.Replace("[", "").Replace("]", "");
                                                     }
 
 
-                                                    else if (((inval[1].ToString().ToLower()).Contains("nonclustered, unique, unique key located on primary") == true))
+                                                    else if (((indexRow[1].ToString().ToLower()).Contains("nonclustered, unique, unique key located on primary") == true))
                                                     {
-                                                        v3 = "CREATE  unique INDEX " + inval[0] + " ON `" + s1.Trim() + "` (" + inval[2] + ");";
-                                                        v3 = v3.Replace("[", "").Replace("]", "");
+                                                        createIndexQuery = "CREATE  unique INDEX " + indexRow[0] + " ON `" + indexTable.Trim() + "` (" + indexRow[2] + ");";
+                                                        createIndexQuery = createIndexQuery.Replace("[", "").Replace("]", "");
                                                     }
                                                     else
                                                     {
-                                                        v3 = "CREATE  INDEX " + inval[0] + " ON `" + s1.Trim() + "` (" + inval[2] + ");";
-                                                        v3 = v3.Replace("[", "").Replace("]", "");
+                                                        createIndexQuery = "CREATE  INDEX " + indexRow[0] + " ON `" + indexTable.Trim() + "` (" + indexRow[2] + ");";
+                                                        createIndexQuery = createIndexQuery.Replace("[", "").Replace("]", "");
                                                     }
 
 
-                                                    MySqlCommand cmdsqlp = new MySqlCommand(v3, myconnection);
+                                                    MySqlCommand createIndexCmd = new MySqlCommand(createIndexQuery, myconnection);
 
 
                                                     try
                                                     {
-                                                        cmdsqlp.ExecuteNonQuery();
-                                                        inval.Clear();
+                                                        createIndexCmd.ExecuteNonQuery();
+                                                        indexRow.Clear();
                                                     }
-                                                    catch { inval.Clear(); }
+                                                    catch { indexRow.Clear(); }
 
                                                 }
 
@@ -3367,58 +3367,58 @@ namespace MsSqlToMySql
                                         {
                                         }
 
-                                        if (myconnection1.State == ConnectionState.Open)
+                                        if (ms.State == ConnectionState.Open)
                                         {
-                                            myconnection1.Close();
+                                            ms.Close();
                                         }
 
-                                        int rows_count = 0;
-                                        if (myconnection1.State == ConnectionState.Open)
+                                        int rowCount = 0;
+                                        if (ms.State == ConnectionState.Open)
                                         {
-                                            myconnection1.Close();
+                                            ms.Close();
                                         }
 
-                                        if (myconnection1.State == ConnectionState.Closed)
+                                        if (ms.State == ConnectionState.Closed)
                                         {
-                                            myconnection1.Open();
+                                            ms.Open();
                                         }
 
-                                        SqlCommand cmd44 = new SqlCommand("select count(*) from " + str[i].TrimEnd(), myconnection1);
-                                        SqlDataReader reader44 = cmd44.ExecuteReader();
+                                        SqlCommand countCmd = new SqlCommand("select count(*) from " + table_list[i].TrimEnd(), ms);
+                                        SqlDataReader countReader = countCmd.ExecuteReader();
 
-                                        if (reader44.HasRows == true)
+                                        if (countReader.HasRows == true)
                                         {
-                                            while (reader44.Read())
+                                            while (countReader.Read())
                                             {
-                                                rows_count = Convert.ToInt32(reader44[0]);
+                                                rowCount = Convert.ToInt32(countReader[0]);
 
 
                                             }
-                                            reader44.Close();
+                                            countReader.Close();
 
 
 
                                         }
 
 
-                                        if (myconnection1.State == ConnectionState.Open)
+                                        if (ms.State == ConnectionState.Open)
                                         {
-                                            myconnection1.Close();
+                                            ms.Close();
                                         }
 
-                                        if (myconnection1.State == ConnectionState.Closed)
+                                        if (ms.State == ConnectionState.Closed)
                                         {
-                                            myconnection1.Open();
+                                            ms.Open();
                                         }
 
 
 
                                         progressBar2.Minimum = 0;
 
-                                        progressBar2.Maximum = rows_count;
+                                        progressBar2.Maximum = rowCount;
 
 
-                                        for (int k = 1; k <= rows_count; k++)
+                                        for (int rowNumber = 1; rowNumber <= rowCount; rowNumber++)
                                         {
 
                                             counter++;
@@ -3439,41 +3439,41 @@ namespace MsSqlToMySql
                                                 break;
                                             }
                                                 
-                                            progressBar2.Value = k;
+                                            progressBar2.Value = rowNumber;
 
-                                            label4.Text = "Table row conversion in progress:" + k;
+                                            label4.Text = "Table row conversion in progress:" + rowNumber;
                                             
-                                            SqlCommand cmdft = new SqlCommand("SELECT *" + "FROM (SELECT *, ROW_NUMBER() OVER (ORDER BY @@rowcount) AS RowNum" + " FROM " + str[i].TrimEnd() + ") AS MyDerivedTable" + " WHERE MyDerivedTable.RowNum=" + k, myconnection1);
+                                            SqlCommand rowCmd = new SqlCommand("SELECT *" + "FROM (SELECT *, ROW_NUMBER() OVER (ORDER BY @@rowcount) AS RowNum" + " FROM " + table_list[i].TrimEnd() + ") AS MyDerivedTable" + " WHERE MyDerivedTable.RowNum=" + rowNumber, ms);
 
-                                            SqlDataAdapter da1 = new SqlDataAdapter(cmdft);
-                                            da1.SelectCommand.CommandTimeout = 0;
-                                            DataSet ds1 = new DataSet();
-                                            ds1.EnforceConstraints = true;
-                                            DataTable dt3 = new DataTable();
-                                            da1.FillSchema(ds1, SchemaType.Mapped);
-                                            da1.Fill(ds1);
-                                            dt3 = ds1.Tables[0];
-                                            dt3.Columns.Remove("RowNum");
-                                            da1.Dispose();
-                                            ds1.Dispose();
-                                            da1.Dispose();
-                                            ds1.Dispose();
+                                            SqlDataAdapter rowAdapter = new SqlDataAdapter(rowCmd);
+                                            rowAdapter.SelectCommand.CommandTimeout = 0;
+                                            DataSet rowSet = new DataSet();
+                                            rowSet.EnforceConstraints = true;
+                                            DataTable rowTable = new DataTable();
+                                            rowAdapter.FillSchema(rowSet, SchemaType.Mapped);
+                                            rowAdapter.Fill(rowSet);
+                                            rowTable = rowSet.Tables[0];
+                                            rowTable.Columns.Remove("RowNum");
+                                            rowAdapter.Dispose();
+                                            rowSet.Dispose();
+                                            rowAdapter.Dispose();
+                                            rowSet.Dispose();
 
                                             
 
-                                            PostProcessData(ref dt3);
+                                            PostProcessData(ref rowTable);
 
-                                            foreach (DataRow myDataRow in dt3.Rows)
+                                            foreach (DataRow myDataRow in rowTable.Rows)
                                             {
-                                                string strm1 = "Insert Into `" + mysqltable.TrimEnd() + "` Values (";
-                                                foreach (DataColumn myDataColumn in dt3.Columns)
+                                                string insertQuery = "Insert Into `" + mysqltable.TrimEnd() + "` Values (";
+                                                foreach (DataColumn myDataColumn in rowTable.Columns)
                                                 {
-                                                    string instr1 = myDataRow[myDataColumn].ToString();
-                                                    instr1 = instr1.TrimEnd();
+                                                    string value = myDataRow[myDataColumn].ToString();
+                                                    value = value.TrimEnd();
 
-                                                    if (instr1.Contains("'"))
+                                                    if (value.Contains("'"))
                                                     {
-                                                        instr1 = instr1.Replace("'", "''");
+                                                        value = value.Replace("'", "''");
                                                     }
 
                                                     if (myDataColumn.DataType.Name == "String")
@@ -3481,50 +3481,50 @@ namespace MsSqlToMySql
                                                         if ((myDataColumn.AllowDBNull == true))
                                                         {
 
-                                                            if ((instr1 == ""))
+                                                            if ((value == ""))
                                                             {
-                                                                instr1 = "Null";
-                                                                strm1 = strm1 + " " + instr1 + " ,";
-                                                                instr1 = "";
+                                                                value = "Null";
+                                                                insertQuery = insertQuery + " " + value + " ,";
+                                                                value = "";
                                                             }
                                                             else
                                                             {
-                                                                strm1 = strm1 + " '" + instr1 + "' , ";
+                                                                insertQuery = insertQuery + " '" + value + "' , ";
                                                             }
 
                                                         }
                                                         else
                                                         {
-                                                            if ((instr1 == ""))
+                                                            if ((value == ""))
                                                             {
-                                                                instr1 = "";
-                                                                strm1 = strm1 + " '" + instr1 + "' ,";
-                                                                instr1 = "";
+                                                                value = "";
+                                                                insertQuery = insertQuery + " '" + value + "' ,";
+                                                                value = "";
                                                             }
                                                             else
                                                             {
-                                                                strm1 = strm1 + " '" + instr1 + "' , ";
+                                                                insertQuery = insertQuery + " '" + value + "' , ";
                                                             }
                                                         }
-                                                        instr1 = "";
+                                                        value = "";
                                                     }
 
 
                                                     else if (myDataColumn.DataType.Name == "Object")
                                                     {
 
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            strm1 = strm1 + " " + instr1 + ",";
+                                                            insertQuery = insertQuery + " " + value + ",";
                                                         }
 
-                                                        instr1 = "";
+                                                        value = "";
 
                                                     }
 
@@ -3532,407 +3532,407 @@ namespace MsSqlToMySql
                                                     else if (myDataColumn.DataType.Name == "Guid")
                                                     {
 
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            strm1 = strm1 + " '" + instr1 + "' ,";
+                                                            insertQuery = insertQuery + " '" + value + "' ,";
                                                         }
-                                                        instr1 = "";
+                                                        value = "";
 
                                                     }
 
 
                                                     else if (myDataColumn.DataType.Name == "Boolean")
                                                     {
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            strm1 = strm1 + " " + instr1 + " ,";
+                                                            insertQuery = insertQuery + " " + value + " ,";
                                                         }
 
-                                                        instr1 = "";
+                                                        value = "";
                                                     }
 
 
                                                     else if (myDataColumn.DataType.Name == "Byte")
                                                     {
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            strm1 = strm1 + " '" + instr1 + "' , ";
+                                                            insertQuery = insertQuery + " '" + value + "' , ";
                                                         }
 
-                                                        instr1 = "";
+                                                        value = "";
 
                                                     }
                                                     //Date Formats
                                                     else if (((myDataColumn.DataType.Name == "DateTime")) && (myDataRow[myDataColumn] is DateTime && ((DateTime)myDataRow[myDataColumn]).TimeOfDay == TimeSpan.Zero))
                                                     {
 
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
                                                             if (myDataRow[myDataColumn] is DateTime && ((DateTime)myDataRow[myDataColumn]).TimeOfDay == TimeSpan.Zero)
                                                             {
-                                                                DateTime dattim = DateTime.Parse(instr1);
-                                                                instr1 = dattim.ToString("yyyy-MM-dd");
-                                                                strm1 = strm1 + " '" + instr1 + "' ,";
-                                                                instr1 = "";
+                                                                DateTime dattim = DateTime.Parse(value);
+                                                                value = dattim.ToString("yyyy-MM-dd");
+                                                                insertQuery = insertQuery + " '" + value + "' ,";
+                                                                value = "";
                                                             }
                                                         }
 
-                                                        instr1 = "";
+                                                        value = "";
 
                                                     }
                                                     else if (myDataColumn.DataType.Name == "DateTime")
                                                     {
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            DateTime dattim = DateTime.Parse(instr1);
-                                                            instr1 = dattim.ToString("yyyy-MM-dd HH:mm:ss");
-                                                            instr1 = instr1.Replace("PM", "");
-                                                            instr1 = instr1.Replace("AM", "");
-                                                            strm1 = strm1 + " '" + instr1 + "' ,";
+                                                            DateTime dattim = DateTime.Parse(value);
+                                                            value = dattim.ToString("yyyy-MM-dd HH:mm:ss");
+                                                            value = value.Replace("PM", "");
+                                                            value = value.Replace("AM", "");
+                                                            insertQuery = insertQuery + " '" + value + "' ,";
                                                         }
 
-                                                        instr1 = "";
+                                                        value = "";
                                                     }
 
                                                     else if (myDataColumn.DataType.Name == "DateTimeOffset")
                                                     {
 
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            DateTime dattim = DateTime.Parse(instr1);
-                                                            instr1 = dattim.ToString("yyyy-MM-dd HH:mm:ss");
-                                                            instr1 = instr1.Replace("PM", "");
-                                                            instr1 = instr1.Replace("AM", "");
-                                                            strm1 = strm1 + " '" + instr1 + "' ,";
+                                                            DateTime dattim = DateTime.Parse(value);
+                                                            value = dattim.ToString("yyyy-MM-dd HH:mm:ss");
+                                                            value = value.Replace("PM", "");
+                                                            value = value.Replace("AM", "");
+                                                            insertQuery = insertQuery + " '" + value + "' ,";
                                                         }
 
-                                                        instr1 = "";
+                                                        value = "";
                                                     }
 
                                                     else if (myDataColumn.DataType.Name == "TimeSpan")
                                                     {
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            DateTime dattim = DateTime.Parse(instr1);
-                                                            instr1 = dattim.ToString("HH:mm:ss");
-                                                            instr1 = instr1.Replace("PM", "");
-                                                            instr1 = instr1.Replace("AM", "");
-                                                            strm1 = strm1 + " '" + instr1 + "' ,";
+                                                            DateTime dattim = DateTime.Parse(value);
+                                                            value = dattim.ToString("HH:mm:ss");
+                                                            value = value.Replace("PM", "");
+                                                            value = value.Replace("AM", "");
+                                                            insertQuery = insertQuery + " '" + value + "' ,";
                                                         }
 
-                                                        instr1 = "";
+                                                        value = "";
                                                     }
 
                                                     else if (myDataColumn.DataType.Name == "SqlGeometry")
                                                     {
 
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
 
-                                                            string[] delimiters5 = new string[] { " " };
+                                                            string[] delimiters = new string[] { " " };
 
-                                                            string my_type = "";
-                                                            my_type = myDataRow[myDataColumn].ToString().ToLower();
+                                                            string shape = "";
+                                                            shape = myDataRow[myDataColumn].ToString().ToLower();
 
 
-                                                            if (my_type.Contains("multipoint") == true)
+                                                            if (shape.Contains("multipoint") == true)
                                                             {
-                                                                if ((instr1.Contains("EMPTY")) || (instr1.Contains("NULL")))
+                                                                if ((value.Contains("EMPTY")) || (value.Contains("NULL")))
                                                                 {
-                                                                    instr1 = "Null";
-                                                                    strm1 = strm1 + " " + instr1 + " ,";
-                                                                    instr1 = "";
+                                                                    value = "Null";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                                    value = "";
                                                                 }
                                                                 else
                                                                 {
-                                                                    if (instr1 == "")
+                                                                    if (value == "")
                                                                     {
-                                                                        instr1 = "Null";
-                                                                        strm1 = strm1 + " " + instr1 + " ,";
-                                                                        instr1 = "";
+                                                                        value = "Null";
+                                                                        insertQuery = insertQuery + " " + value + " ,";
+                                                                        value = "";
                                                                     }
                                                                     else
                                                                     {
-                                                                        my_type = my_type.Replace("(", "");
-                                                                        my_type = my_type.Replace(")", "");
-                                                                        int count1 = my_type.Split(',').Length - 1;
-                                                                        int count2 = 0;
-                                                                        int count3 = 0;
+                                                                        shape = shape.Replace("(", "");
+                                                                        shape = shape.Replace(")", "");
+                                                                        int pointCount = shape.Split(',').Length - 1;
+                                                                        int part = 0;
+                                                                        int pointIndex = 0;
 
 
-                                                                        string[] sArray1 = my_type.Split(delimiters5, StringSplitOptions.RemoveEmptyEntries);
+                                                                        string[] parts = shape.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
 
-                                                                        string inst1 = "(multipoint(";
+                                                                        string geometry = "(multipoint(";
 
 
 
-                                                                        for (count3 = 0; count3 <= count1; count3++)
+                                                                        for (pointIndex = 0; pointIndex <= pointCount; pointIndex++)
                                                                         {
-                                                                            inst1 = inst1 + " point(" + sArray1[count2 + 1] + "," + sArray1[count2 + 2] + "),";
-                                                                            inst1 = inst1.TrimEnd(',');
-                                                                            inst1 = inst1.TrimEnd() + "),";
-                                                                            inst1 = inst1.Replace("))", ")");
+                                                                            geometry = geometry + " point(" + parts[part + 1] + "," + parts[part + 2] + "),";
+                                                                            geometry = geometry.TrimEnd(',');
+                                                                            geometry = geometry.TrimEnd() + "),";
+                                                                            geometry = geometry.Replace("))", ")");
 
-                                                                            count2 = count2 + 2;
+                                                                            part = part + 2;
                                                                         }
-                                                                        inst1 = inst1.TrimEnd(',');
-                                                                        inst1 = inst1.TrimEnd() + "))";
-                                                                        strm1 = strm1 + inst1 + ",";
+                                                                        geometry = geometry.TrimEnd(',');
+                                                                        geometry = geometry.TrimEnd() + "))";
+                                                                        insertQuery = insertQuery + geometry + ",";
                                                                     }
                                                                 }
 
-                                                                instr1 = "";
+                                                                value = "";
                                                             }
 
-                                                            else if (my_type.Contains("multilinestring") == true)
+                                                            else if (shape.Contains("multilinestring") == true)
                                                             {
-                                                                if ((instr1.Contains("EMPTY")) || (instr1.Contains("NULL")))
+                                                                if ((value.Contains("EMPTY")) || (value.Contains("NULL")))
                                                                 {
-                                                                    instr1 = "Null";
-                                                                    strm1 = strm1 + " " + instr1 + " ,";
-                                                                    instr1 = "";
+                                                                    value = "Null";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                                    value = "";
                                                                 }
                                                                 else
                                                                 {
 
-                                                                    if (instr1 == "")
+                                                                    if (value == "")
                                                                     {
-                                                                        instr1 = "Null";
-                                                                        strm1 = strm1 + " " + instr1 + " ,";
-                                                                        instr1 = "";
+                                                                        value = "Null";
+                                                                        insertQuery = insertQuery + " " + value + " ,";
+                                                                        value = "";
                                                                     }
                                                                     else
                                                                     {
-                                                                        string instr2 = "GeomFromText(" + "'";
+                                                                        string geometry = "GeomFromText(" + "'";
                                                                         string instr3 = myDataRow[myDataColumn].ToString();
-                                                                        instr2 = instr2 + instr3 + "')";
-                                                                        strm1 = strm1 + instr2 + ",";
+                                                                        geometry = geometry + instr3 + "')";
+                                                                        insertQuery = insertQuery + geometry + ",";
                                                                     }
-                                                                    instr1 = "";
+                                                                    value = "";
                                                                 }
                                                             }
 
-                                                            else if (my_type.Contains("multipolygon") == true)
+                                                            else if (shape.Contains("multipolygon") == true)
                                                             {
-                                                                if ((instr1.Contains("EMPTY")) || (instr1.Contains("NULL")))
+                                                                if ((value.Contains("EMPTY")) || (value.Contains("NULL")))
                                                                 {
-                                                                    instr1 = "Null";
-                                                                    strm1 = strm1 + " " + instr1 + " ,";
-                                                                    instr1 = "";
+                                                                    value = "Null";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                                    value = "";
                                                                 }
                                                                 else
                                                                 {
 
-                                                                    if (instr1 == "")
+                                                                    if (value == "")
                                                                     {
-                                                                        instr1 = "Null";
-                                                                        strm1 = strm1 + " " + instr1 + " ,";
-                                                                        instr1 = "";
+                                                                        value = "Null";
+                                                                        insertQuery = insertQuery + " " + value + " ,";
+                                                                        value = "";
                                                                     }
                                                                     else
                                                                     {
-                                                                        string instr2 = "GeomFromText( " + "'";
+                                                                        string geometry = "GeomFromText( " + "'";
                                                                         string instr3 = myDataRow[myDataColumn].ToString();
-                                                                        instr2 = instr2 + instr3 + "' )";
-                                                                        strm1 = strm1 + instr2 + ",";
+                                                                        geometry = geometry + instr3 + "' )";
+                                                                        insertQuery = insertQuery + geometry + ",";
                                                                     }
-                                                                    instr1 = "";
+                                                                    value = "";
                                                                 }
                                                             }
 
-                                                            else if (my_type.Contains("linestring") == true)
+                                                            else if (shape.Contains("linestring") == true)
                                                             {
-                                                                if ((instr1.Contains("EMPTY")) || (instr1.Contains("NULL")))
+                                                                if ((value.Contains("EMPTY")) || (value.Contains("NULL")))
                                                                 {
-                                                                    instr1 = "Null";
-                                                                    strm1 = strm1 + " " + instr1 + " ,";
-                                                                    instr1 = "";
+                                                                    value = "Null";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                                    value = "";
                                                                 }
                                                                 else
                                                                 {
-                                                                    int count1 = my_type.Split(',').Length - 1;
-                                                                    int count2 = 0;
-                                                                    int count3 = 0;
+                                                                    int pointCount = shape.Split(',').Length - 1;
+                                                                    int part = 0;
+                                                                    int pointIndex = 0;
 
-                                                                    string[] sArray1 = my_type.Split(delimiters5, StringSplitOptions.RemoveEmptyEntries);
+                                                                    string[] parts = shape.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
 
-                                                                    string inst1 = "linestring(";
+                                                                    string geometry = "linestring(";
 
 
 
-                                                                    for (count3 = 0; count3 <= count1; count3++)
+                                                                    for (pointIndex = 0; pointIndex <= pointCount; pointIndex++)
                                                                     {
-                                                                        inst1 = inst1 + " point(" + sArray1[count2 + 1] + "," + sArray1[count2 + 2] + "),";
-                                                                        inst1 = inst1.TrimEnd(',');
-                                                                        inst1 = inst1.TrimEnd() + "),";
-                                                                        inst1 = inst1.Replace("))", ")");
+                                                                        geometry = geometry + " point(" + parts[part + 1] + "," + parts[part + 2] + "),";
+                                                                        geometry = geometry.TrimEnd(',');
+                                                                        geometry = geometry.TrimEnd() + "),";
+                                                                        geometry = geometry.Replace("))", ")");
 
-                                                                        count2 = count2 + 2;
+                                                                        part = part + 2;
                                                                     }
-                                                                    inst1 = inst1.TrimEnd(',');
-                                                                    inst1 = inst1.Replace("((", "(");
-                                                                    inst1 = inst1.TrimEnd() + ")";
-                                                                    strm1 = strm1 + inst1 + ",";
+                                                                    geometry = geometry.TrimEnd(',');
+                                                                    geometry = geometry.Replace("((", "(");
+                                                                    geometry = geometry.TrimEnd() + ")";
+                                                                    insertQuery = insertQuery + geometry + ",";
                                                                 }
 
-                                                                instr1 = "";
+                                                                value = "";
                                                             }
 
-                                                            else if (my_type.Contains("point") == true)
+                                                            else if (shape.Contains("point") == true)
                                                             {
-                                                                if ((instr1.Contains("EMPTY")) || (instr1.Contains("NULL")))
+                                                                if ((value.Contains("EMPTY")) || (value.Contains("NULL")))
                                                                 {
-                                                                    instr1 = "Null";
-                                                                    strm1 = strm1 + " " + instr1 + " ,";
-                                                                    instr1 = "";
+                                                                    value = "Null";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                                    value = "";
                                                                 }
                                                                 else
                                                                 {
 
-                                                                    if (instr1 == "")
+                                                                    if (value == "")
                                                                     {
-                                                                        instr1 = "Null";
-                                                                        strm1 = strm1 + " " + instr1 + " ,";
-                                                                        instr1 = "";
+                                                                        value = "Null";
+                                                                        insertQuery = insertQuery + " " + value + " ,";
+                                                                        value = "";
                                                                     }
                                                                     else
                                                                     {
-                                                                        string[] words = my_type.Split(delimiters5, StringSplitOptions.RemoveEmptyEntries);
-                                                                        string instr2 = words[0] + words[1] + "," + words[2];
-                                                                        strm1 = strm1 + " " + instr2 + " ,";
+                                                                        string[] parts = shape.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
+                                                                        string point = parts[0] + parts[1] + "," + parts[2];
+                                                                        insertQuery = insertQuery + " " + point + " ,";
                                                                     }
-                                                                    instr1 = "";
+                                                                    value = "";
                                                                 }
                                                             }
 
-                                                            else if (my_type.Contains("polygon") == true)
+                                                            else if (shape.Contains("polygon") == true)
                                                             {
-                                                                if ((instr1.Contains("EMPTY")) || (instr1.Contains("NULL")))
+                                                                if ((value.Contains("EMPTY")) || (value.Contains("NULL")))
                                                                 {
-                                                                    instr1 = "Null";
-                                                                    strm1 = strm1 + " " + instr1 + " ,";
-                                                                    instr1 = "";
+                                                                    value = "Null";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                                    value = "";
                                                                 }
                                                                 else
                                                                 {
 
-                                                                    if (instr1 == "")
+                                                                    if (value == "")
                                                                     {
-                                                                        instr1 = "Null";
-                                                                        strm1 = strm1 + " " + instr1 + " ,";
-                                                                        instr1 = "";
+                                                                        value = "Null";
+                                                                        insertQuery = insertQuery + " " + value + " ,";
+                                                                        value = "";
                                                                     }
                                                                     else
                                                                     {
-                                                                        string instr2 = "GeomFromText( " + "'";
+                                                                        string geometry = "GeomFromText( " + "'";
                                                                         string instr3 = myDataRow[myDataColumn].ToString();
-                                                                        instr2 = instr2 + instr3 + "')";
-                                                                        strm1 = strm1 + instr2 + ",";
+                                                                        geometry = geometry + instr3 + "')";
+                                                                        insertQuery = insertQuery + geometry + ",";
                                                                     }
-                                                                    instr1 = "";
+                                                                    value = "";
                                                                 }
                                                             }
-                                                            else if (my_type.Contains("compoundcurve") == true)
+                                                            else if (shape.Contains("compoundcurve") == true)
                                                             {
-                                                                if ((instr1.Contains("EMPTY")) || (instr1.Contains("NULL")))
+                                                                if ((value.Contains("EMPTY")) || (value.Contains("NULL")))
                                                                 {
-                                                                    instr1 = "Null";
-                                                                    strm1 = strm1 + " " + instr1 + " ,";
-                                                                    instr1 = "";
+                                                                    value = "Null";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                                    value = "";
                                                                 }
                                                                 else
                                                                 {
-                                                                    instr1 = "Null";
-                                                                    strm1 = strm1 + " " + instr1 + " ,";
-                                                                    instr1 = "";
+                                                                    value = "Null";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                                    value = "";
                                                                 }
 
                                                             }
-                                                            else if (my_type.Contains("curvepolygon") == true)
+                                                            else if (shape.Contains("curvepolygon") == true)
                                                             {
-                                                                if ((instr1.Contains("EMPTY")) || (instr1.Contains("NULL")))
+                                                                if ((value.Contains("EMPTY")) || (value.Contains("NULL")))
                                                                 {
-                                                                    instr1 = "Null";
-                                                                    strm1 = strm1 + " " + instr1 + " ,";
-                                                                    instr1 = "";
+                                                                    value = "Null";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                                    value = "";
                                                                 }
                                                                 else
                                                                 {
-                                                                    instr1 = "Null";
-                                                                    strm1 = strm1 + " " + instr1 + " ,";
-                                                                    instr1 = "";
+                                                                    value = "Null";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                                    value = "";
                                                                 }
 
                                                             }
 
-                                                            else if (my_type.Contains("SqlGeometryCollection") == true)
+                                                            else if (shape.Contains("SqlGeometryCollection") == true)
                                                             {
-                                                                if ((instr1.Contains("EMPTY")) || (instr1.Contains("NULL")))
+                                                                if ((value.Contains("EMPTY")) || (value.Contains("NULL")))
                                                                 {
-                                                                    instr1 = "Null";
-                                                                    strm1 = strm1 + " " + instr1 + " ,";
-                                                                    instr1 = "";
+                                                                    value = "Null";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                                    value = "";
                                                                 }
                                                                 else
                                                                 {
-                                                                    instr1 = "Null";
-                                                                    strm1 = strm1 + " " + instr1 + " ,";
-                                                                    instr1 = "";
+                                                                    value = "Null";
+                                                                    insertQuery = insertQuery + " " + value + " ,";
+                                                                    value = "";
                                                                 }
                                                             }
                                                             else
                                                             {
-                                                                instr1 = "Null";
-                                                                strm1 = strm1 + " " + instr1 + " ,";
-                                                                instr1 = "";
+                                                                value = "Null";
+                                                                insertQuery = insertQuery + " " + value + " ,";
+                                                                value = "";
                                                             }
                                                         }
                                                     }
@@ -3943,17 +3943,17 @@ namespace MsSqlToMySql
                                                     else if (myDataColumn.DataType.Name == "SqlGeography")
                                                     {
 
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
 
                                                     }
@@ -3961,176 +3961,176 @@ namespace MsSqlToMySql
                                                     else if (myDataColumn.DataType.Name == "SqlHierarchy")
                                                     {
 
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " '" + instr1 + "' ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " '" + value + "' ,";
+                                                            value = "";
                                                         }
 
                                                     }
                                                     else if ((myDataColumn.DataType.Name == "Double"))
                                                     {
 
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            strm1 = strm1 + "  '" + instr1 + "' ,";
+                                                            insertQuery = insertQuery + "  '" + value + "' ,";
                                                         }
-                                                        instr1 = "";
+                                                        value = "";
                                                     }
 
                                                     else if ((myDataColumn.DataType.Name == "Single"))
                                                     {
 
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            strm1 = strm1 + "  '" + instr1 + "' ,";
+                                                            insertQuery = insertQuery + "  '" + value + "' ,";
                                                         }
-                                                        instr1 = "";
+                                                        value = "";
                                                     }
 
 
                                                     else if ((myDataColumn.DataType.Name == "Decimal"))
                                                     {
 
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            strm1 = strm1 + "  '" + instr1 + "' ,";
+                                                            insertQuery = insertQuery + "  '" + value + "' ,";
                                                         }
-                                                        instr1 = "";
+                                                        value = "";
                                                     }
 
                                                     else if ((myDataColumn.DataType.Name == "Xml"))
                                                     {
 
-                                                        if (instr1 == "")
+                                                        if (value == "")
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
-                                                            strm1 = strm1 + "  '" + instr1 + "' ,";
+                                                            insertQuery = insertQuery + "  '" + value + "' ,";
                                                         }
-                                                        instr1 = "";
+                                                        value = "";
                                                     }
 
                                                     else if (myDataColumn.AllowDBNull == true)
                                                     {
 
-                                                        if ((instr1 == ""))
+                                                        if ((value == ""))
                                                         {
-                                                            instr1 = "Null";
-                                                            strm1 = strm1 + " " + instr1 + " ,";
-                                                            instr1 = "";
+                                                            value = "Null";
+                                                            insertQuery = insertQuery + " " + value + " ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
 
-                                                            strm1 = strm1 + " '" + instr1 + "' , ";
+                                                            insertQuery = insertQuery + " '" + value + "' , ";
                                                         }
 
-                                                        instr1 = "";
+                                                        value = "";
                                                     }
                                                     else
                                                     {
-                                                        if ((instr1 == ""))
+                                                        if ((value == ""))
                                                         {
-                                                            instr1 = "";
-                                                            strm1 = strm1 + " '" + instr1 + "' ,";
-                                                            instr1 = "";
+                                                            value = "";
+                                                            insertQuery = insertQuery + " '" + value + "' ,";
+                                                            value = "";
                                                         }
                                                         else
                                                         {
 
-                                                            strm1 = strm1 + " '" + instr1 + "' , ";
+                                                            insertQuery = insertQuery + " '" + value + "' , ";
                                                         }
 
-                                                        instr1 = "";
+                                                        value = "";
                                                     }
 
                                                 }
 
-                                                strm1 = strm1.TrimEnd();
-                                                strm1 = strm1.TrimEnd(',');
+                                                insertQuery = insertQuery.TrimEnd();
+                                                insertQuery = insertQuery.TrimEnd(',');
 
-                                                strm1 = strm1.TrimEnd(',') + ")";
+                                                insertQuery = insertQuery.TrimEnd(',') + ")";
 
-                                                strm1 = strm1.Replace("'True'", "True");
+                                                insertQuery = insertQuery.Replace("'True'", "True");
 
-                                                strm1 = strm1.Replace("'False'", "False");
+                                                insertQuery = insertQuery.Replace("'False'", "False");
 
-                                                if (strm1.Contains(@"\"))
+                                                if (insertQuery.Contains(@"\"))
                                                 {
-                                                    strm1 = strm1.Replace(@"\", @"\\");
+                                                    insertQuery = insertQuery.Replace(@"\", @"\\");
                                                 }
 
-                                                MySqlCommand cmdmy = new MySqlCommand(strm1, myconnection);
+                                                MySqlCommand insertCmd = new MySqlCommand(insertQuery, myconnection);
 
                                                 try
                                                 {
-                                                    cmdmy.ExecuteNonQuery();
+                                                    insertCmd.ExecuteNonQuery();
                                                 }
 
-                                                catch (System.Data.SqlClient.SqlException p5)
+                                                catch (System.Data.SqlClient.SqlException ex)
                                                 {
-                                                    msg = p5.Message.ToString();
+                                                    msg = ex.Message.ToString();
                                                 }
-                                                catch (MySql.Data.MySqlClient.MySqlException p6)
+                                                catch (MySql.Data.MySqlClient.MySqlException ex)
                                                 {
-                                                    if (p6.Number == 1146)
+                                                    if (ex.Number == 1146)
                                                     {
-                                                        msg = p6.Message.ToString();
+                                                        msg = ex.Message.ToString();
                                                         error_msg_delete_db = 1;
                                                     }
-                                                    if (p6.Number == 0)
+                                                    if (ex.Number == 0)
                                                     {
                                                         msg = "server_stop";
 
                                                         error_msg_intrrupt = 1;
                                                     }
-                                                    if (p6.Number != 1146 && p6.Number != 0)
+                                                    if (ex.Number != 1146 && ex.Number != 0)
                                                     {
-                                                        conversion_error(chktb.CheckedItems[i].ToString(), p6);
+                                                        conversion_error(chktb.CheckedItems[i].ToString(), ex);
                                                     }
                                                 }
 
-                                                strm1 = "";
+                                                insertQuery = "";
 
 
-                                                dt3.Dispose();
-                                                ds1.Dispose();
+                                                rowTable.Dispose();
+                                                rowSet.Dispose();
 
                                                 break;
 
 
                                             }
-                                            if (msg == "Table '" + destdb_name.Text.TrimEnd() + "." + str[i].Replace("[", "").Replace("]", "") + "' doesn't exist")
+                                            if (msg == "Table '" + destdb_name.Text.TrimEnd() + "." + table_list[i].Replace("[", "").Replace("]", "") + "' doesn't exist")
                                             {
                                                 break;
                                             }
@@ -4160,14 +4160,14 @@ namespace MsSqlToMySql
                             if (radioButton1.Checked)//contains db prefix
                             {
 
-                                if (myconnection1.State == ConnectionState.Open)
+                                if (ms.State == ConnectionState.Open)
                                 {
-                                    myconnection1.Close();
+                                    ms.Close();
                                 }
 
-                                if (myconnection1.State == ConnectionState.Closed)
+                                if (ms.State == ConnectionState.Closed)
                                 {
-                                    myconnection1.Open();
+                                    ms.Open();
                                 }
 
 
@@ -4185,12 +4185,12 @@ namespace MsSqlToMySql
 "ON pt.referenced_column_id = rc.column_id " +
 "AND pt.referenced_object_id = rc.[object_id]";
 
-                                SqlCommand cmd_foreign_query = new SqlCommand(foreign_query, myconnection1);
+                                SqlCommand cmd_foreign_query = new SqlCommand(foreign_query, ms);
                                 SqlDataReader reader_foreign_query = cmd_foreign_query.ExecuteReader();
                                 ArrayList arr_foreign_query = new ArrayList();
 
 
-                                string foreign_query1 = "";
+                                string alterQuery = "";
 
                                 while (reader_foreign_query.Read())
                                 {
@@ -4214,21 +4214,21 @@ namespace MsSqlToMySql
 
 
 
-                                    foreign_query1 = "Alter table `" + arr_foreign_query[1].ToString().Replace("[", "").Replace("]", "") + "` ADD FOREIGN KEY " + arr_foreign_query[0] + "(`" + arr_foreign_query[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + arr_foreign_query[3].ToString().Replace("[", "").Replace("]", "") + "`(`" + arr_foreign_query[4].ToString().Replace("[", "").Replace("]", "") + "`) ";
-                                    MySqlCommand cmdfore = new MySqlCommand(foreign_query1, myconnection);
+                                    alterQuery = "Alter table `" + arr_foreign_query[1].ToString().Replace("[", "").Replace("]", "") + "` ADD FOREIGN KEY " + arr_foreign_query[0] + "(`" + arr_foreign_query[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + arr_foreign_query[3].ToString().Replace("[", "").Replace("]", "") + "`(`" + arr_foreign_query[4].ToString().Replace("[", "").Replace("]", "") + "`) ";
+                                    MySqlCommand alterCmd = new MySqlCommand(alterQuery, myconnection);
                                     try
                                     {
-                                        cmdfore.ExecuteNonQuery();
+                                        alterCmd.ExecuteNonQuery();
                                     }
                                     catch
                                     {
                                     }
-                                    foreign_query1 = "";
+                                    alterQuery = "";
 
                                     arr_foreign_query.Clear();
 
                                 }
-                                myconnection1.Close();
+                                ms.Close();
                                 if (myconnection.State == ConnectionState.Open)
                                 {
                                     myconnection.Close();
@@ -4237,9 +4237,9 @@ namespace MsSqlToMySql
                                 {
                                     myconnection.Open();
                                 }
-                                if (myconnection1.State == ConnectionState.Open)
+                                if (ms.State == ConnectionState.Open)
                                 {
-                                    myconnection1.Close();
+                                    ms.Close();
                                 }
                             }
 
@@ -4249,14 +4249,14 @@ namespace MsSqlToMySql
                             else
                             {
 
-                                if (myconnection1.State == ConnectionState.Open)
+                                if (ms.State == ConnectionState.Open)
                                 {
-                                    myconnection1.Close();
+                                    ms.Close();
                                 }
 
-                                if (myconnection1.State == ConnectionState.Closed)
+                                if (ms.State == ConnectionState.Closed)
                                 {
-                                    myconnection1.Open();
+                                    ms.Open();
                                 }
 
 
@@ -4274,10 +4274,10 @@ namespace MsSqlToMySql
 "ON pt.referenced_column_id = rc.column_id " +
 "AND pt.referenced_object_id = rc.[object_id]";
 
-                                SqlCommand cmd_foreign_query = new SqlCommand(foreign_query, myconnection1);
+                                SqlCommand cmd_foreign_query = new SqlCommand(foreign_query, ms);
                                 SqlDataReader reader_foreign_query = cmd_foreign_query.ExecuteReader();
                                 ArrayList arr_foreign_query = new ArrayList();
-                                string foreign_query1 = "";
+                                string alterQuery = "";
 
                                 while (reader_foreign_query.Read())
                                 {
@@ -4290,37 +4290,37 @@ namespace MsSqlToMySql
 
                                     if (arr_foreign_query[1].ToString().Contains(".") == true)
                                     {
-                                        int ss = arr_foreign_query[1].ToString().IndexOf(".");
+                                        int posTable = arr_foreign_query[1].ToString().IndexOf(".");
 
-                                        if (ss != -1)
+                                        if (posTable != -1)
                                         {
-                                            arr_foreign_query[1] = arr_foreign_query[1].ToString().Remove(0, ss + 1);
+                                            arr_foreign_query[1] = arr_foreign_query[1].ToString().Remove(0, posTable + 1);
                                         }
 
                                     }
 
                                     if (arr_foreign_query[3].ToString().Contains(".") == true)
                                     {
-                                        int ss1 = arr_foreign_query[3].ToString().IndexOf(".");
-                                        if (ss1 != -1)
+                                        int posRefTable = arr_foreign_query[3].ToString().IndexOf(".");
+                                        if (posRefTable != -1)
                                         {
-                                            arr_foreign_query[3] = arr_foreign_query[3].ToString().Remove(0, ss1 + 1);
+                                            arr_foreign_query[3] = arr_foreign_query[3].ToString().Remove(0, posRefTable + 1);
                                         }
                                     }
 
 
 
-                                    foreign_query1 = "Alter table `" + arr_foreign_query[1].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "` ADD FOREIGN KEY " + arr_foreign_query[0] + "(`" + arr_foreign_query[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + arr_foreign_query[3].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "`(`" + arr_foreign_query[4].ToString().Replace("[", "").Replace("]", "") + "`) ON DELETE CASCADE ON UPDATE CASCADE;";
-                                    MySqlCommand cmdfore = new MySqlCommand(foreign_query1, myconnection);
+                                    alterQuery = "Alter table `" + arr_foreign_query[1].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "` ADD FOREIGN KEY " + arr_foreign_query[0] + "(`" + arr_foreign_query[2].ToString().Replace("[", "").Replace("]", "") + "`) REFERENCES `" + arr_foreign_query[3].ToString().Replace("[", "").Replace("]", "").Replace("dbo.", "") + "`(`" + arr_foreign_query[4].ToString().Replace("[", "").Replace("]", "") + "`) ON DELETE CASCADE ON UPDATE CASCADE;";
+                                    MySqlCommand alterCmd = new MySqlCommand(alterQuery, myconnection);
                                     
                                     try
                                     {
-                                        cmdfore.ExecuteNonQuery();
+                                        alterCmd.ExecuteNonQuery();
                                     }
                                     catch
                                     {
                                     }
-                                    foreign_query1 = "";
+                                    alterQuery = "";
 
                                     arr_foreign_query.Clear();
 
@@ -4333,9 +4333,9 @@ namespace MsSqlToMySql
                                 {
                                     myconnection.Open();
                                 }
-                                if (myconnection1.State == ConnectionState.Open)
+                                if (ms.State == ConnectionState.Open)
                                 {
-                                    myconnection1.Close();
+                                    ms.Close();
                                 }
 
 
@@ -4359,387 +4359,387 @@ namespace MsSqlToMySql
                                 }
 
 
-                                if (myconnection1.State == ConnectionState.Open)
+                                if (ms.State == ConnectionState.Open)
                                 {
-                                    myconnection1.Close();
+                                    ms.Close();
                                 }
-                                if (myconnection1.State == ConnectionState.Closed)
+                                if (ms.State == ConnectionState.Closed)
                                 {
-                                    myconnection1.Open();
-                                }
-
-
-
-
-
-
-                                ArrayList storedprocedure = new ArrayList();
-                                SqlCommand cmd14_stp = new SqlCommand("  SELECT name  FROM sys.procedures WHERE [type] = 'P' AND name NOT LIKE 'sp_%' AND name NOT LIKE 'dt_%' ORDER BY name ASC;", myconnection1);
-
-                                SqlDataReader reader14_stp = cmd14_stp.ExecuteReader();
-
-                                while (reader14_stp.Read())
-                                {
-                                    storedprocedure.Add(reader14_stp[0].ToString());
-                                }
-                                if (myconnection1.State == ConnectionState.Open)
-                                {
-                                    myconnection1.Close();
+                                    ms.Open();
                                 }
 
-                                for (int jj = 0; jj < storedprocedure.Count; jj++)
+
+
+
+
+
+                                ArrayList procedures = new ArrayList();
+                                SqlCommand procListCmd = new SqlCommand("  SELECT name  FROM sys.procedures WHERE [type] = 'P' AND name NOT LIKE 'sp_%' AND name NOT LIKE 'dt_%' ORDER BY name ASC;", ms);
+
+                                SqlDataReader procListReader = procListCmd.ExecuteReader();
+
+                                while (procListReader.Read())
+                                {
+                                    procedures.Add(procListReader[0].ToString());
+                                }
+                                if (ms.State == ConnectionState.Open)
+                                {
+                                    ms.Close();
+                                }
+
+                                for (int procIndex = 0; procIndex < procedures.Count; procIndex++)
                                 {
                                     try
                                     {
                                     progressBar1.Minimum = window_auth_value;
 
-                                    progressBar1.Minimum = storedprocedure.Count;
+                                    progressBar1.Minimum = procedures.Count;
 
-                                    if (myconnection1.State == ConnectionState.Closed)
+                                    if (ms.State == ConnectionState.Closed)
                                     {
-                                        myconnection1.Open();
+                                        ms.Open();
                                     }
 
 
 
-                                    string name_stp = storedprocedure[jj].ToString();
-                                    SqlCommand cmd_st = new SqlCommand("SELECT definition  FROM sys.sql_modules   WHERE [object_id] = OBJECT_ID(@proc_name)", myconnection1);
-                                    cmd_st.Parameters.AddWithValue("@proc_name", "dbo." + name_stp);
-                                    SqlDataReader reader_st = cmd_st.ExecuteReader();
-                                    string str_st = "";
-                                    if (reader_st.Read())
+                                    string procName = procedures[procIndex].ToString();
+                                    SqlCommand definitionCmd = new SqlCommand("SELECT definition  FROM sys.sql_modules   WHERE [object_id] = OBJECT_ID(@proc_name)", ms);
+                                    definitionCmd.Parameters.AddWithValue("@proc_name", "dbo." + procName);
+                                    SqlDataReader definitionReader = definitionCmd.ExecuteReader();
+                                    string procText = "";
+                                    if (definitionReader.Read())
                                     {
 
-                                        str_st = str_st + "\n";
-                                        str_st = str_st + reader_st[0].ToString();
-                                        reader_st.Close();
+                                        procText = procText + "\n";
+                                        procText = procText + definitionReader[0].ToString();
+                                        definitionReader.Close();
                                     }
-                                    string strhh = "";
-                                    foreach (char c in str_st)
+                                    string lowered = "";
+                                    foreach (char c in procText)
                                     {
-                                        strhh = strhh + char.ToLower(c);
+                                        lowered = lowered + char.ToLower(c);
                                     }
-                                    str_st = strhh;
-                                    string f = "";
-                                    if (str_st.Contains("set nocount on;"))
+                                    procText = lowered;
+                                    string nocountOnText = "";
+                                    if (procText.Contains("set nocount on;"))
                                     {
-                                        string b = "";
-                                        StringReader strreader = new StringReader(str_st);
-                                        while ((b = strreader.ReadLine()) != null)
+                                        string line = "";
+                                        StringReader reader = new StringReader(procText);
+                                        while ((line = reader.ReadLine()) != null)
                                         {
-                                            if (b.Contains("set nocount on;"))
+                                            if (line.Contains("set nocount on;"))
                                             {
-                                                b = "# " + b + "\n";
+                                                line = "# " + line + "\n";
                                             }
-                                            f = f + b + Environment.NewLine;
+                                            nocountOnText = nocountOnText + line + Environment.NewLine;
                                         }
-                                        f = f + Environment.NewLine;
-                                        str_st = f;
+                                        nocountOnText = nocountOnText + Environment.NewLine;
+                                        procText = nocountOnText;
                                     }
 
-                                    string f1 = "";
-                                    if (str_st.Contains("set nocount off;"))
+                                    string nocountOffText = "";
+                                    if (procText.Contains("set nocount off;"))
                                     {
-                                        string b1 = "";
-                                        StringReader strreader = new StringReader(str_st);
-                                        while ((b1 = strreader.ReadLine()) != null)
+                                        string line = "";
+                                        StringReader reader = new StringReader(procText);
+                                        while ((line = reader.ReadLine()) != null)
                                         {
-                                            if (b1.Contains("set nocount off;"))
+                                            if (line.Contains("set nocount off;"))
                                             {
-                                                b1 = "# " + b1 + "\n";
+                                                line = "# " + line + "\n";
                                             }
-                                            f1 = f1 + b1 + Environment.NewLine;
+                                            nocountOffText = nocountOffText + line + Environment.NewLine;
                                         }
-                                        f1 = f1 + Environment.NewLine;
-                                        str_st = f1;
+                                        nocountOffText = nocountOffText + Environment.NewLine;
+                                        procText = nocountOffText;
                                     }
 
-                                    int b2 = str_st.IndexOf("begin");
+                                    int beginIndex = procText.IndexOf("begin");
 
-                                    if (b2 == -1)
+                                    if (beginIndex == -1)
                                     {
-                                        int n2 = str_st.IndexOf("as");
+                                        int asIndex = procText.IndexOf("as");
 
-                                        str_st = str_st.Insert((n2 + 3), "begin");
-                                        str_st = str_st.Replace("dbo", " ");
-                                        str_st = str_st.Replace("@", " ");
-                                        str_st = str_st.Replace(".", " ");
-                                        str_st = str_st.Replace("[", " ");
-                                        str_st = str_st.Replace("]", " ");
-                                        str_st = str_st.Replace("with", "");
-                                        str_st = str_st.Replace("caller", "");
+                                        procText = procText.Insert((asIndex + 3), "begin");
+                                        procText = procText.Replace("dbo", " ");
+                                        procText = procText.Replace("@", " ");
+                                        procText = procText.Replace(".", " ");
+                                        procText = procText.Replace("[", " ");
+                                        procText = procText.Replace("]", " ");
+                                        procText = procText.Replace("with", "");
+                                        procText = procText.Replace("caller", "");
                                     }
                                     else
                                     {
 
-                                        string b3 = str_st;
-                                        b3 = b3.Remove(0, b2);
-                                        str_st = str_st.Remove(b2);
-                                        str_st = str_st.Replace("dbo", " ");
-                                        str_st = str_st.Replace("@", " ");
-                                        str_st = str_st.Replace(".", " ");
-                                        str_st = str_st.Replace("[", " ");
-                                        str_st = str_st.Replace("]", " ");
-                                        str_st = str_st.Replace("with", "");
-                                        str_st = str_st.Replace("caller", "");
-                                        str_st = str_st + Environment.NewLine + b3;
+                                        string body = procText;
+                                        body = body.Remove(0, beginIndex);
+                                        procText = procText.Remove(beginIndex);
+                                        procText = procText.Replace("dbo", " ");
+                                        procText = procText.Replace("@", " ");
+                                        procText = procText.Replace(".", " ");
+                                        procText = procText.Replace("[", " ");
+                                        procText = procText.Replace("]", " ");
+                                        procText = procText.Replace("with", "");
+                                        procText = procText.Replace("caller", "");
+                                        procText = procText + Environment.NewLine + body;
                                     }
-                                    if (str_st.Contains("execute"))
+                                    if (procText.Contains("execute"))
                                     {
-                                        string s3 = "";
+                                        string line = "";
                                         string calls = "";
-                                        StringReader strreader = new StringReader(str_st);
-                                        while ((s3 = strreader.ReadLine()) != null)
+                                        StringReader reader = new StringReader(procText);
+                                        while ((line = reader.ReadLine()) != null)
                                         {
-                                            if (s3.Contains("execute"))
+                                            if (line.Contains("execute"))
                                             {
-                                                string[] delimiters6 = new string[] { " " };
-                                                string[] words1 = s3.Split(delimiters6, StringSplitOptions.RemoveEmptyEntries);
-                                                s3 = words1[0].Replace("execute", "call");
-                                                s3 = s3 + " " + words1[1] + " ";
-                                                s3 = s3 + "(" + words1[2] + " ";
-                                                s3 = s3 + ")";
+                                                string[] delimiters = new string[] { " " };
+                                                string[] words = line.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
+                                                line = words[0].Replace("execute", "call");
+                                                line = line + " " + words[1] + " ";
+                                                line = line + "(" + words[2] + " ";
+                                                line = line + ")";
                                             }
-                                            calls = calls + s3 + Environment.NewLine;
+                                            calls = calls + line + Environment.NewLine;
                                         }
-                                        str_st = calls;
+                                        procText = calls;
                                     }
-                                    if (str_st.Contains("exec"))
+                                    if (procText.Contains("exec"))
                                     {
-                                        string s3 = "";
+                                        string line = "";
                                         string calls = "";
-                                        StringReader strreader = new StringReader(str_st);
-                                        while ((s3 = strreader.ReadLine()) != null)
+                                        StringReader reader = new StringReader(procText);
+                                        while ((line = reader.ReadLine()) != null)
                                         {
                                             
 
-                                            if (s3.Contains("exec"))
+                                            if (line.Contains("exec"))
                                             {
-                                                string[] delimiters6 = new string[] { " " };
-                                                string[] words1 = s3.Split(delimiters6, StringSplitOptions.RemoveEmptyEntries);
-                                                s3 = words1[0].Replace("exec", "call");
-                                                s3 = s3 + " " + words1[1] + " ";
-                                                s3 = s3 + "(" + words1[2] + " ";
-                                                s3 = s3 + ")";
+                                                string[] delimiters = new string[] { " " };
+                                                string[] words = line.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
+                                                line = words[0].Replace("exec", "call");
+                                                line = line + " " + words[1] + " ";
+                                                line = line + "(" + words[2] + " ";
+                                                line = line + ")";
                                             }
-                                            calls = calls + s3 + Environment.NewLine;
+                                            calls = calls + line + Environment.NewLine;
                                         }
-                                        str_st = calls;
+                                        procText = calls;
                                     }
 
-                                    str_st = str_st.Replace("@", " ");
+                                    procText = procText.Replace("@", " ");
 
-                                    str_st = str_st.Replace(".", "");
-                                    str_st = str_st.Replace("[", "`");
-                                    str_st = str_st.Replace("]", "`");
-                                    str_st = str_st.Replace("bit", "tinyint");
-                                    str_st = str_st.Replace("datetime", "datetime(3)");
-                                    str_st = str_st.Replace("float", "double");
-                                    str_st = str_st.Replace("image", "longblog");
-                                    str_st = str_st.Replace("money", "decimal(15,4)");
-                                    str_st = str_st.Replace("ntext", "longtext");
-                                    str_st = str_st.Replace("nvarchar(max)", "longtext");
-                                    str_st = str_st.Replace("rowversion", "binary(8)");
-                                    str_st = str_st.Replace("smalldatetime", "datetime");
-                                    str_st = str_st.Replace("smallmoney", "decimal(6,4)");
-                                    str_st = Regex.Replace(str_st, @"\btext\b", "longtext");
-                                    str_st = str_st.Replace("timestamp", "binary(8)");
-                                    str_st = str_st.Replace("tinyint", "tinyint unsigned");
-                                    str_st = str_st.Replace("uniqueidentifier", "char(16)");
-                                    str_st = str_st.Replace("varbinary(max)", "longblob");
-                                    str_st = str_st.Replace("varchar(max)", "longtext");
-                                    str_st = str_st.Replace("xml", "longtext");
-                                    str_st = str_st.Replace("datediff", "timestampdiff");
-                                    str_st = str_st.Replace("getutcdate()", "utc_timestamp()");
-                                    str_st = str_st.Replace("isnull", "ifnull");
-                                    str_st = Regex.Replace(str_st, @"\blen\b", "length");
-                                    str_st = Regex.Replace(str_st, @"\bstuff\b", "insert");
-                                    str_st = str_st.Replace("indentity", "auto_increment");
-                                    str_st = str_st.Replace("primary key clustered", "primary key");
-                                    if (str_st.Contains("else if"))
+                                    procText = procText.Replace(".", "");
+                                    procText = procText.Replace("[", "`");
+                                    procText = procText.Replace("]", "`");
+                                    procText = procText.Replace("bit", "tinyint");
+                                    procText = procText.Replace("datetime", "datetime(3)");
+                                    procText = procText.Replace("float", "double");
+                                    procText = procText.Replace("image", "longblog");
+                                    procText = procText.Replace("money", "decimal(15,4)");
+                                    procText = procText.Replace("ntext", "longtext");
+                                    procText = procText.Replace("nvarchar(max)", "longtext");
+                                    procText = procText.Replace("rowversion", "binary(8)");
+                                    procText = procText.Replace("smalldatetime", "datetime");
+                                    procText = procText.Replace("smallmoney", "decimal(6,4)");
+                                    procText = Regex.Replace(procText, @"\btext\b", "longtext");
+                                    procText = procText.Replace("timestamp", "binary(8)");
+                                    procText = procText.Replace("tinyint", "tinyint unsigned");
+                                    procText = procText.Replace("uniqueidentifier", "char(16)");
+                                    procText = procText.Replace("varbinary(max)", "longblob");
+                                    procText = procText.Replace("varchar(max)", "longtext");
+                                    procText = procText.Replace("xml", "longtext");
+                                    procText = procText.Replace("datediff", "timestampdiff");
+                                    procText = procText.Replace("getutcdate()", "utc_timestamp()");
+                                    procText = procText.Replace("isnull", "ifnull");
+                                    procText = Regex.Replace(procText, @"\blen\b", "length");
+                                    procText = Regex.Replace(procText, @"\bstuff\b", "insert");
+                                    procText = procText.Replace("indentity", "auto_increment");
+                                    procText = procText.Replace("primary key clustered", "primary key");
+                                    if (procText.Contains("else if"))
                                     {
-                                        str_st = str_st.Replace("else if", "elseif");
+                                        procText = procText.Replace("else if", "elseif");
                                     }
-                                    str_st = Regex.Replace(str_st, @"\bgo\b", string.Empty);
-                                    str_st = str_st.Replace("identity", "auto_increment");
-                                    str_st = str_st.Replace("break", "");
-                                    str_st = str_st.Replace("break;", "");
-                                    str_st = str_st.Replace("continue", "");
-                                    str_st = str_st.Replace("continue;", "");
-                                    str_st = str_st.Replace("return", "# return");
-                                    str_st = str_st.Replace("return;", "# return");
-                                    if (str_st.Contains("begin try") && str_st.Contains("end catch"))
+                                    procText = Regex.Replace(procText, @"\bgo\b", string.Empty);
+                                    procText = procText.Replace("identity", "auto_increment");
+                                    procText = procText.Replace("break", "");
+                                    procText = procText.Replace("break;", "");
+                                    procText = procText.Replace("continue", "");
+                                    procText = procText.Replace("continue;", "");
+                                    procText = procText.Replace("return", "# return");
+                                    procText = procText.Replace("return;", "# return");
+                                    if (procText.Contains("begin try") && procText.Contains("end catch"))
                                     {
-                                        int f11 = str_st.LastIndexOf("begin try");
+                                        int tryIndex = procText.LastIndexOf("begin try");
 
 
-                                        int f4 = str_st.IndexOf("end catch");
+                                        int catchIndex = procText.IndexOf("end catch");
 
                                         try
                                         {
-                                            str_st = str_st.Remove(f11, ((f4 - f11)));
+                                            procText = procText.Remove(tryIndex, ((catchIndex - tryIndex)));
                                         }
                                         catch (Exception ex)
                                         {
-                                            conversion_error(name_stp, ex);
+                                            conversion_error(procName, ex);
                                             continue;
                                         }
 
-                                        str_st = str_st.Replace("end catch", string.Empty);
+                                        procText = procText.Replace("end catch", string.Empty);
 
                                     }
 
 
-                                    if ((str_st.Contains("@@error")) || (str_st.Contains("rowcount")))
+                                    if ((procText.Contains("@@error")) || (procText.Contains("rowcount")))
                                     {
                                         continue;
                                     }
-                                    else if (str_st.Contains("transaction"))
+                                    else if (procText.Contains("transaction"))
                                     {
 
-                                        str_st = str_st.Replace("print", " select");
+                                        procText = procText.Replace("print", " select");
 
 
-                                        StringReader s_cursor = new StringReader(str_st);
-                                        int xyz44 = 0;
+                                        StringReader reader = new StringReader(procText);
+                                        int beginCount = 0;
 
-                                        string str_cursor = "";
-                                        string st_cursor = "";
-                                        while ((str_cursor = s_cursor.ReadLine()) != null)
+                                        string line = "";
+                                        string transactionText = "";
+                                        while ((line = reader.ReadLine()) != null)
                                         {
-                                            int j14 = 0;
-                                            foreach (char ch7 in str_cursor)
+                                            int count = 0;
+                                            foreach (char ch in line)
                                             {
-                                                if (Char.IsWhiteSpace(ch7) != true)
+                                                if (Char.IsWhiteSpace(ch) != true)
                                                 {
-                                                    j14 = j14 + 1;
+                                                    count = count + 1;
                                                 }
                                             }
 
-                                            if ((!str_cursor.Contains("create")) && (j14 != 0) && (!str_cursor.Contains("begin")))
+                                            if ((!line.Contains("create")) && (count != 0) && (!line.Contains("begin")))
                                             {
-                                                while ((str_cursor = s_cursor.ReadLine()) != null)
+                                                while ((line = reader.ReadLine()) != null)
                                                 {
-                                                    int bgj = 0;
-                                                    foreach (char ch in str_cursor)
+                                                    int count1 = 0;
+                                                    foreach (char ch in line)
                                                     {
                                                         if (Char.IsWhiteSpace(ch) != true)
                                                         {
-                                                            bgj = bgj + 1;
+                                                            count1 = count1 + 1;
                                                         }
                                                     }
-                                                    if (bgj != 0)
+                                                    if (count1 != 0)
                                                     {
-                                                        if ((xyz44 == 0) && (str_cursor.Contains("begin")))
+                                                        if ((beginCount == 0) && (line.Contains("begin")))
                                                         {
-                                                            xyz44 = xyz44 + 1;
+                                                            beginCount = beginCount + 1;
                                                         }
-                                                        else if ((str_cursor.Contains("begin transaction")) || (str_cursor.Contains("begin tran")))
+                                                        else if ((line.Contains("begin transaction")) || (line.Contains("begin tran")))
                                                         {
-                                                            str_cursor = str_cursor.Remove(0);
-                                                            str_cursor = str_cursor + "start transaction;";
+                                                            line = line.Remove(0);
+                                                            line = line + "start transaction;";
                                                         }
-                                                        else if ((str_cursor.Contains("inserted")) || (str_cursor.Contains("deleted")))
+                                                        else if ((line.Contains("inserted")) || (line.Contains("deleted")))
                                                         {
-                                                            str_cursor = "#" + str_cursor;
+                                                            line = "#" + line;
                                                         }
 
-                                                        else if ((str_cursor.Contains("commit transaction")) || (str_cursor.Contains("commit tran")) || (str_cursor.Contains("commit")))
+                                                        else if ((line.Contains("commit transaction")) || (line.Contains("commit tran")) || (line.Contains("commit")))
                                                         {
-                                                            str_cursor = str_cursor.Remove(0);
-                                                            str_cursor = str_cursor + "commit;";
+                                                            line = line.Remove(0);
+                                                            line = line + "commit;";
                                                         }
-                                                        else if ((str_cursor.Contains("rollback")))
+                                                        else if ((line.Contains("rollback")))
                                                         {
-                                                            str_cursor = str_cursor.Remove(0);
-                                                            str_cursor = str_cursor + "rollback;";
+                                                            line = line.Remove(0);
+                                                            line = line + "rollback;";
                                                         }
-                                                        st_cursor = st_cursor + str_cursor + Environment.NewLine;
+                                                        transactionText = transactionText + line + Environment.NewLine;
                                                     }
                                                 }
                                             }
-                                            st_cursor = st_cursor + str_cursor + Environment.NewLine;
+                                            transactionText = transactionText + line + Environment.NewLine;
 
                                         }
-                                        st_cursor = st_cursor + Environment.NewLine;
-                                        str_st = st_cursor;
+                                        transactionText = transactionText + Environment.NewLine;
+                                        procText = transactionText;
 
                                     }
 
 
-                                    str_st = str_st.Replace("small money", "decimal(10,4)");
-                                    str_st = str_st.Replace("uniqueidentifier", "binary(16)");
-                                    str_st = str_st.Replace("sysname", "char(256)");
-                                    str_st = str_st.Replace("money", "decimal(19,4)");
-                                    str_st = str_st.Replace("smalldatetime", "datetime");
-                                    str_st = Regex.Replace(str_st, @"\binput\b", "");
-                                    str_st = Regex.Replace(str_st, @"\boutput\b", "");
-                                    str_st = Regex.Replace(str_st, @"\bout\b", "");
+                                    procText = procText.Replace("small money", "decimal(10,4)");
+                                    procText = procText.Replace("uniqueidentifier", "binary(16)");
+                                    procText = procText.Replace("sysname", "char(256)");
+                                    procText = procText.Replace("money", "decimal(19,4)");
+                                    procText = procText.Replace("smalldatetime", "datetime");
+                                    procText = Regex.Replace(procText, @"\binput\b", "");
+                                    procText = Regex.Replace(procText, @"\boutput\b", "");
+                                    procText = Regex.Replace(procText, @"\bout\b", "");
 
-                                    StringReader s_cursor1 = new StringReader(str_st);
+                                    StringReader conditionReader = new StringReader(procText);
 
-                                    string str_cursor1 = "";
-                                    string st_cursor1 = "";
-                                    while ((str_cursor1 = s_cursor1.ReadLine()) != null)
+                                    string conditionLine = "";
+                                    string condition_result = "";
+                                    while ((conditionLine = conditionReader.ReadLine()) != null)
                                     {
-                                        st_cursor1 = st_cursor1 + str_cursor1 + Environment.NewLine;
+                                        condition_result = condition_result + conditionLine + Environment.NewLine;
                                     }
 
 
 
 
-                                    if (st_cursor1.Contains("cursor"))
+                                    if (condition_result.Contains("cursor"))
                                     {
-                                        st_cursor1 = st_cursor1.Replace("next from", " ");
+                                        condition_result = condition_result.Replace("next from", " ");
                                     }
-                                    str_st = st_cursor1;
-                                    str_st = str_st.Replace("print", "select ");
-                                    Stack st = new Stack();
+                                    procText = condition_result;
+                                    procText = procText.Replace("print", "select ");
+                                    Stack sStack = new Stack();
 
 
-                                    StringReader s_cursorend = new StringReader(str_st);
-                                    string str_cursorend = "";
+                                    StringReader procReader = new StringReader(procText);
+                                    string procLine = "";
 
-                                    string if_check = "";
-                                    string stend = "";
-                                    while ((str_cursorend = s_cursorend.ReadLine()) != null)
+                                    string nextBlock = "";
+                                    string convert = "";
+                                    while ((procLine = procReader.ReadLine()) != null)
                                     {
-                                        int j14end = 0;
-                                        foreach (char ch7 in str_cursorend)
+                                        int count = 0;
+                                        foreach (char ch in procLine)
                                         {
-                                            if (Char.IsWhiteSpace(ch7) != true)
+                                            if (Char.IsWhiteSpace(ch) != true)
                                             {
-                                                j14end = j14end + 1;
+                                                count = count + 1;
                                             }
                                         }
 
-                                        if ((!str_cursorend.Contains("create")) && (j14end != 0))
+                                        if ((!procLine.Contains("create")) && (count != 0))
                                         {
-                                            if (((str_cursorend.Contains("if")) && (!str_cursorend.Contains("else"))) || (if_check == "if"))
+                                            if (((procLine.Contains("if")) && (!procLine.Contains("else"))) || (nextBlock == "if"))
                                             {
-                                                stend += str_cursorend;
+                                                convert += procLine;
 
-                                                while ((str_cursorend = s_cursorend.ReadLine()) != null)
+                                                while ((procLine = procReader.ReadLine()) != null)
                                                 {
 
 
 
-                                                    if (str_cursorend.Contains("begin"))
+                                                    if (procLine.Contains("begin"))
                                                     {
-                                                        str_cursorend = str_cursorend.Replace("begin", "then");
-                                                        st.Push("end if;");
+                                                        procLine = procLine.Replace("begin", "then");
+                                                        sStack.Push("end if;");
                                                     }
                                                     else
                                                     {
-                                                        if (str_cursorend.Contains("end"))
+                                                        if (procLine.Contains("end"))
                                                         {
-                                                            str_cursorend = str_cursorend.Replace("end", "");
+                                                            procLine = procLine.Replace("end", "");
 
                                                             break;
                                                         }
                                                         else
                                                         {
-                                                            if ((str_cursorend.Contains("else")) || (str_cursorend.Contains("if")) || (str_cursorend.Contains("elseif")) || (str_cursorend.Contains(";") != true && str_cursorend.Contains("while")))
+                                                            if ((procLine.Contains("else")) || (procLine.Contains("if")) || (procLine.Contains("elseif")) || (procLine.Contains(";") != true && procLine.Contains("while")))
                                                             {
 
                                                                 break;
@@ -4748,7 +4748,7 @@ namespace MsSqlToMySql
                                                     }
 
 
-                                                    stend = stend + str_cursorend + Environment.NewLine;
+                                                    convert = convert + procLine + Environment.NewLine;
 
 
 
@@ -4758,38 +4758,38 @@ namespace MsSqlToMySql
 
 
                                             }
-                                            else if (str_cursorend.Contains("elseif"))
+                                            else if (procLine.Contains("elseif"))
                                             {
-                                                stend += str_cursorend;
+                                                convert += procLine;
 
-                                                while ((str_cursorend = s_cursorend.ReadLine()) != null)
+                                                while ((procLine = procReader.ReadLine()) != null)
                                                 {
-                                                    int str_cursorend1l = 0;
-                                                    foreach (char ch in str_cursorend)
+                                                    int count1 = 0;
+                                                    foreach (char ch in procLine)
                                                     {
                                                         if (Char.IsWhiteSpace(ch) != true)
                                                         {
-                                                            str_cursorend1l = str_cursorend1l + 1;
+                                                            count1 = count1 + 1;
                                                         }
                                                     }
-                                                    if (str_cursorend1l != 0)
+                                                    if (count1 != 0)
                                                     {
-                                                        if (str_cursorend.Contains("begin"))
+                                                        if (procLine.Contains("begin"))
                                                         {
-                                                            str_cursorend = str_cursorend.Replace("begin", "then");
+                                                            procLine = procLine.Replace("begin", "then");
                                                         }
 
                                                         else
                                                         {
-                                                            if (str_cursorend.Contains("end"))
+                                                            if (procLine.Contains("end"))
                                                             {
-                                                                str_cursorend = str_cursorend.Replace("end", "");
+                                                                procLine = procLine.Replace("end", "");
                                                                 break;
 
                                                             }
                                                             else
                                                             {
-                                                                if ((str_cursorend.Contains(";") != true) && (str_cursorend.Contains("if")))
+                                                                if ((procLine.Contains(";") != true) && (procLine.Contains("if")))
                                                                 {
                                                                     break;
 
@@ -4797,94 +4797,94 @@ namespace MsSqlToMySql
                                                             }
                                                         }
                                                     }
-                                                    stend = stend + str_cursorend + Environment.NewLine;
+                                                    convert = convert + procLine + Environment.NewLine;
                                                 }
                                             }
 
-                                            if ((str_cursorend!=null) && (str_cursorend.Contains("while")))
+                                            if ((procLine!=null) && (procLine.Contains("while")))
                                             {
-                                                stend += str_cursorend;
+                                                convert += procLine;
 
-                                                while ((str_cursorend = s_cursorend.ReadLine()) != null)
+                                                while ((procLine = procReader.ReadLine()) != null)
                                                 {
-                                                    int j141 = 0;
-                                                    foreach (char chj14 in str_cursorend)
+                                                    int count2 = 0;
+                                                    foreach (char ch in procLine)
                                                     {
-                                                        if (Char.IsWhiteSpace(chj14) != true)
+                                                        if (Char.IsWhiteSpace(ch) != true)
                                                         {
-                                                            j141 = j141 + 1;
+                                                            count2 = count2 + 1;
                                                         }
                                                     }
 
-                                                    if (j141 != 0)
+                                                    if (count2 != 0)
                                                     {
-                                                        if (str_cursorend.Contains("begin"))
+                                                        if (procLine.Contains("begin"))
                                                         {
-                                                            str_cursorend = str_cursorend.Replace("begin", "do");
-                                                            st.Push("end while;");
+                                                            procLine = procLine.Replace("begin", "do");
+                                                            sStack.Push("end while;");
                                                         }
 
 
-                                                        if (str_cursorend.Contains("end"))
+                                                        if (procLine.Contains("end"))
                                                         {
-                                                            str_cursorend = str_cursorend.Replace("end", "");
+                                                            procLine = procLine.Replace("end", "");
 
-                                                            str_cursorend = str_cursorend + st.Pop();
+                                                            procLine = procLine + sStack.Pop();
                                                             break;
                                                         }
 
                                                         else
                                                         {
-                                                            if (str_cursorend.Contains("if"))
+                                                            if (procLine.Contains("if"))
                                                             {
-                                                                if_check = "if";
-                                                                str_cursorend = str_cursorend + Environment.NewLine;
+                                                                nextBlock = "if";
+                                                                procLine = procLine + Environment.NewLine;
                                                                 break;
                                                             }
                                                         }
-                                                        stend = stend + str_cursorend + Environment.NewLine;
+                                                        convert = convert + procLine + Environment.NewLine;
 
 
                                                     }
                                                 }
                                             }
-                                            if (str_cursorend != null)
+                                            if (procLine != null)
                                             {
-                                                if (str_cursorend.Contains("else") && (!str_cursorend.Contains("if")))
+                                                if (procLine.Contains("else") && (!procLine.Contains("if")))
                                                 {
-                                                    stend += "else";
+                                                    convert += "else";
 
 
-                                                    while ((str_cursorend = s_cursorend.ReadLine()) != null)
+                                                    while ((procLine = procReader.ReadLine()) != null)
                                                     {
-                                                        int cc1 = 0;
-                                                        foreach (char ch in str_cursorend)
+                                                        int count1 = 0;
+                                                        foreach (char ch in procLine)
                                                         {
                                                             if (Char.IsWhiteSpace(ch) != true)
                                                             {
-                                                                cc1 = cc1 + 1;
+                                                                count1 = count1 + 1;
                                                             }
                                                         }
-                                                        if (cc1 != 0)
+                                                        if (count1 != 0)
                                                         {
-                                                            if (str_cursorend.Contains("begin"))
+                                                            if (procLine.Contains("begin"))
                                                             {
-                                                                str_cursorend = str_cursorend.Replace("begin", "");
+                                                                procLine = procLine.Replace("begin", "");
 
                                                             }
 
                                                             else
                                                             {
-                                                                if (str_cursorend.Contains("end"))
+                                                                if (procLine.Contains("end"))
                                                                 {
-                                                                    str_cursorend = str_cursorend.Replace("end", "");
+                                                                    procLine = procLine.Replace("end", "");
 
-                                                                    str_cursorend = str_cursorend + st.Pop();
+                                                                    procLine = procLine + sStack.Pop();
                                                                     break;
                                                                 }
                                                                 else
                                                                 {
-                                                                    if (str_cursorend.Contains("if"))
+                                                                    if (procLine.Contains("if"))
                                                                     {
                                                                         break;
                                                                     }
@@ -4895,45 +4895,45 @@ namespace MsSqlToMySql
                                                             }
                                                         }
 
-                                                        stend = stend + str_cursorend + Environment.NewLine;
+                                                        convert = convert + procLine + Environment.NewLine;
                                                     }
                                                 }
 
                                             }
                                         }
 
-                                        stend = stend + str_cursorend + Environment.NewLine;
+                                        convert = convert + procLine + Environment.NewLine;
                                     }
-                                    int bgfg = stend.IndexOf("begin");
+                                    int bodyIndex = convert.IndexOf("begin");
 
-                                    string fff = stend;
-                                    fff = fff.Remove(0, bgfg);
-                                    if (fff.Contains("return"))
+                                    string procBody = convert;
+                                    procBody = procBody.Remove(0, bodyIndex);
+                                    if (procBody.Contains("return"))
                                     {
-                                        fff = fff.Replace("return", "# return");
+                                        procBody = procBody.Replace("return", "# return");
                                     }
-                                    if (fff.Contains("return;"))
+                                    if (procBody.Contains("return;"))
                                     {
-                                        fff = fff.Replace("return;", "# return;");
+                                        procBody = procBody.Replace("return;", "# return;");
                                     }
 
-                                    stend = stend.Remove(bgfg);
+                                    convert = convert.Remove(bodyIndex);
 
 
 
-                                    if (stend.Contains("as;"))
+                                    if (convert.Contains("as;"))
                                     {
-                                        stend = stend.Replace("as;", "");
+                                        convert = convert.Replace("as;", "");
                                     }
                                     else
                                     {
-                                        stend = stend.Replace("as", "");
+                                        convert = convert.Replace("as", "");
                                     }
 
-                                    stend = stend.Replace(";", "");
-                                    stend = stend + Environment.NewLine + fff;
+                                    convert = convert.Replace(";", "");
+                                    convert = convert + Environment.NewLine + procBody;
 
-                                    myconnection1.Close();
+                                    ms.Close();
 
 
 
@@ -4942,16 +4942,16 @@ namespace MsSqlToMySql
                                     // Mysql Write Procedure
                                     try
                                     {
-                                        string mynysuqueryqqq = " server='" + mysqlservername1 + "'; database='" + destdb_name.Text.TrimEnd() + "';" + "Port='" + connection_check.mysqlport + "'; uid='" + mysqlusername1 + "'; pwd='" + mysqlpassword1 + "';";
+                                        string connstr = " server='" + mysqlservername + "'; database='" + destdb_name.Text.TrimEnd() + "';" + "Port='" + connection_check.mysqlport + "'; uid='" + mysqlusername + "'; pwd='" + mysqlpassword + "';";
 
 
-                                        MySqlConnection conn = new MySqlConnection(mynysuqueryqqq);
+                                        MySqlConnection conn = new MySqlConnection(connstr);
                                         conn.Open();
-                                        MySqlCommand cmdd = new MySqlCommand();
-                                        cmdd.Connection = conn;
-                                        cmdd.CommandText = stend;
+                                        MySqlCommand createProcCmd = new MySqlCommand();
+                                        createProcCmd.Connection = conn;
+                                        createProcCmd.CommandText = convert;
                                     
-                                        cmdd.ExecuteNonQuery();
+                                        createProcCmd.ExecuteNonQuery();
 
 
                                         conn.Close();
@@ -4961,12 +4961,12 @@ namespace MsSqlToMySql
                                     }
                                     catch (MySqlException ex)
                                     {
-                                        conversion_error(name_stp, ex);
+                                        conversion_error(procName, ex);
                                     }
                                     }
                                     catch (Exception ex)
                                     {
-                                        conversion_error(storedprocedure[jj].ToString(), ex);
+                                        conversion_error(procedures[procIndex].ToString(), ex);
                                     }
                                 }
 
@@ -4993,10 +4993,10 @@ namespace MsSqlToMySql
                 lblProg.Text = "";
                 Table_Count.Text = "";
                 label4.Text = "";
-                        str.Clear();
-                        if (myconnection1.State == ConnectionState.Open)
+                        table_list.Clear();
+                        if (ms.State == ConnectionState.Open)
                         {
-                            myconnection1.Close();
+                            ms.Close();
                         }
 
                         if (myconnection.State == ConnectionState.Open)
