@@ -147,12 +147,11 @@ namespace MsSqlToMySql
                     }
                     string tableName = table_list[i].Replace("[", string.Empty);
                     tableName = tableName.Replace("]", string.Empty);
-                    tableName = tableName ?? "";
 
                     tableName = tableName.Trim();
                     if (tableName.Length >= 63)
                     {
-                        tableName = tableName.Remove(63).ToString();
+                        tableName = tableName.Remove(63);
                     }
                     string createQuery = "";
 
@@ -588,7 +587,7 @@ namespace MsSqlToMySql
                         createQuery = createQuery.Replace("1073741823", "");
                     }
                     dataTypes.Clear();
-                    createQuery = createQuery.TrimEnd(',', '\n') ?? "";
+                    createQuery = createQuery.TrimEnd(',', '\n');
                     #region "PRIMARY KEY"
 
                     if (!(label8.Text == "true3"))

@@ -137,11 +137,10 @@ namespace MsSqlToMySql
                                 
                                 else if (table_list[i].Contains(".") == true)
                                 {
-                                    string schemaPart, tablePart, s2;
+                                    string schemaPart, tablePart;
                                     schemaPart = table_list[i].Remove((dotindex + 1));
                                     tablePart = table_list[i].Remove(0, (dotindex + 1));
-                                    s2 = "[" + tablePart + "]";
-                                    table_list[i] = schemaPart + s2;
+                                    table_list[i] = schemaPart + "[" + tablePart + "]";
                                 }
                                 
                                 else
@@ -173,7 +172,7 @@ namespace MsSqlToMySql
                                 mysqltable = mysqltable.Trim();
                                 if (mysqltable.Length >= 63)
                                 {
-                                    mysqltable = mysqltable.Remove(63).ToString();
+                                    mysqltable = mysqltable.Remove(63);
                                 }
 
                                 string strCreateTable = "";
@@ -214,7 +213,7 @@ namespace MsSqlToMySql
                                 
 
                                 SqlCommand columnCmd = new SqlCommand("select data_type,character_maximum_length  from information_schema.columns where  table_name = @table_name  ;");
-                                columnCmd.Parameters.AddWithValue("@table_name", sqltable.ToString());
+                                columnCmd.Parameters.AddWithValue("@table_name", sqltable);
                                 columnCmd.Connection = ms;
                                 ms.Open();
                                 SqlDataReader columnReader = columnCmd.ExecuteReader();
@@ -754,7 +753,7 @@ namespace MsSqlToMySql
                                     versionText = "";
                                     version = 0;
                                     lblProg.Refresh();
-                                    lblProg.Text = table_list[i].Replace("[", "").Replace("]", "").ToString() + ":-Table Conversion in progress, Please wait.";
+                                    lblProg.Text = table_list[i].Replace("[", "").Replace("]", "") + ":-Table Conversion in progress, Please wait.";
                                     MySqlCommand createCmd = new MySqlCommand(strCreateTable, myconnection);
                                     if (myconnection.State == ConnectionState.Closed)
                                     {
@@ -1239,8 +1238,7 @@ namespace MsSqlToMySql
                                                                     else
                                                                     {
                                                                         string geometry = "GeomFromText(" + "'";
-                                                                        string instr3 = myDataRow[myDataColumn].ToString();
-                                                                        geometry = geometry + instr3 + "')";
+                                                                        geometry = geometry + myDataRow[myDataColumn].ToString() + "')";
                                                                         insertQuery = insertQuery + geometry + ",";
                                                                     }
 
@@ -1267,8 +1265,7 @@ namespace MsSqlToMySql
                                                                     else
                                                                     {
                                                                         string geometry = "GeomFromText( " + "'";
-                                                                        string instr3 = myDataRow[myDataColumn].ToString();
-                                                                        geometry = geometry + instr3 + "' )";
+                                                                        geometry = geometry + myDataRow[myDataColumn].ToString() + "' )";
                                                                         insertQuery = insertQuery + geometry + ",";
                                                                     }
 
@@ -1358,8 +1355,7 @@ namespace MsSqlToMySql
                                                                     else
                                                                     {
                                                                         string geometry = "GeomFromText( " + "'";
-                                                                        string instr3 = myDataRow[myDataColumn].ToString();
-                                                                        geometry = geometry + instr3 + "')";
+                                                                        geometry = geometry + myDataRow[myDataColumn].ToString() + "')";
                                                                         insertQuery = insertQuery + geometry + ",";
                                                                     }
                                                                 }
@@ -1579,13 +1575,13 @@ namespace MsSqlToMySql
 
                                                 catch (System.Data.SqlClient.SqlException ex)
                                                 {
-                                                    msg = ex.Message.ToString();
+                                                    msg = ex.Message;
                                                 }
                                                 catch (MySql.Data.MySqlClient.MySqlException ex)
                                                 {
                                                     if (ex.Number == 1146)
                                                         {
-                                                        msg = ex.Message.ToString();
+                                                        msg = ex.Message;
                                                         error_msg_delete_db = 1;
                                                         }
                                                     if (ex.Number == 0)
@@ -2676,11 +2672,10 @@ namespace MsSqlToMySql
                                 
                                 else if (table_list[i].Contains(".") == true)
                                 {
-                                    string schemaPart, tablePart, s2;
+                                    string schemaPart, tablePart;
                                     schemaPart = table_list[i].Remove((dotindex + 1));
                                     tablePart = table_list[i].Remove(0, (dotindex + 1));
-                                    s2 = "[" + tablePart + "]";
-                                    table_list[i] = schemaPart + s2;
+                                    table_list[i] = schemaPart + "[" + tablePart + "]";
                                 }
                                 
                                 else
@@ -2710,7 +2705,7 @@ namespace MsSqlToMySql
                                 mysqltable = mysqltable.Trim();
                                 if (mysqltable.Length >= 63)
                                 {
-                                    mysqltable = mysqltable.Remove(63).ToString();
+                                    mysqltable = mysqltable.Remove(63);
                                 }
 
                                 string strCreateTable = "";
@@ -2750,7 +2745,7 @@ namespace MsSqlToMySql
 
 
                                 SqlCommand columnCmd = new SqlCommand("select data_type,character_maximum_length  from information_schema.columns where  table_name = @table_name  ;");
-                                columnCmd.Parameters.AddWithValue("@table_name", sqltable.ToString());
+                                columnCmd.Parameters.AddWithValue("@table_name", sqltable);
                                 columnCmd.Connection = ms;
                                 ms.Open();
                                 SqlDataReader columnReader = columnCmd.ExecuteReader();
@@ -3267,7 +3262,7 @@ namespace MsSqlToMySql
                                     versionText = "";
                                     version = 0;
                                     lblProg.Refresh();
-                                    lblProg.Text = table_list[i].Replace("[", "").Replace("]", "").ToString() + ":-Table Conversion in progress, Please wait.";
+                                    lblProg.Text = table_list[i].Replace("[", "").Replace("]", "") + ":-Table Conversion in progress, Please wait.";
                                     
                                     
                                     MySqlCommand createCmd = new MySqlCommand(strCreateTable, myconnection);
@@ -3752,8 +3747,7 @@ namespace MsSqlToMySql
                                                                     else
                                                                     {
                                                                         string geometry = "GeomFromText(" + "'";
-                                                                        string instr3 = myDataRow[myDataColumn].ToString();
-                                                                        geometry = geometry + instr3 + "')";
+                                                                        geometry = geometry + myDataRow[myDataColumn].ToString() + "')";
                                                                         insertQuery = insertQuery + geometry + ",";
                                                                     }
                                                                     value = "";
@@ -3780,8 +3774,7 @@ namespace MsSqlToMySql
                                                                     else
                                                                     {
                                                                         string geometry = "GeomFromText( " + "'";
-                                                                        string instr3 = myDataRow[myDataColumn].ToString();
-                                                                        geometry = geometry + instr3 + "' )";
+                                                                        geometry = geometry + myDataRow[myDataColumn].ToString() + "' )";
                                                                         insertQuery = insertQuery + geometry + ",";
                                                                     }
                                                                     value = "";
@@ -3873,8 +3866,7 @@ namespace MsSqlToMySql
                                                                     else
                                                                     {
                                                                         string geometry = "GeomFromText( " + "'";
-                                                                        string instr3 = myDataRow[myDataColumn].ToString();
-                                                                        geometry = geometry + instr3 + "')";
+                                                                        geometry = geometry + myDataRow[myDataColumn].ToString() + "')";
                                                                         insertQuery = insertQuery + geometry + ",";
                                                                     }
                                                                     value = "";
@@ -4099,13 +4091,13 @@ namespace MsSqlToMySql
 
                                                 catch (System.Data.SqlClient.SqlException ex)
                                                 {
-                                                    msg = ex.Message.ToString();
+                                                    msg = ex.Message;
                                                 }
                                                 catch (MySql.Data.MySqlClient.MySqlException ex)
                                                 {
                                                     if (ex.Number == 1146)
                                                     {
-                                                        msg = ex.Message.ToString();
+                                                        msg = ex.Message;
                                                         error_msg_delete_db = 1;
                                                     }
                                                     if (ex.Number == 0)

@@ -601,7 +601,7 @@ namespace MsSqlToMySql
                                     {
                                         if (ex.Number == 1146)
                                         {
-                                            msg = ex.Message.ToString();
+                                            msg = ex.Message;
                                             error_msg_delete_db = 1;
                                         }
                                         else if (ex.Number == 0)

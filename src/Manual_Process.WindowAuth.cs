@@ -184,7 +184,7 @@ namespace MsSqlToMySql
                             schematable = schematable.Trim();
                             if (schematable.Length >= 63)
                             {
-                                schematable = schematable.Remove(63).ToString();
+                                schematable = schematable.Remove(63);
                             }
                             string createQuery;
                             createQuery = "";
@@ -567,7 +567,7 @@ namespace MsSqlToMySql
                             }
 
                             dataTypes.Clear();
-                            createQuery = createQuery.TrimEnd(',', '\n') ?? "";
+                            createQuery = createQuery.TrimEnd(',', '\n');
 
                             if (ms.State == ConnectionState.Open)
                                 ms.Close();
@@ -615,11 +615,9 @@ namespace MsSqlToMySql
 
 
 
-                                        string sss4 = quotedColumns;
-                                            sss4 = sss4.TrimEnd(',');
                                         
 
-                                            indexRow[2] = sss4;
+                                            indexRow[2] = quotedColumns.TrimEnd(',');
                                         }
                                         catch
                                         {
@@ -956,11 +954,10 @@ namespace MsSqlToMySql
 
                                             string value;
 
-                                            string tFile = dataRow[dc].ToString();
 
 
 
-                                            value = tFile.TrimEnd();
+                                            value = dataRow[dc].ToString().TrimEnd();
                                             if (value.Contains("\'"))
                                             {
                                                 value = value.Replace("'", "''");
@@ -1212,7 +1209,7 @@ namespace MsSqlToMySql
                                                                                     geometry = geometry.TrimEnd(',');
                                                                                     geometry = geometry.TrimEnd() + "),";
                                                                                     geometry = geometry.Replace("))", ")");
-                                                                                    parts[part++].ToCharArray();
+                                                                                    part++;
                                                                                     pointIndex++;
                                                                                     part++;
                                                                                 }
@@ -1244,9 +1241,8 @@ namespace MsSqlToMySql
 
 
                                                                                 string geometry = "GeomFromText('";
-                                                                                string aa = dataRow[dc].ToString();
 
-                                                                                geometry = geometry + aa + "')";
+                                                                                geometry = geometry + dataRow[dc].ToString() + "')";
                                                                                 insertQuery = insertQuery + geometry + ",";
                                                                             }
                                                                         }
@@ -1273,11 +1269,10 @@ namespace MsSqlToMySql
 
 
                                                                                 string geometry = "GeomFromText( '";
-                                                                                string aa = dataRow[dc].ToString();
 
 
 
-                                                                                geometry = geometry + aa + "' )";
+                                                                                geometry = geometry + dataRow[dc].ToString() + "' )";
                                                                                 insertQuery = insertQuery + geometry + ",";
                                                                             }
                                                                         }
@@ -1309,7 +1304,7 @@ namespace MsSqlToMySql
                                                                                     geometry = geometry.TrimEnd(',');
                                                                                     geometry = geometry.TrimEnd() + "),";
                                                                                     geometry = geometry.Replace("))", ")");
-                                                                                    parts[part++].ToCharArray();
+                                                                                    part++;
                                                                                     pointIndex++;
                                                                                     part++;
                                                                                 }
@@ -1375,10 +1370,9 @@ namespace MsSqlToMySql
 
 
                                                                                 string geometry = "GeomFromText( '";
-                                                                                string aa = dataRow[dc].ToString();
 
 
-                                                                                geometry = geometry + aa + "')";
+                                                                                geometry = geometry + dataRow[dc].ToString() + "')";
                                                                                 insertQuery = insertQuery + geometry + ",";
                                                                             }
                                                                         }
@@ -1630,25 +1624,25 @@ namespace MsSqlToMySql
                                         {
                                             insertCmd.ExecuteNonQuery();
                                         }
-                                        catch (System.Data.SqlClient.SqlException eErr3)
+                                        catch (System.Data.SqlClient.SqlException ex)
                                         {
-                                                msg = eErr3.Message.ToString();
+                                                msg = ex.Message;
                                         }
-                                        catch (MySql.Data.MySqlClient.MySqlException mErr)
+                                        catch (MySql.Data.MySqlClient.MySqlException ex)
                                         {
-                                            if (mErr.Number == 1146)
+                                            if (ex.Number == 1146)
                                             {
-                                                msg = mErr.Message.ToString();
+                                                msg = ex.Message;
                                                 error_msg_delete_db = 1;
                                             } 
-                                            else if (mErr.Number == 0)
+                                            else if (ex.Number == 0)
                                             {
                                                 msg = "server_stop";
                                                 error_msg_intrrupt = 1;
                                             }
                                             else
                                             {
-                                                conversion_error(chktb.CheckedItems[xtable].ToString(), mErr);
+                                                conversion_error(chktb.CheckedItems[xtable].ToString(), ex);
                                             }
                                         
                                         }
@@ -2459,8 +2453,7 @@ namespace MsSqlToMySql
                                                 if (procLine.Contains("begin") == true)
                                                 {
                                                     procLine = procLine.Replace("begin", "then");
-                                                    string sn = "end if;";
-                                                    sStack.Push(sn);
+                                                    sStack.Push("end if;");
                                                 }
                                                 else if (procLine.Contains("end") == true)
                                                 {
@@ -2546,8 +2539,7 @@ namespace MsSqlToMySql
                                                 if (count1 != 0 && procLine.Contains("begin") == true)
                                                 {
                                                     procLine = procLine.Replace("begin", "do");
-                                                    string somecharacter = "end while;";
-                                                    sStack.Push(somecharacter);
+                                                    sStack.Push("end while;");
                                                 }
                                                 if (count1 != 0 && procLine.Contains("end") == true)
                                                 {
@@ -2851,7 +2843,7 @@ namespace MsSqlToMySql
                             table_list[xtable] = "[" + table_list[xtable] + "]";
 
                         }
-                        SqlCommand schemaCmd = new SqlCommand("select * from " + table_list[xtable].ToString(), ms);
+                        SqlCommand schemaCmd = new SqlCommand("select * from " + table_list[xtable], ms);
                         SqlDataAdapter schemaAdapter = new SqlDataAdapter(schemaCmd);
                         DataTable dt = new DataTable();
                         DataSet schemaSet = new DataSet();
@@ -2884,7 +2876,7 @@ namespace MsSqlToMySql
                         schematable = schematable.Trim();
                         if (schematable.Length >= 63)
                         {
-                            schematable = schematable.Remove(63).ToString();
+                            schematable = schematable.Remove(63);
                         }
                         string createQuery = "";
 
@@ -3274,7 +3266,7 @@ namespace MsSqlToMySql
                         }
 
                         dataTypes.Clear();
-                        createQuery = createQuery.TrimEnd(',', '\n') ?? "";
+                        createQuery = createQuery.TrimEnd(',', '\n');
 
                         if (ms.State == ConnectionState.Open)
                             ms.Close();
@@ -3321,11 +3313,9 @@ namespace MsSqlToMySql
 
 
 
-                                        string sss4 = quotedColumns;
-                                        sss4 = sss4.TrimEnd(',');
 
 
-                                        indexRow[2] = sss4;
+                                        indexRow[2] = quotedColumns.TrimEnd(',');
                                     }
                                     catch
                                     {
@@ -3650,11 +3640,10 @@ namespace MsSqlToMySql
 
                                         string value;
 
-                                        string tFile = dataRow[dc].ToString();
 
 
 
-                                        value = tFile.TrimEnd();
+                                        value = dataRow[dc].ToString().TrimEnd();
                                         if (value.Contains("\'"))
                                         {
                                             value = value.Replace("'", "''");
@@ -3907,7 +3896,7 @@ namespace MsSqlToMySql
                                                                                 geometry = geometry.TrimEnd(',');
                                                                                 geometry = geometry.TrimEnd() + "),";
                                                                                 geometry = geometry.Replace("))", ")");
-                                                                                parts[part++].ToCharArray();
+                                                                                part++;
                                                                                 pointIndex++;
                                                                                 part++;
                                                                             }
@@ -3939,9 +3928,8 @@ namespace MsSqlToMySql
 
 
                                                                             string geometry = "GeomFromText('";
-                                                                            string aa = dataRow[dc].ToString();
 
-                                                                            geometry = geometry + aa + "')";
+                                                                            geometry = geometry + dataRow[dc].ToString() + "')";
                                                                             insertQuery = insertQuery + geometry + ",";
                                                                         }
                                                                     }
@@ -3968,9 +3956,8 @@ namespace MsSqlToMySql
 
 
                                                                             string geometry = "GeomFromText( '";
-                                                                            string aa = dataRow[dc].ToString();
 
-                                                                            geometry = geometry + aa + "' )";
+                                                                            geometry = geometry + dataRow[dc].ToString() + "' )";
                                                                             insertQuery = insertQuery + geometry + ",";
                                                                         }
                                                                     }
@@ -4002,7 +3989,7 @@ namespace MsSqlToMySql
                                                                                 geometry = geometry.TrimEnd(',');
                                                                                 geometry = geometry.TrimEnd() + "),";
                                                                                 geometry = geometry.Replace("))", ")");
-                                                                                parts[part++].ToCharArray();
+                                                                                part++;
                                                                                 pointIndex++;
                                                                                 part++;
                                                                             }
@@ -4067,9 +4054,8 @@ namespace MsSqlToMySql
 
 
                                                                             string geometry = "GeomFromText( '";
-                                                                            string aa = dataRow[dc].ToString();
 
-                                                                            geometry = geometry + aa + "')";
+                                                                            geometry = geometry + dataRow[dc].ToString() + "')";
                                                                             insertQuery = insertQuery + geometry + ",";
                                                                         }
                                                                     }
@@ -4320,25 +4306,25 @@ namespace MsSqlToMySql
 
                                         insertCmd.ExecuteNonQuery();
                                     }
-                                    catch (System.Data.SqlClient.SqlException eErrss)
+                                    catch (System.Data.SqlClient.SqlException ex)
                                     {
-                                            msg = eErrss.Message.ToString();
+                                            msg = ex.Message;
                                     }
-                                    catch (MySql.Data.MySqlClient.MySqlException mErr)
+                                    catch (MySql.Data.MySqlClient.MySqlException ex)
                                     {
-                                        if (mErr.Number == 1146)
+                                        if (ex.Number == 1146)
                                         {
-                                            msg = mErr.Message.ToString();
+                                            msg = ex.Message;
                                             error_msg_delete_db = 1;
                                         }
-                                        else if (mErr.Number == 0)
+                                        else if (ex.Number == 0)
                                         {
                                             msg = "server_stop";
                                             error_msg_intrrupt = 1;
                                         }
                                         else
                                         {
-                                            conversion_error(chktb.CheckedItems[xtable].ToString(), mErr);
+                                            conversion_error(chktb.CheckedItems[xtable].ToString(), ex);
                                         }
                                     }
 
@@ -4352,8 +4338,7 @@ namespace MsSqlToMySql
 
                                 }
 
-                                string value76 = table_list[xtable].Replace("[", "").Replace("]", "");
-                                if (msg == "Table '" + destdb_name.Text.TrimEnd() + "." + (value76) + "' doesn't exist" || msg =="server_stop")
+                                if (msg == "Table '" + destdb_name.Text.TrimEnd() + "." + (table_list[xtable].Replace("[", "").Replace("]", "")) + "' doesn't exist" || msg =="server_stop")
                                 {
 
                                     break;
@@ -5048,8 +5033,7 @@ namespace MsSqlToMySql
                                             if (procLine.Contains("begin") == true)
                                             {
                                                 procLine = procLine.Replace("begin", "then");
-                                                string sn = "end if;";
-                                                sStack.Push(sn);
+                                                sStack.Push("end if;");
                                             }
                                             else if (procLine.Contains("end") == true)
                                             {
@@ -5137,8 +5121,7 @@ namespace MsSqlToMySql
                                             if (count1 != 0 && procLine.Contains("begin") == true)
                                             {
                                                 procLine = procLine.Replace("begin", "do");
-                                                string somecharacter = "end while;";
-                                                sStack.Push(somecharacter);
+                                                sStack.Push("end while;");
                                             }
                                             if (count1 != 0 && procLine.Contains("end") == true)
                                             {
