@@ -2093,7 +2093,7 @@ namespace MsSqlToMySql
                                     procText = procText.Replace("bit", "tinyint");
                                     procText = procText.Replace("datetime", "datetime(3)");
                                     procText = procText.Replace("float", "double");
-                                    procText = procText.Replace("image", "longblog");
+                                    procText = procText.Replace("image", "longblob");
                                     procText = procText.Replace("money", "decimal(15,4)");
                                     procText = procText.Replace("ntext", "longtext");
                                     procText = procText.Replace("nvarchar(max)", "longtext");
@@ -4527,7 +4527,7 @@ namespace MsSqlToMySql
                                     procText = procText.Replace("bit", "tinyint");
                                     procText = procText.Replace("datetime", "datetime(3)");
                                     procText = procText.Replace("float", "double");
-                                    procText = procText.Replace("image", "longblog");
+                                    procText = procText.Replace("image", "longblob");
                                     procText = procText.Replace("money", "decimal(15,4)");
                                     procText = procText.Replace("ntext", "longtext");
                                     procText = procText.Replace("nvarchar(max)", "longtext");

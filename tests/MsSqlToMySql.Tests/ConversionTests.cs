@@ -183,7 +183,7 @@ namespace MsSqlToMySql.Tests
                 "CREATE PROCEDURE [dbo].[archive_notes] (@min_id INT)\nAS\nBEGIN\n    UPDATE orders SET note = NULL WHERE id >= @min_id;\n    SELECT @@ROWCOUNT;\nEND",
                 "CREATE PROCEDURE [dbo].[batch_retry]\nAS\nBEGIN\n    BEGIN TRY\n        UPDATE customers SET level = 1 WHERE level IS NULL;\n    END TRY\n    BEGIN CATCH\n        SELECT 1;\n    END CATCH\n" +
                     "    BEGIN TRY\n        UPDATE customers SET level = 2 WHERE level = 0;\n    END TRY\n    BEGIN CATCH\n        SELECT 2;\n    END CATCH\nEND",
-                "CREATE PROCEDURE [dbo].[category_notes] (@category INT, @notes NTEXT, @checkout_date DATETIME, @name_length INT)\nAS\nBEGIN\n" +
+                "CREATE PROCEDURE [dbo].[category_notes] (@category INT, @notes NTEXT, @checkout_date DATETIME, @name_length INT, @photo IMAGE)\nAS\nBEGIN\n" +
                     "    SELECT name FROM customers WHERE level = @category AND LEN(name) <= @name_length AND joined <= @checkout_date;\nEND",
                 "CREATE PROCEDURE [dbo].[check_all]\nAS\nBEGIN\n    EXEC count_all\nEND"
             };
