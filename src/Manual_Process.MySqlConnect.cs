@@ -114,7 +114,7 @@ namespace MsSqlToMySql
             }
             catch (MySqlException ex)
             {
-                wait_obj.Close(); System.Windows.Forms.Application.DoEvents(); Application.UseWaitCursor = false;
+                System.Windows.Forms.Application.DoEvents(); Application.UseWaitCursor = false;
 
                 if (ex.Number == 1045 || (ex.InnerException as MySqlException)?.Number == 1045)
                 {
@@ -165,7 +165,7 @@ namespace MsSqlToMySql
 
             catch (SqlException ex)
             {
-                wait_obj.Close(); System.Windows.Forms.Application.DoEvents(); Application.UseWaitCursor = false;
+                System.Windows.Forms.Application.DoEvents(); Application.UseWaitCursor = false;
                 MessageBox.Show(ex.Message);
                 for (int h = 0; h < chktb.Items.Count; h++)
                 {

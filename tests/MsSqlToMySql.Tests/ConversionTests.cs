@@ -60,6 +60,18 @@ namespace MsSqlToMySql.Tests
             }
             Assert.Equal(new[] { "customers" }, FormDriver.Tables("t_exists"));
             Assert.Equal(4, FormDriver.Rows("t_exists", "customers"));
+            // Yes after a conversion refused for a wrong MySQL password: the wait dialog is still there to show.
+            FormDriver.Query("CREATE TABLE t_exists.marker (id int)");
+            using (var ui = new FormDriver { YesNoAnswer = "Yes" })
+            {
+                ui.ConnectSql("Shop", "dbo.Customers");
+                ui.Convert("t_exists", "wrong password");
+                ui.Pick("Shop", "dbo.Customers");
+                ui.Convert("t_exists");
+                Assert.Equal(Done, ui.Messages.Last());
+                Assert.True(ui.Get<Button>("Back_btn").Enabled);
+            }
+            Assert.Equal(new[] { "customers" }, FormDriver.Tables("t_exists"));
         }
 
         [Fact]
