@@ -26,6 +26,10 @@ namespace MsSqlToMySql
             string servername = this.Mysql_servername.Text;
             string username = this.Mysql_username.Text;
             string password = this.Mysql_Password.Text;
+            string msserver = this.MsServer.Text;
+            string sqlservername = this.sqlname.Text;
+            string sqlusername = this.sqluser.Text;
+            string sqlpassword = this.sqlpass.Text;
             if (username.Contains("'") || username.Contains("\""))
             {
                 username = username.Replace("'", "''");
@@ -40,19 +44,19 @@ namespace MsSqlToMySql
             }
             if ((this.MsServer.Text).Contains("'") || (this.MsServer.Text).Contains("\""))
             {
-                this.MsServer.Text = this.MsServer.Text.Replace("'", "''");
+                msserver = msserver.Replace("'", "''");
             }
             if ((this.sqlname.Text).Contains("'") || (this.sqlname.Text).Contains("\""))
             {
-                this.sqlname.Text = this.sqlname.Text.Replace("'", "''");
+                sqlservername = sqlservername.Replace("'", "''");
             }
             if ((this.sqluser.Text).Contains("'") || (this.sqluser.Text).Contains("\""))
             {
-                this.sqluser.Text = this.sqluser.Text.Replace("'", "''");
+                sqlusername = sqlusername.Replace("'", "''");
             }
             if ((this.sqlpass.Text).Contains("'") || (this.sqlpass.Text).Contains("\""))
             {
-                this.sqlpass.Text = this.sqlpass.Text.Replace("'", "''");
+                sqlpassword = sqlpassword.Replace("'", "''");
             }
             listtable = new ArrayList();
             SqlConnection ms;
@@ -61,9 +65,9 @@ namespace MsSqlToMySql
             // for automatically login sql server
             if (this.sqlname.Text != "")
             {
-                ms = new SqlConnection(@"Data Source='" + this.sqlname.Text.Trim() + "'; Initial Catalog='" +
-                                          this.lstdb.SelectedItem.ToString() + "' ; UID='" + this.sqluser.Text +
-                                          "' ; Password='" + this.sqlpass.Text + "'");
+                ms = new SqlConnection(@"Data Source='" + sqlservername.Trim() + "'; Initial Catalog='" +
+                                          this.lstdb.SelectedItem.ToString() + "' ; UID='" + sqlusername +
+                                          "' ; Password='" + sqlpassword + "'");
                 conn = new MySqlConnection(" server='" + servername + "'; database='" + this.destdb_name.Text.TrimEnd() +
                                            "';Port='" + connection_check.mysqlport + "'; uid='" + username +
                                            "'; pwd='" + password + "';");
@@ -71,7 +75,7 @@ namespace MsSqlToMySql
             }
             else // for login manually login sql server
             {
-                ms = new SqlConnection(@"Data Source='" + this.MsServer.Text.Trim() + "'; Initial Catalog='" +
+                ms = new SqlConnection(@"Data Source='" + msserver.Trim() + "'; Initial Catalog='" +
                                           this.lstdb.SelectedItem.ToString() + "' ;Integrated Security=True");
                 conn = new MySqlConnection(" server='" + servername + "'; database='" + this.destdb_name.Text.TrimEnd() +
                                            "';Port='" + connection_check.mysqlport + "'; uid='" + username +
@@ -191,8 +195,9 @@ namespace MsSqlToMySql
                     SqlCommand columnCmd =
                         new SqlCommand(
                             "select data_type,character_maximum_length  from information_schema.columns where " +
-                            " table_name = @table_name  ;");
+                            " table_name = @table_name and table_schema = @table_schema order by ordinal_position ;");
                     columnCmd.Parameters.AddWithValue("@table_name", selectsqltable);
+                    columnCmd.Parameters.AddWithValue("@table_schema", dot == -1 ? "dbo" : table_list[i].Remove(dot));
                     columnCmd.Connection = ms;
                     ms.Open();
                     SqlDataReader columnReader = columnCmd.ExecuteReader();
@@ -574,17 +579,17 @@ namespace MsSqlToMySql
                     {
                         createQuery = createQuery.Replace("()", "");
                     }
-                    if (createQuery.Contains("-1"))
+                    if (createQuery.Contains("(-1)"))
                     {
-                        createQuery = createQuery.Replace("-1", "3999");
+                        createQuery = createQuery.Replace("(-1)", "(3999)");
                     }
-                    if (createQuery.Contains("892"))
+                    if (createQuery.Contains("(892)"))
                     {
-                        createQuery = createQuery.Replace("892", "");
+                        createQuery = createQuery.Replace("(892)", "");
                     }
-                    if (createQuery.Contains("1073741823"))
+                    if (createQuery.Contains("(1073741823)"))
                     {
-                        createQuery = createQuery.Replace("1073741823", "");
+                        createQuery = createQuery.Replace("(1073741823)", "");
                     }
                     dataTypes.Clear();
                     createQuery = createQuery.TrimEnd(',', '\n');
@@ -1182,7 +1187,7 @@ namespace MsSqlToMySql
                         try
                         {
                         progressBar1.Minimum = this.window_auth_value; //Sets the minimum value of the progress bar
-                        progressBar1.Minimum = procedures.Count;
+                        progressBar1.Maximum = procedures.Count;
                         if ((ms.State) == System.Data.ConnectionState.Closed)
                         {
                             ms.Open();
@@ -1679,12 +1684,14 @@ namespace MsSqlToMySql
                                   connection_check.mysqlport + "'; uid='" + username + "'; pwd='" +
                                   password + "';";
                             // Declare a MySqlConnection using the connection string.
-                            MySqlConnection procConn = new MySqlConnection(connstr);
-                            procConn.Open();
-                            MySqlCommand createProcCmd = new MySqlCommand
-                                                       {Connection = procConn, CommandText = convert};
-                            createProcCmd.ExecuteNonQuery();
-                            procConn.Close();
+                            using (MySqlConnection procConn = new MySqlConnection(connstr))
+                            {
+                                procConn.Open();
+                                MySqlCommand createProcCmd = new MySqlCommand
+                                                           {Connection = procConn, CommandText = convert};
+                                createProcCmd.ExecuteNonQuery();
+                                procConn.Close();
+                            }
                         }
                         catch (MySqlException ex)
                         {
