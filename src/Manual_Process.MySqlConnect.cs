@@ -64,6 +64,7 @@ namespace MsSqlToMySql
                 }
 
                 read.Close();
+                con.Close();
                 
                 if (database_list.Contains(destdb_name.Text.TrimEnd(new Char[] { })))
                 {
