@@ -17,6 +17,8 @@ namespace MsSqlToMySql
 
         public void skip_index()
         {           
+            SqlConnection ms = null;
+            MySqlConnection con = null;
             try
             {
                 Table_Count.Visible = true;
@@ -26,6 +28,10 @@ namespace MsSqlToMySql
                 string servername = Mysql_servername.Text;
                 string userid = Mysql_username.Text;
                 string password = Mysql_Password.Text;
+                string msserver = MsServer.Text;
+                string sqlservername = sqlname.Text;
+                string sqlusername = sqluser.Text;
+                string sqlpassword = sqlpass.Text;
                 if (userid.Contains("'") || userid.Contains("\""))
                 {
                     userid = userid.Replace("'", "''");
@@ -40,33 +46,31 @@ namespace MsSqlToMySql
                 }
                 if (MsServer.Text.Contains("'") || MsServer.Text.Contains("\""))
                 {
-                    MsServer.Text = MsServer.Text.Replace("'", "''");
+                    msserver = msserver.Replace("'", "''");
                 }
                 if (sqlname.Text.Contains("'") || sqlname.Text.Contains("\""))
                 {
-                    sqlname.Text = sqlname.Text.Replace("'", "''");
+                    sqlservername = sqlservername.Replace("'", "''");
                 }
                 if (sqluser.Text.Contains("'") || sqluser.Text.Contains("\""))
                 {
-                    sqluser.Text = sqluser.Text.Replace("'", "''");
+                    sqlusername = sqlusername.Replace("'", "''");
                 }
                 if (sqlpass.Text.Contains("'") || sqlpass.Text.Contains("\""))
                 {
-                    sqlpass.Text = sqlpass.Text.Replace("'", "''");
+                    sqlpassword = sqlpassword.Replace("'", "''");
                 }
                 listtable = new ArrayList();
 
-                SqlConnection ms;
-                MySqlConnection con;
                 if (sqlname.Text != "")
                 {
-                    ms = new SqlConnection("Data Source='" + sqlname.Text.Trim() + "'; Initial Catalog='" + lstdb.SelectedItem.ToString() + "' ; UID='" + sqluser.Text + "' ; Password='" + sqlpass.Text + "'");
+                    ms = new SqlConnection("Data Source='" + sqlservername.Trim() + "'; Initial Catalog='" + lstdb.SelectedItem.ToString() + "' ; UID='" + sqlusername + "' ; Password='" + sqlpassword + "'");
                     con = new MySqlConnection(" server='" + servername + "'; database='" + destdb_name.Text.TrimEnd() + "';Port='" + connection_check.mysqlport + "'; uid='" + userid + "'; pwd='" + password + "';");
                     con.Open();
                 }
                 else
                 {
-                    ms = new SqlConnection("Data Source='" + MsServer.Text.Trim() + "'; Initial Catalog='" + lstdb.SelectedItem.ToString() + "' ;Integrated Security=True");
+                    ms = new SqlConnection("Data Source='" + msserver.Trim() + "'; Initial Catalog='" + lstdb.SelectedItem.ToString() + "' ;Integrated Security=True");
                     con = new MySqlConnection(" server='" + servername + "'; database='" + destdb_name.Text.TrimEnd() + "'; Port='" + connection_check.mysqlport + "'; uid='" + userid + "'; pwd='" + password + "';");
                     con.Open();
                 }
@@ -168,8 +172,9 @@ namespace MsSqlToMySql
                             columnTable = columnTable.Remove(0, dot + 1);
                         }
                         columnTable = columnTable.Trim();
-                        SqlCommand columnCmd = new SqlCommand("select data_type,character_maximum_length  from information_schema.columns where  table_name = @table_name  ;", ms);
+                        SqlCommand columnCmd = new SqlCommand("select data_type,character_maximum_length  from information_schema.columns where  table_name = @table_name and table_schema = @table_schema order by ordinal_position ;", ms);
                         columnCmd.Parameters.AddWithValue("@table_name", columnTable);
+                        columnCmd.Parameters.AddWithValue("@table_schema", dot == -1 ? "dbo" : table_list[u].Remove(dot));
                         ms.Open();
                         SqlDataReader columnReader = columnCmd.ExecuteReader();
                         while (columnReader.Read())
@@ -293,9 +298,9 @@ namespace MsSqlToMySql
 
                         createQuery = createQuery.Replace("(2147483647)", "");
                         createQuery = createQuery.Replace("()", "");
-                        createQuery = createQuery.Replace("-1", "3999");
-                        createQuery = createQuery.Replace("892", "");
-                        createQuery = createQuery.Replace("1073741823", "");
+                        createQuery = createQuery.Replace("(-1)", "(3999)");
+                        createQuery = createQuery.Replace("(892)", "");
+                        createQuery = createQuery.Replace("(1073741823)", "");
                         dataTypes.Clear();
                         createQuery = createQuery.TrimEnd(',', '\n') + " ,";
                         if (ms.State == ConnectionState.Open)
@@ -318,7 +323,9 @@ namespace MsSqlToMySql
                         MySqlDataReader versionReader = versionCmd.ExecuteReader();
                         if (versionReader.Read())
                         {
-                            version = versionReader[0].ToString().Remove(1);
+                            version = versionReader[0].ToString();
+                            int version_dot = version.IndexOf(".");
+                            version = version_dot > 0 ? version.Remove(version_dot) : version.Remove(1);
                         }
                         con.Close();
                         con.Open();
@@ -760,7 +767,7 @@ namespace MsSqlToMySql
                             {
                             progressBar1.Minimum = window_auth_value;
 
-                            progressBar1.Minimum = procedures.Count;
+                            progressBar1.Maximum = procedures.Count;
 
 
                             if (ms.State == System.Data.ConnectionState.Closed)
@@ -1276,15 +1283,17 @@ namespace MsSqlToMySql
                             try
                             {
                                 string connstr = " server='" + servername + "'; database='" + destdb_name.Text.TrimEnd() + "';Port='" + connection_check.mysqlport + "'; uid='" + userid + "'; pwd='" + password + "';";
-                                MySqlConnection conn = new MySqlConnection(connstr);
-                                conn.Open();
-                                MySqlCommand cmd = new MySqlCommand()
+                                using (MySqlConnection conn = new MySqlConnection(connstr))
                                 {
-                                    Connection = conn,
-                                    CommandText = convert
-                                };
-                                cmd.ExecuteNonQuery();
-                                conn.Close();
+                                    conn.Open();
+                                    MySqlCommand cmd = new MySqlCommand()
+                                    {
+                                        Connection = conn,
+                                        CommandText = convert
+                                    };
+                                    cmd.ExecuteNonQuery();
+                                    conn.Close();
+                                }
                             }
                             catch (MySqlException ex)
                             {
@@ -1330,6 +1339,8 @@ namespace MsSqlToMySql
             catch (Exception ex)
             {
                 conversion_error(lstdb.SelectedItem.ToString(), ex);
+                ms?.Close();
+                con?.Close();
                 #region   Enables & Disable controls
                 progressBar1.Hide();
                 progressBar2.Hide();
