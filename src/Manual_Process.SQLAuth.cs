@@ -40,13 +40,17 @@ namespace MsSqlToMySql
 
             if (label6.Text == "true1")
             {
-              
+                    SqlConnection ms = null;
+                    MySqlConnection myconnection = null;
                     try
                     {
                      
                         string mysqlservername = Mysql_servername.Text;
                         string mysqlusername = Mysql_username.Text;
                         string mysqlpassword = Mysql_Password.Text;
+                        string sqlservername = sqlname.Text;
+                        string sqlusername = sqluser.Text;
+                        string sqlpassword = sqlpass.Text;
                         if (mysqlusername.Contains("'") || mysqlusername.Contains("\""))
                         {
                             mysqlusername = mysqlusername.Replace("'", "''");
@@ -61,21 +65,21 @@ namespace MsSqlToMySql
                         }
                         if (sqlname.Text.Contains("'") || sqlname.Text.Contains("\""))
                         {
-                            sqlname.Text = sqlname.Text.Replace("'", "''");
+                            sqlservername = sqlservername.Replace("'", "''");
                         }
 
                         if (sqluser.Text.Contains("'") || sqluser.Text.Contains("\""))
                         {
-                            sqluser.Text = sqluser.Text.Replace("'", "''");
+                            sqlusername = sqlusername.Replace("'", "''");
                         }
                         if (sqlpass.Text.Contains("'") || sqlpass.Text.Contains("\""))
                         {
-                            sqlpass.Text = sqlpass.Text.Replace("'", "''");
+                            sqlpassword = sqlpassword.Replace("'", "''");
                         }
                         listtable = new ArrayList();
 
-                        SqlConnection ms = new SqlConnection("Data Source='" + sqlname.Text + "'; Initial Catalog='" + lstdb.SelectedItem.ToString() + "' ; UID='" + sqluser.Text + "' ; Password='" + sqlpass.Text + "';Connection Timeout=0;");
-                        MySqlConnection myconnection = new MySqlConnection(" server='" + mysqlservername + "'; database='" + destdb_name.Text.TrimEnd() + "';" + "Port='" + connection_check.mysqlport + "'; uid='" + mysqlusername + "'; pwd='" + mysqlpassword + "';");
+                        ms = new SqlConnection("Data Source='" + sqlservername + "'; Initial Catalog='" + lstdb.SelectedItem.ToString() + "' ; UID='" + sqlusername + "' ; Password='" + sqlpassword + "';Connection Timeout=0;");
+                        myconnection = new MySqlConnection(" server='" + mysqlservername + "'; database='" + destdb_name.Text.TrimEnd() + "';" + "Port='" + connection_check.mysqlport + "'; uid='" + mysqlusername + "'; pwd='" + mysqlpassword + "';");
                         myconnection.Open();
 
                         List<string> table_list = new List<string>();
@@ -212,8 +216,9 @@ namespace MsSqlToMySql
 
                                 
 
-                                SqlCommand columnCmd = new SqlCommand("select data_type,character_maximum_length  from information_schema.columns where  table_name = @table_name  ;");
+                                SqlCommand columnCmd = new SqlCommand("select data_type,character_maximum_length  from information_schema.columns where  table_name = @table_name and table_schema = @table_schema order by ordinal_position ;");
                                 columnCmd.Parameters.AddWithValue("@table_name", sqltable);
+                                columnCmd.Parameters.AddWithValue("@table_schema", dot == -1 ? "dbo" : table_list[i].Remove(dot));
                                 columnCmd.Connection = ms;
                                 ms.Open();
                                 SqlDataReader columnReader = columnCmd.ExecuteReader();
@@ -538,19 +543,19 @@ namespace MsSqlToMySql
                                     strCreateTable = strCreateTable.Replace("()", "");
 
                                 }
-                                if (strCreateTable.Contains("-1"))
+                                if (strCreateTable.Contains("(-1)"))
                                 {
-                                    strCreateTable = strCreateTable.Replace("-1", "3999");
+                                    strCreateTable = strCreateTable.Replace("(-1)", "(3999)");
 
                                 }
-                                if (strCreateTable.Contains("892"))
+                                if (strCreateTable.Contains("(892)"))
                                 {
-                                    strCreateTable = strCreateTable.Replace("892", "");
+                                    strCreateTable = strCreateTable.Replace("(892)", "");
 
                                 }
-                                if (strCreateTable.Contains("1073741823"))
+                                if (strCreateTable.Contains("(1073741823)"))
                                 {
-                                    strCreateTable = strCreateTable.Replace("1073741823", "");
+                                    strCreateTable = strCreateTable.Replace("(1073741823)", "");
 
                                 }
                                 dataTypes.Clear();
@@ -700,7 +705,8 @@ namespace MsSqlToMySql
                                     if (versionReader.Read())
                                     {
                                         versionText = versionReader[0].ToString();
-                                        versionText = versionText.Remove(1);
+                                        int version_dot = versionText.IndexOf(".");
+                                        versionText = version_dot > 0 ? versionText.Remove(version_dot) : versionText.Remove(1);
                                     }
                                     myconnection.Close();
                                     myconnection.Open();
@@ -1951,7 +1957,7 @@ namespace MsSqlToMySql
                                     {
                                     progressBar1.Minimum = window_auth_value;
 
-                                    progressBar1.Minimum = procedures.Count;
+                                    progressBar1.Maximum = procedures.Count;
 
                                     if (ms.State == ConnectionState.Closed)
                                     {
@@ -2503,15 +2509,17 @@ namespace MsSqlToMySql
                                         string connstr = " server='" + mysqlservername + "'; database='" + destdb_name.Text.TrimEnd() + "';" + "Port='" + connection_check.mysqlport + "'; uid='" + mysqlusername + "'; pwd='" + mysqlpassword + "';";
 
 
-                                        MySqlConnection conn = new MySqlConnection(connstr);
-                                        conn.Open();
-                                        MySqlCommand createProcCmd = new MySqlCommand();
-                                        createProcCmd.Connection = conn;
-                                        createProcCmd.CommandText = convert;
-                                        createProcCmd.ExecuteNonQuery();
+                                        using (MySqlConnection conn = new MySqlConnection(connstr))
+                                        {
+                                            conn.Open();
+                                            MySqlCommand createProcCmd = new MySqlCommand();
+                                            createProcCmd.Connection = conn;
+                                            createProcCmd.CommandText = convert;
+                                            createProcCmd.ExecuteNonQuery();
 
 
-                                        conn.Close();
+                                            conn.Close();
+                                        }
 
 
 
@@ -2562,6 +2570,8 @@ namespace MsSqlToMySql
                     {
                         Application.UseWaitCursor = false;
                         conversion_error(lstdb.SelectedItem.ToString(), ex);
+                        ms?.Close();
+                        myconnection?.Close();
                         progressBar1.Hide();
                         progressBar2.Hide();
                         Back_btn.Enabled = true;
@@ -2582,6 +2592,9 @@ namespace MsSqlToMySql
                         string mysqlservername = Mysql_servername.Text;
                         string mysqlusername = Mysql_username.Text;
                         string mysqlpassword = Mysql_Password.Text;
+                        string sqlservername = sqlname.Text;
+                        string sqlusername = sqluser.Text;
+                        string sqlpassword = sqlpass.Text;
                         if (mysqlusername.Contains("'") || mysqlusername.Contains("\""))
                         {
                             mysqlusername = mysqlusername.Replace("'", "''");
@@ -2596,21 +2609,21 @@ namespace MsSqlToMySql
                         }
                         if (sqlname.Text.Contains("'") || sqlname.Text.Contains("\""))
                         {
-                            sqlname.Text = sqlname.Text.Replace("'", "''");
+                            sqlservername = sqlservername.Replace("'", "''");
                         }
 
                         if (sqluser.Text.Contains("'") || sqluser.Text.Contains("\""))
                         {
-                            sqluser.Text = sqluser.Text.Replace("'", "''");
+                            sqlusername = sqlusername.Replace("'", "''");
                         }
                         if (sqlpass.Text.Contains("'") || sqlpass.Text.Contains("\""))
                         {
-                            sqlpass.Text = sqlpass.Text.Replace("'", "''");
+                            sqlpassword = sqlpassword.Replace("'", "''");
                         }
                         listtable = new ArrayList();
 
-                        SqlConnection ms = new SqlConnection("Data Source='" + sqlname.Text + "'; Initial Catalog='" + lstdb.SelectedItem.ToString() + "' ; UID='" + sqluser.Text + "' ; Password='" + sqlpass.Text + "';Connection Timeout=0;");
-                        MySqlConnection myconnection = new MySqlConnection(" server='" + mysqlservername + "'; database='" + destdb_name.Text.TrimEnd() + "';" + "Port='" + connection_check.mysqlport + "'; uid=" + mysqlusername + "; pwd='" + mysqlpassword + "';");
+                        SqlConnection ms = new SqlConnection("Data Source='" + sqlservername + "'; Initial Catalog='" + lstdb.SelectedItem.ToString() + "' ; UID='" + sqlusername + "' ; Password='" + sqlpassword + "';Connection Timeout=0;");
+                        MySqlConnection myconnection = new MySqlConnection(" server='" + mysqlservername + "'; database='" + destdb_name.Text.TrimEnd() + "';" + "Port='" + connection_check.mysqlport + "'; uid='" + mysqlusername + "'; pwd='" + mysqlpassword + "';");
                         myconnection.Open();
 
                         List<string> table_list = new List<string>();
@@ -2744,8 +2757,9 @@ namespace MsSqlToMySql
                                 sqltable = sqltable.Trim();
 
 
-                                SqlCommand columnCmd = new SqlCommand("select data_type,character_maximum_length  from information_schema.columns where  table_name = @table_name  ;");
+                                SqlCommand columnCmd = new SqlCommand("select data_type,character_maximum_length  from information_schema.columns where  table_name = @table_name and table_schema = @table_schema order by ordinal_position ;");
                                 columnCmd.Parameters.AddWithValue("@table_name", sqltable);
+                                columnCmd.Parameters.AddWithValue("@table_schema", dot == -1 ? "dbo" : table_list[i].Remove(dot));
                                 columnCmd.Connection = ms;
                                 ms.Open();
                                 SqlDataReader columnReader = columnCmd.ExecuteReader();
@@ -3064,19 +3078,19 @@ namespace MsSqlToMySql
                                         strCreateTable = strCreateTable.Replace("()", "");
 
                                     }
-                                    if (strCreateTable.Contains("-1"))
+                                    if (strCreateTable.Contains("(-1)"))
                                     {
-                                        strCreateTable = strCreateTable.Replace("-1", "3999");
+                                        strCreateTable = strCreateTable.Replace("(-1)", "(3999)");
 
                                     }
-                                    if (strCreateTable.Contains("892"))
+                                    if (strCreateTable.Contains("(892)"))
                                     {
-                                        strCreateTable = strCreateTable.Replace("892", "");
+                                        strCreateTable = strCreateTable.Replace("(892)", "");
 
                                     }
-                                    if (strCreateTable.Contains("1073741823"))
+                                    if (strCreateTable.Contains("(1073741823)"))
                                     {
-                                        strCreateTable = strCreateTable.Replace("1073741823", "");
+                                        strCreateTable = strCreateTable.Replace("(1073741823)", "");
 
                                     }
                                     dataTypes.Clear();
@@ -3208,7 +3222,8 @@ namespace MsSqlToMySql
                                     if (versionReader.Read())
                                     {
                                         versionText = versionReader[0].ToString();
-                                        versionText = versionText.Remove(1);
+                                        int version_dot = versionText.IndexOf(".");
+                                        versionText = version_dot > 0 ? versionText.Remove(version_dot) : versionText.Remove(1);
                                     }
                                     myconnection.Close();
                                     myconnection.Open();
@@ -4385,7 +4400,7 @@ namespace MsSqlToMySql
                                     {
                                     progressBar1.Minimum = window_auth_value;
 
-                                    progressBar1.Minimum = procedures.Count;
+                                    progressBar1.Maximum = procedures.Count;
 
                                     if (ms.State == ConnectionState.Closed)
                                     {
@@ -4937,16 +4952,18 @@ namespace MsSqlToMySql
                                         string connstr = " server='" + mysqlservername + "'; database='" + destdb_name.Text.TrimEnd() + "';" + "Port='" + connection_check.mysqlport + "'; uid='" + mysqlusername + "'; pwd='" + mysqlpassword + "';";
 
 
-                                        MySqlConnection conn = new MySqlConnection(connstr);
-                                        conn.Open();
-                                        MySqlCommand createProcCmd = new MySqlCommand();
-                                        createProcCmd.Connection = conn;
-                                        createProcCmd.CommandText = convert;
+                                        using (MySqlConnection conn = new MySqlConnection(connstr))
+                                        {
+                                            conn.Open();
+                                            MySqlCommand createProcCmd = new MySqlCommand();
+                                            createProcCmd.Connection = conn;
+                                            createProcCmd.CommandText = convert;
                                     
-                                        createProcCmd.ExecuteNonQuery();
+                                            createProcCmd.ExecuteNonQuery();
 
 
-                                        conn.Close();
+                                            conn.Close();
+                                        }
 
 
 
