@@ -42,12 +42,14 @@ namespace MsSqlToMySql
 
             if (label6.Text == "true1")
             {
-
+                SqlConnection ms = null;
+                MySqlConnection my = null;
                 try
                 {
                     string host = Mysql_servername.Text;
                     string user = Mysql_username.Text;
                     string pwd = Mysql_Password.Text;
+                    string msserver = MsServer.Text;
                     if (user.Contains("'") || user.Contains("\""))
                     {
                         user = user.Replace("'", "''");
@@ -63,13 +65,13 @@ namespace MsSqlToMySql
                     }
                     if (MsServer.Text.Contains("'") || MsServer.Text.Contains("\""))
                     {
-                        MsServer.Text = MsServer.Text.Replace("'", "''");
+                        msserver = msserver.Replace("'", "''");
                     }
                     listtable = new ArrayList();
 
-                    SqlConnection ms = new SqlConnection("Data Source='" + MsServer.Text + "'; Initial Catalog='" + lstdb.SelectedItem.ToString() + "' ;Integrated Security=True");
+                    ms = new SqlConnection("Data Source='" + msserver + "'; Initial Catalog='" + lstdb.SelectedItem.ToString() + "' ;Integrated Security=True");
 
-                    MySqlConnection my = new MySqlConnection(
+                    my = new MySqlConnection(
                         " server='" + host + "'; database='" + destdb_name.Text.TrimEnd() +  "';Port='" + connection_check.mysqlport + "'; uid='" + user +
                         "'; pwd='" + pwd + "';");
 
@@ -225,8 +227,9 @@ namespace MsSqlToMySql
                                 table = table.Remove(0, dotindex + 1);
                             }
                             table = table.Trim();
-                            SqlCommand columnCmd = new SqlCommand("select data_type,character_maximum_length  from information_schema.columns where  table_name = @tableName  ;");
+                            SqlCommand columnCmd = new SqlCommand("select data_type,character_maximum_length  from information_schema.columns where  table_name = @tableName and table_schema = @tableSchema order by ordinal_position ;");
                             columnCmd.Parameters.AddWithValue("@tableName", table);
+                            columnCmd.Parameters.AddWithValue("@tableSchema", dotindex == -1 ? "dbo" : table_list[xtable].Remove(dotindex));
                             columnCmd.Connection = ms;
 
                             ms.Open();
@@ -553,17 +556,17 @@ namespace MsSqlToMySql
                             {
                                 createQuery = createQuery.Replace("()", "");
                             }
-                            if (createQuery.Contains("-1"))
+                            if (createQuery.Contains("(-1)"))
                             {
-                                createQuery = createQuery.Replace("-1", "3999");
+                                createQuery = createQuery.Replace("(-1)", "(3999)");
                             }
-                            if (createQuery.Contains("892"))
+                            if (createQuery.Contains("(892)"))
                             {
-                                createQuery = createQuery.Replace("892", "");
+                                createQuery = createQuery.Replace("(892)", "");
                             }
-                            if (createQuery.Contains("1073741823"))
+                            if (createQuery.Contains("(1073741823)"))
                             {
-                                createQuery = createQuery.Replace("1073741823", "");
+                                createQuery = createQuery.Replace("(1073741823)", "");
                             }
 
                             dataTypes.Clear();
@@ -700,7 +703,8 @@ namespace MsSqlToMySql
                             if ((versionReader.Read() == true))
                             {
                                 versionText = versionReader[0].ToString();
-                                versionText = versionText.Remove(1);
+                                int version_dot = versionText.IndexOf(".");
+                                versionText = version_dot > 0 ? versionText.Remove(version_dot) : versionText.Remove(1);
                             }
 
                             my.Close();
@@ -2006,7 +2010,7 @@ namespace MsSqlToMySql
                                 try
                                 {
                                 progressBar1.Minimum = window_auth_value;
-                                progressBar1.Minimum = procedures.Count;
+                                progressBar1.Maximum = procedures.Count;
 
                                 if (ms.State == ConnectionState.Closed)
                                     ms.Open();
@@ -2642,13 +2646,15 @@ namespace MsSqlToMySql
                                 {
 
                                     string connstr = " server='" + host + "'; database='" + destdb_name.Text.TrimEnd() + "';Port='" + connection_check.mysqlport + "'; uid='" + user +"'; pwd='" + pwd + "';";
-                                    MySqlConnection procConn = new MySqlConnection(connstr);
-                                    procConn.Open();
-                                    MySqlCommand createProcCmd = new MySqlCommand();
-                                    createProcCmd.Connection = procConn;
-                                    createProcCmd.CommandText = convert;
-                                    createProcCmd.ExecuteNonQuery();
-                                    procConn.Close();
+                                    using (MySqlConnection procConn = new MySqlConnection(connstr))
+                                    {
+                                        procConn.Open();
+                                        MySqlCommand createProcCmd = new MySqlCommand();
+                                        createProcCmd.Connection = procConn;
+                                        createProcCmd.CommandText = convert;
+                                        createProcCmd.ExecuteNonQuery();
+                                        procConn.Close();
+                                    }
 
                                 }
                                 catch (MySql.Data.MySqlClient.MySqlException ex)
@@ -2708,6 +2714,8 @@ namespace MsSqlToMySql
                 {
                     Application.UseWaitCursor = false;
                     conversion_error(lstdb.SelectedItem.ToString(), err);
+                    ms?.Close();
+                    my?.Close();
 
                     // exception here
                     progressBar1.Hide();
@@ -2737,6 +2745,7 @@ namespace MsSqlToMySql
                 string host = Mysql_servername.Text;
                 string user = Mysql_username.Text;
                 string pwd = Mysql_Password.Text;
+                string msserver = MsServer.Text;
 
                 if (user.Contains("'") || user.Contains("\""))
                 {
@@ -2753,13 +2762,13 @@ namespace MsSqlToMySql
                 }
                 if (MsServer.Text.Contains("'") || MsServer.Text.Contains("\""))
                 {
-                    MsServer.Text = MsServer.Text.Replace("'", "''");
+                    msserver = msserver.Replace("'", "''");
                 }
 
 
                 listtable = new ArrayList();
          
-                SqlConnection ms = new SqlConnection("Data Source='" + MsServer.Text + "'; Initial Catalog='" + lstdb.SelectedItem.ToString() + "'; Integrated Security=true");
+                SqlConnection ms = new SqlConnection("Data Source='" + msserver + "'; Initial Catalog='" + lstdb.SelectedItem.ToString() + "'; Integrated Security=true");
 
 
                 MySqlConnection my = new MySqlConnection(
@@ -2919,8 +2928,9 @@ namespace MsSqlToMySql
                             table = table.Remove(0, index + 1);
                         }
                         table = table.Trim();
-                        SqlCommand columnCmd = new SqlCommand("select data_type,character_maximum_length  from information_schema.columns where  table_name = @tableName  ;");
+                        SqlCommand columnCmd = new SqlCommand("select data_type,character_maximum_length  from information_schema.columns where  table_name = @tableName and table_schema = @tableSchema order by ordinal_position ;");
                         columnCmd.Parameters.AddWithValue("@tableName", table);
+                        columnCmd.Parameters.AddWithValue("@tableSchema", dotindex == -1 ? "dbo" : table_list[xtable].Remove(dotindex));
                         columnCmd.Connection = ms;
 
                         ms.Open();
@@ -3251,18 +3261,18 @@ namespace MsSqlToMySql
                         {
                             createQuery = createQuery.Replace("()", "");
                         }
-                        if (createQuery.Contains("1073741823"))
+                        if (createQuery.Contains("(1073741823)"))
                         {
-                            createQuery = createQuery.Replace("1073741823", "");
+                            createQuery = createQuery.Replace("(1073741823)", "");
                         }
 
-                        if (createQuery.Contains("-1"))
+                        if (createQuery.Contains("(-1)"))
                         {
-                            createQuery = createQuery.Replace("-1", "3999");
+                            createQuery = createQuery.Replace("(-1)", "(3999)");
                         }
-                        if (createQuery.Contains("892"))
+                        if (createQuery.Contains("(892)"))
                         {
-                            createQuery = createQuery.Replace("892", "");
+                            createQuery = createQuery.Replace("(892)", "");
                         }
 
                         dataTypes.Clear();
@@ -3396,7 +3406,8 @@ namespace MsSqlToMySql
                         if ((versionReader.Read() == true))
                         {
                             versionText = versionReader[0].ToString();
-                            versionText = versionText.Remove(1);
+                            int version_dot = versionText.IndexOf(".");
+                            versionText = version_dot > 0 ? versionText.Remove(version_dot) : versionText.Remove(1);
                         }
 
                         my.Close();
@@ -4593,7 +4604,7 @@ namespace MsSqlToMySql
 
 
                             progressBar1.Minimum = window_auth_value;
-                            progressBar1.Minimum = procedures.Count;
+                            progressBar1.Maximum = procedures.Count;
 
 
 
@@ -5238,13 +5249,15 @@ namespace MsSqlToMySql
 
                                     string connstr = " server='" + host + "'; database='" + destdb_name.Text.TrimEnd() + "';Port='" + connection_check.mysqlport + "'; uid='" + user +
                                                  "'; pwd='" + pwd + "';";
-                                    MySqlConnection procConn = new MySqlConnection(connstr);
-                                    procConn.Open();
-                                    MySqlCommand createProcCmd = new MySqlCommand();
-                                    createProcCmd.Connection = procConn;
-                                    createProcCmd.CommandText = convert;
-                                    createProcCmd.ExecuteNonQuery();
-                                    procConn.Close();
+                                    using (MySqlConnection procConn = new MySqlConnection(connstr))
+                                    {
+                                        procConn.Open();
+                                        MySqlCommand createProcCmd = new MySqlCommand();
+                                        createProcCmd.Connection = procConn;
+                                        createProcCmd.CommandText = convert;
+                                        createProcCmd.ExecuteNonQuery();
+                                        procConn.Close();
+                                    }
 
                                 }
                                 catch (MySql.Data.MySqlClient.MySqlException ex)
