@@ -14,11 +14,13 @@ namespace MsSqlToMySql
             String database = "`" + destdb_name.Text.TrimEnd(new Char[] { }).Replace("`", "``") + "`";
             try
             {
-                MySqlConnection con = new MySqlConnection(conString);
-                con.Open();
-                new MySqlCommand("DROP DATABASE " + database, con).ExecuteNonQuery();
-                new MySqlCommand("CREATE DATABASE " + database, con).ExecuteNonQuery();
-                con.Close();
+                using (MySqlConnection con = new MySqlConnection(conString))
+                {
+                    con.Open();
+                    new MySqlCommand("DROP DATABASE " + database, con).ExecuteNonQuery();
+                    new MySqlCommand("CREATE DATABASE " + database, con).ExecuteNonQuery();
+                    con.Close();
+                }
             }
             catch (MySqlException)
             {
@@ -45,16 +47,18 @@ namespace MsSqlToMySql
         {
             try
             {
-                SqlConnection con = sql_connection(null);
-                con.Open();
-                SqlDataReader read = new SqlCommand("SELECT name FROM sys.databases WHERE database_id > 4 ORDER BY name", con).ExecuteReader();
-                lstdb.Items.Clear();
-                chktb.Items.Clear();
-                while (read.Read())
+                using (SqlConnection con = sql_connection(null))
                 {
-                    lstdb.Items.Add(read[0].ToString());
+                    con.Open();
+                    SqlDataReader read = new SqlCommand("SELECT name FROM sys.databases WHERE database_id > 4 ORDER BY name", con).ExecuteReader();
+                    lstdb.Items.Clear();
+                    chktb.Items.Clear();
+                    while (read.Read())
+                    {
+                        lstdb.Items.Add(read[0].ToString());
+                    }
+                    con.Close();
                 }
-                con.Close();
                 if (sqlname.Text != "")
                 {
                     sqlvalue.Text = sql_auth_value.ToString();
@@ -80,25 +84,27 @@ namespace MsSqlToMySql
             }
             try
             {
-                SqlConnection con = sql_connection(lstdb.SelectedItem.ToString());
-                con.Open();
-                chktb.Items.Clear();
-                SqlDataReader read = new SqlCommand("SELECT TABLE_SCHEMA, TABLE_NAME FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_TYPE = 'BASE TABLE' ORDER BY TABLE_NAME", con).ExecuteReader();
-                while (read.Read())
+                using (SqlConnection con = sql_connection(lstdb.SelectedItem.ToString()))
                 {
-                    chktb.Items.Add(read[0] + "." + read[1]);
+                    con.Open();
+                    chktb.Items.Clear();
+                    SqlDataReader read = new SqlCommand("SELECT TABLE_SCHEMA, TABLE_NAME FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_TYPE = 'BASE TABLE' ORDER BY TABLE_NAME", con).ExecuteReader();
+                    while (read.Read())
+                    {
+                        chktb.Items.Add(read[0] + "." + read[1]);
+                    }
+                    read.Close();
+                    ArrayList views = new ArrayList();
+                    read = new SqlCommand("SELECT TABLE_NAME FROM INFORMATION_SCHEMA.VIEWS ORDER BY TABLE_NAME", con).ExecuteReader();
+                    while (read.Read())
+                    {
+                        views.Add(read[0].ToString());
+                    }
+                    read.Close();
+                    con.Close();
+                    connection_check.View_ArrayList = views;
+                    connection_check.total_views = views.Count;
                 }
-                read.Close();
-                ArrayList views = new ArrayList();
-                read = new SqlCommand("SELECT TABLE_NAME FROM INFORMATION_SCHEMA.VIEWS ORDER BY TABLE_NAME", con).ExecuteReader();
-                while (read.Read())
-                {
-                    views.Add(read[0].ToString());
-                }
-                read.Close();
-                con.Close();
-                connection_check.View_ArrayList = views;
-                connection_check.total_views = views.Count;
             }
             catch (SqlException ex)
             {
